@@ -1,0 +1,11 @@
+namespace Logging
+{
+    using ScriptManagerServer.Core.Types;
+
+    /// <summary>
+    /// Adds no members of its own; it only fixes LogStore's entry type to ScenarioServiceLogItem.
+    /// </summary>
+    sealed class ScenarioServiceLogStore : LogStore<ScenarioServiceLogItem>
+    {
+    }
+}
