@@ -66,9 +66,9 @@ namespace SelnorenBakDecrypt
 					return null;
 				}
 
-				// Trailing backslash is trimmed so that Substring(root.Length) below leaves a path
+				// Trailing separator is trimmed so that Substring(root.Length) below leaves a path
 				// relative to this root.
-				string root = Path.GetFullPath(input).TrimEnd('\\');
+				string root = Path.GetFullPath(input).TrimEnd('\\', '/');
 				string[] files = Directory.GetFiles(root, "*.enc",
 					recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 				// Sorted so the files run in a stable order regardless of the order the file
@@ -81,7 +81,7 @@ namespace SelnorenBakDecrypt
 					if (!OpenSslAes.IsEncryptedName(file))
 						continue;
 					// The structure of nested folders is kept under the output folder.
-					string relative = file.Substring(root.Length).TrimStart('\\');
+					string relative = file.Substring(root.Length).TrimStart('\\', '/');
 					// Without an output folder each target is written next to its source; with
 					// one, the path relative to the root is kept, so "a\b\x.bak.enc" goes to
 					// "<out>\a\b\x.bak".

@@ -16,8 +16,11 @@ namespace Updater
     /// 
     /// Обновление запускается с помощью метода UpdateDatabase(DbComponent dbComponent, StreamWriter log).
     /// Где DbComponent -- объект для работы с текущей БД, а StreamWriter -- объект для записи лога обновления.
+    ///
+    /// GetVersion names the version the database reaches once UpdateDatabase has run on the given
+    /// connection and log.
     /// </summary>
-    interface IUpdaterInterface
+    internal interface IUpdaterInterface
     {
         /// <summary>
         /// Возвращает версию, до которой производит обновление данный экземпляр

@@ -1,0 +1,15 @@
+/* Stand-in for the Windows API entry points that Mono lacks (kernel32, user32, gdi32).
+   Built into libselnoren_winapi.so and mapped by <dllmap> in each program's .config.
+   Each function answers as the Windows API does when it has nothing to do. */
+#include <stdint.h>
+
+/* kernel32: a process without a console window. */
+void *GetConsoleWindow(void) { return 0; }
+/* kernel32: there is no console to detach from; success. */
+int FreeConsole(void) { return 1; }
+/* user32: the window was not visible before (returns the previous visibility). */
+int ShowWindow(void *hWnd, int nCmdShow) { return 0; }
+/* user32: no window answers a broadcast; the result is 0. */
+intptr_t SendMessage(intptr_t hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
+/* gdi32: no font resource was added. */
+int AddFontResourceW(const uint16_t *fileName) { return 0; }
