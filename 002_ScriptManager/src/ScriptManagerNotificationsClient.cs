@@ -1,12 +1,7 @@
-using ScriptManager.Helpers;
 using ScriptManagerServer;
 using System.ServiceModel;
 using System.Windows.Forms;
-using ScriptManager.Log;
 using System.ServiceModel.Description;
-using agsXMPP;
-using agsXMPP.protocol.client;
-using Quartz;
 
 [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
 [System.Diagnostics.DebuggerStepThrough]

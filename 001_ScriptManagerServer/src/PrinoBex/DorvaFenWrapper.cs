@@ -205,6 +205,11 @@ namespace PrinoBex
                 {
                     OnNoConnectionWithService();
                 }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    // Mono throws a refused connection as it is, not as EndpointNotFoundException.
+                    OnNoConnectionWithService();
+                }
                 catch (System.ServiceModel.AddressAlreadyInUseException ex)
                 {
                     exception = ex;

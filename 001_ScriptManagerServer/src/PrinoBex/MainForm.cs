@@ -132,7 +132,7 @@ namespace PrinoBex
 		public bool RefreshNotificationsGrid()
 		{
             SmError er = DorvaFenUIWrapper.Instance.GetAllNotifications(out _notifications);
-            if (er != SmError.SUCCEED)
+            if (er != SmError.Success)
             {
                 return false;
             }
@@ -212,7 +212,7 @@ namespace PrinoBex
             {
                 // The "remove all" path passes ID 0, after the user confirms.
                 SmError er = DorvaFenUIWrapper.Instance.DeleteNotification(0);
-                if (er == SmError.SUCCEED)
+                if (er == SmError.Success)
                 {
                     RefreshNotificationsGrid();
                 }
@@ -529,7 +529,7 @@ namespace PrinoBex
 			if ( notif != null )
 			{
 				SmError er = DorvaFenUIWrapper.Instance.DeleteNotification( notif.Id );
-				if ( er == SmError.SUCCEED )
+				if ( er == SmError.Success )
 				{
 					RefreshNotificationsGrid();
 				}
@@ -544,7 +544,7 @@ namespace PrinoBex
 			{
 				img = Resources.warning_16;
 			}
-			else if ( level == NotificationLevel.Information )
+			else if ( level == NotificationLevel.Info )
 			{
 				img = Resources.info_16;
 			}
