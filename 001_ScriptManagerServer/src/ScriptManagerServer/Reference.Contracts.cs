@@ -1,3 +1,4 @@
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
 namespace ScriptManagerServer {
     using System.Runtime.Serialization;
     using System;
@@ -188,6 +189,7 @@ namespace ScriptManagerServer {
         }
     }
 }
+#endif
 
 
 namespace ScriptManagerServer.Core.Types {
@@ -208,7 +210,7 @@ namespace ScriptManagerServer.Core.Types {
         
         private string ConnectionErrorDescriptionField;
         
-        private ScriptManagerServer.ConnectionStatus ConnectionStatusField;
+        private ScriptManagerServer.Core.Types.ConnectionStatus ConnectionStatusField;
         
         private string EditionField;
         
@@ -284,7 +286,7 @@ namespace ScriptManagerServer.Core.Types {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ScriptManagerServer.ConnectionStatus ConnectionStatus {
+        public ScriptManagerServer.Core.Types.ConnectionStatus ConnectionStatus {
             get {
                 return this.ConnectionStatusField;
             }
@@ -565,6 +567,7 @@ namespace ScriptManagerServer.Core.Types {
         }
     }
 
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
     [System.Runtime.Serialization.DataContractAttribute(Name = "OutputMessageInfo", Namespace = "http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -605,6 +608,7 @@ namespace ScriptManagerServer.Core.Types {
             }
         }
     }
+#endif
 }
 
 
