@@ -6,7 +6,7 @@ namespace ScriptManagerServer
     /// </summary>
     internal enum LogType
     {
-        Script,
+        ScenarioExecutor,
         ConfigDb,
         DiskInfo,
         Scheduler,

@@ -63,7 +63,7 @@ namespace ScriptManagerServer
 		/// </summary>
 		/// <param name="logType"> Тип логгера</param>
 		/// <param name="param"> Дополнительный параметр</param>
-		public NLog.Logger GetLogger( LogType logType , object param )
+		public NLog.Logger GetLogger( LogType logType , object param = null )
 		{
 			NLog.Logger result = null;
 
@@ -233,7 +233,7 @@ namespace ScriptManagerServer
 				// by the same name.
 				LogManager.Configuration.AddTarget( prefix , fileTarget );
 
-				string loggerDirectory = ScriptManagerServerCore.RegistryConfigReader.GetInstallationPath();
+				string loggerDirectory = Core.ScriptManagerServerCore.RegistryConfigReader.GetInstallationPath();
 
 				fileTarget.FileName = string.Format( "{0}/Logs/{1}.txt" , loggerDirectory , prefix );
                 fileTarget.Layout = "${date} [${threadid}] [${level}]\t${message}";
@@ -279,7 +279,7 @@ namespace ScriptManagerServer
 			LogLevel result = LogLevel.Off;
 
 			// уровень из настроек
-			int logLevel = ScriptManagerServerCore.RegistryConfigReader.LogLevel;
+			int logLevel = Core.ScriptManagerServerCore.RegistryConfigReader.LogLevel;
 
 			// The registry value is an index into this list: 0 gives Trace, 2 gives Info, 6 gives
 			// Off.

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Quartz;
 using ScriptManager.Helpers;
 using ScriptManagerServer.Core.ScriptManagerServerCore;
@@ -17,7 +18,7 @@ namespace ScriptManagerServer.Core
         public const string OBJECT_TYPE = "OBJECT_TYPE";
 
         //==== IJob ====
-        public void Execute(IJobExecutionContext context)
+        public Task Execute(IJobExecutionContext context)
         {
             NLog.Logger log = Singleton<SMLog>.Instance.GetLogger(LogType.Scheduler, null);
             var dataMap = context.JobDetail.JobDataMap;
@@ -68,6 +69,7 @@ namespace ScriptManagerServer.Core
             {
                 ScriptManagerServerCore.SelnorenAnalytics.SelnorenEventSender.Instance.StartSendThread();
             }
+            return Task.CompletedTask;
         }
 
         /// <summary>

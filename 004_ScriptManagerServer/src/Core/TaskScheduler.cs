@@ -48,7 +48,7 @@ namespace ScriptManagerServer.Core
         public void Shutdown()
         {
             // Passing false returns without waiting for running jobs to finish.
-            _scheduler.Shutdown(false);
+            _scheduler.Shutdown(false).GetAwaiter().GetResult();
         }
 
         public ScheduleInfo GetScheduleInfo(int objectId, ScheduleObjectType type)
@@ -75,7 +75,7 @@ namespace ScriptManagerServer.Core
         {
             // Clear drops every job and trigger in the scheduler, including non-scenario ones,
             // before everything enabled is reloaded from the database.
-            _scheduler.Clear();
+            _scheduler.Clear().GetAwaiter().GetResult();
             InitTriggers();
         }
 
@@ -88,10 +88,10 @@ namespace ScriptManagerServer.Core
             // configuration provides.
             ISchedulerFactory schedulerFactory = new StdSchedulerFactory();
 
-            _scheduler = schedulerFactory.GetScheduler();
+            _scheduler = schedulerFactory.GetScheduler().GetAwaiter().GetResult();
             // Triggers are registered before Start so no schedule fires against a half-loaded set.
             InitTriggers();
-            _scheduler.Start();
+            _scheduler.Start().GetAwaiter().GetResult();
         }
 
         private void InitTriggers()
@@ -109,7 +109,7 @@ namespace ScriptManagerServer.Core
             JobKey key = new JobKey(jobName, s_DefaultGroupName);
             // Deleting the job also removes all of its triggers; a missing job is simply reported
             // as not found.
-            _scheduler.DeleteJob(key);
+            _scheduler.DeleteJob(key).GetAwaiter().GetResult();
         }
 
         private void StartTriggers(ScheduleInfo scheduleInfo)
@@ -126,7 +126,7 @@ namespace ScriptManagerServer.Core
                     var key = new JobKey(jobName, s_DefaultGroupName);
                     // An existing job is reused so its data map stays in place; a new one is built
                     // only on first scheduling.
-                    var job = _scheduler.GetJobDetail(key);
+                    var job = _scheduler.GetJobDetail(key).GetAwaiter().GetResult();
 
                     if (job == null)
                     {
@@ -140,7 +140,7 @@ namespace ScriptManagerServer.Core
                         job.JobDataMap.Put(ScenarioExecutionJob.OBJECT_TYPE, Convert.ToInt32(scheduleInfo.ObjectType));
                     }
 
-                    Quartz.Collection.HashSet<ITrigger> triggerSet = new Quartz.Collection.HashSet<ITrigger>();
+                    HashSet<ITrigger> triggerSet = new HashSet<ITrigger>();
                     foreach (var item in scheduleInfo.CronStrings)
                     {
                         // Trigger ids come from a process-wide counter, so names stay unique
@@ -153,11 +153,11 @@ namespace ScriptManagerServer.Core
                         triggerSet.Add(trigger);
                     }
 
-                    Dictionary<IJobDetail, Quartz.Collection.ISet<ITrigger>> triggersAndJobs = new Dictionary<IJobDetail, Quartz.Collection.ISet<ITrigger>>();
+                    Dictionary<IJobDetail, IReadOnlyCollection<ITrigger>> triggersAndJobs = new Dictionary<IJobDetail, IReadOnlyCollection<ITrigger>>();
                     triggersAndJobs.Add(job, triggerSet);
                     // With replace set to true, an existing job or trigger with the same key is
                     // overwritten instead of raising an error.
-                    _scheduler.ScheduleJobs(triggersAndJobs, true);
+                    _scheduler.ScheduleJobs(triggersAndJobs, true).GetAwaiter().GetResult();
                 }
             }
             catch (Exception ex)

@@ -11,7 +11,7 @@ using ScriptManagerServer.Core.DBComponent.ServiceLog;
 using ScriptManagerServer.Core.DBComponent.TableHelpers;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;
-using ScriptManagerServer.Core.DbFieldsEncryptor;
+using DbFieldsEncryptor;
 using System.IO;
 
 namespace ScriptManagerServer.Core.DBComponent

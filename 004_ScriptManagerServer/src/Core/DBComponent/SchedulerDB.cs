@@ -24,7 +24,7 @@ namespace ScriptManagerServer.Core.DBComponent
 		/// </summary>
 		public object Param;
 
-		public static void Throw(SmError err, Exception sourceException, object param = null)
+		public static void Throw(SmError err, Exception sourceException = null, object param = null)
 		{
 			var ex = new ConfigDBException("", sourceException)
 			{

@@ -1,11 +1,13 @@
 using System;
 using System.Data.SqlClient;
+using System.Runtime.Serialization;
 
 namespace ScriptManagerServer.Core.SQLServerHelper
 {
   /// <summary>
   /// Base class for rows read from a SqlDataReader; subclasses fill their fields by column name.
   /// </summary>
+  [DataContract]
   public abstract class SQLBaseTableInfo
   {
     public abstract void Fill(SqlDataReader reader);

@@ -215,7 +215,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper
             return res;
         }
 
-        public List<Dictionary<string, object>> ExecuteScript(string sqlScript, string[] fields, bool writeRecordToEventLog)
+        public List<Dictionary<string, object>> ExecuteScript(string sqlScript, string[] fields, bool writeRecordToEventLog = true)
         {
             List<Dictionary<string, object>> data = null;
             if (_connection != null)
@@ -272,7 +272,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper
             return res;
         }
 
-        public SQLServerParamInfo GetSetServerParameter(string name, bool isAdvancedParameter, object newValue = null)
+        public SQLServerParamInfo GetSetServerParameter(string name, bool isAdvancedParameter = false, object newValue = null)
         {
             SQLScriptsMaster scriptsMaster = Singleton<SQLScriptsMaster>.Instance;
             SQLServerParamInfo res = null;

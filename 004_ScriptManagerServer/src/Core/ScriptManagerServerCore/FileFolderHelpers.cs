@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ScriptManagerServer.Core.DBComponent;
-using ScriptManagerServer.Core.SelnorenPolicy;
 using ScriptManagerServer.Core.SQLServerHelper;
 using ScriptManagerServer.Core.ScriptManagerServerCore.BackupRestore;
 using ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseScriptExecutor;

@@ -436,7 +436,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         /// </summary>
         /// <param name="messages">Сообщения.</param>
         /// <returns>null - если сообщений нет, в противном случае - строка с сообщениями.</returns>
-        public static string FormOutputAsString(List<OutputMessageInfo> messages)
+        public static string FormOutputAsString(IEnumerable<OutputMessageInfo> messages)
         {
             var textList = new StringBuilder();
             if (messages != null)

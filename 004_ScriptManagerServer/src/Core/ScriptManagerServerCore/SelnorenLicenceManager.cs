@@ -1,6 +1,7 @@
 namespace ScriptManagerServer.Core.ScriptManagerServerCore {
   using System;
   using System.Collections.Generic;
+  using System.Linq;
   using System.Text;
   using System.Threading;
   using NLog;
@@ -144,17 +145,17 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore {
             serverAnswer = HelpersFunc.ProcessStringFromExtension(serverAnswer);
 
             ParseServerAnswer(serverAnswer, serverInfo, executor, log);
-            serverInfo.Inffo.Messages = executor.AllOutputMessages;
+            serverInfo.Inffo.Messages = executor.AllOutputMessages?.ToArray();
           }
         } catch (Exception e) {
           LogMsg(log, SelnorenLogLevel.Warning, "Exeption during licence retrieving: {0}", e);
           // A failed or unparsable answer is treated the same as an extension error. The exception
           // text is added to Messages so callers can show it.
           serverInfo.Inffo.Clear(); // Incorrect licence. Simulate regular error
-          serverInfo.Inffo.Messages = executor.AllOutputMessages;
+          serverInfo.Inffo.Messages = executor.AllOutputMessages?.ToArray();
           if (serverInfo.Inffo.Messages == null)
-            serverInfo.Inffo.Messages = new List<OutputMessageInfo>();
-          serverInfo.Inffo.Messages.Add(new OutputMessageInfo(true, e.Message));
+            serverInfo.Inffo.Messages = new OutputMessageInfo[0];
+          serverInfo.Inffo.Messages = serverInfo.Inffo.Messages.Concat(new[] { new OutputMessageInfo(true, e.Message) }).ToArray();
         }
       }
 
@@ -189,7 +190,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore {
       if (res == null) {
         // Execution failed, probably server side not updated
         // We have to log this situation
-        messages = serverInfo.LastUpdateSqlExtentionErrMessages;
+        messages = serverInfo.LastUpdateSqlExtentionErrMessages?.ToList();
         LogLic("IsSerialValid: check failed. Extension/connection error: {0}", serverInfo.LastUpdateSqlExtentionErrCode);
       } else {
         messages = res.AllOutputMessages;
@@ -228,7 +229,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore {
       } else {
         // Execution failed, probably server side not updated
         // We have to log this situation
-        allOutputMessages = serverInfo.LastUpdateSqlExtentionErrMessages;
+        allOutputMessages = serverInfo.LastUpdateSqlExtentionErrMessages?.ToList();
         LogLic("Activate: xp_Selnoren was not called. Extension/connection error: {0}", serverInfo.LastUpdateSqlExtentionErrCode);
       }
 
@@ -333,7 +334,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore {
       } else {
         // Execution failed, probably server side not updated
         // We have to log this situation
-        allOutputMessages = serverInfo.LastUpdateSqlExtentionErrMessages;
+        allOutputMessages = serverInfo.LastUpdateSqlExtentionErrMessages?.ToList();
         LogLic("Deactivate: xp_Selnoren was not called. Extension/connection error: {0}", serverInfo.LastUpdateSqlExtentionErrCode);
       }
 
@@ -437,7 +438,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore {
     /// <summary>
     /// Helper method to simplify combining messages
     /// </summary>
-    private static void AddMessages(List<OutputMessageInfo> listTo, List<OutputMessageInfo> listToAdd) {
+    private static void AddMessages(List<OutputMessageInfo> listTo, IEnumerable<OutputMessageInfo> listToAdd) {
       if (listToAdd != null && listTo != null) {
         listTo.AddRange(listToAdd);
       }

@@ -13,6 +13,11 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
 		/// </summary>
 		public const string CLIENT_ID = "YOUR_YANDEX_CLIENT_ID";
 
+		public static string ClientId
+		{
+			get { return CLIENT_ID; }
+		}
+
 		// scope: application folder access + disk info
 		public const string SCOPE = "cloud_api:disk.app_folder cloud_api:disk.info";
 

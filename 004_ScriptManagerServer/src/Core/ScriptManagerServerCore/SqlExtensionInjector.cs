@@ -298,7 +298,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
                     output = null;
                 }
 
-                _serverInfo.LastUpdateSqlExtentionErrMessages = output;
+                _serverInfo.LastUpdateSqlExtentionErrMessages = output?.ToArray();
                 _serverInfo.LastUpdateSqlExtentionErrCode = resultCode;
 
                 // The fail counter held in _serverInfo is passed to the config db together with

@@ -5,13 +5,10 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using NLog;
 using ScriptManagerServer.Core.DBComponent;
-using ScriptManagerServer.Core.SidService;
 using ScriptManagerServer.Core.SQLServerHelper;
 using ScriptManagerServer.Core.Types;
 using ScriptManager.Helpers;
 using ScriptManagerServer.Core.ScriptManagerServerCore.OlaScriptsManager;
-using ScriptManager.Models.Global;
-using scriptManagerService.Helpers;
 
 #endregion
 
@@ -71,7 +68,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         internal static bool IsPollingOptionsEnabledForServer(SQLExecutor executor)
         {
             bool result = false;
-            SQLServerParamInfo paramInfo = executor.GetSetServerParameter("lightweight pooling", isAdvanced: true, newValue: null);
+            SQLServerParamInfo paramInfo = executor.GetSetServerParameter("lightweight pooling", true, null);
             if (paramInfo != null)
             {
                 result = paramInfo.RunValue == 1 || paramInfo.ConfigValue == 1;
@@ -87,7 +84,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
             if (sqlExecutor != null && sqlExecutor.GetConnectionStatus() == System.Data.ConnectionState.Open)
             {
                 var getBackupPathScript = Singleton<SQLScriptsMaster>.Instance.GetScript("GetServerBackupPath");
-                serverBackupPath = (string)sqlExecutor.ExecuteScript(getBackupPathScript, returnValueTagName: "Data", logicErrorException: true);
+                serverBackupPath = (string)sqlExecutor.ExecuteScript(getBackupPathScript, "Data", true);
             }
             else
             {
@@ -323,7 +320,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         private void IsUserSysAdmin()
         {
             string script = Singleton<SQLScriptsMaster>.Instance.GetScript("IsUserSysAdmin");
-            int result = (int)_sqlExecutor.ExecuteScript(script, logicErrorException: true);
+            int result = (int)_sqlExecutor.ExecuteScript(script, true);
             if (result == 0)
             {
                 CheckServerException.Throw(SmError.AccountIsNotSysAdmin);
@@ -360,7 +357,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
             string script = Singleton<SQLScriptsMaster>.Instance.GetScript("GetServerDescription");
 
             char[] separators = new char[] { '\n', '\t' };
-            string tmp = (string)_sqlExecutor.ExecuteScript(script, logicErrorException: true);
+            string tmp = (string)_sqlExecutor.ExecuteScript(script, true);
 
             // Only the text before the first newline or tab is kept. Split always returns at least
             // one element, even for an empty string.
@@ -378,7 +375,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         private void GetServerEdition(ServerInfo serverInfo)
         {
             string script = Singleton<SQLScriptsMaster>.Instance.GetScript("GetServerEdition");
-            serverInfo.Edition = (string)_sqlExecutor.ExecuteScript(script, logicErrorException: true);
+            serverInfo.Edition = (string)_sqlExecutor.ExecuteScript(script, true);
         }
 
         private void GetCompressionInfo(ServerInfo serverInfo)

@@ -22,6 +22,15 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
     /// </summary>
     public static readonly string[] RESPONSE_FIELDS = new string[] { "ResultCode", "ResultString" };
 
+    /// <summary>
+    /// Indexes into RESPONSE_FIELDS: the call's result code and its result string (a restore
+    /// script or a file's content).
+    /// </summary>
+    public enum E_RESPONSE_FIELDS {
+      SP_RESULT = 0,
+      RESTORE_SCRIPT = 1
+    }
+
     // proc name
     private static readonly string XP_GET_DISKS_INFO = "master..xp_Selnoren 1012836";
     /// <summary>

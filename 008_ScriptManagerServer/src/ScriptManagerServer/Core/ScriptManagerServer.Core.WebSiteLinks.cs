@@ -1,6 +1,6 @@
-namespace ScriptManagerServer.Core
+namespace ScriptManagerServer.Core.ScriptManagerServerCore
 {
-    class WebSiteLinks
+    partial class WebSiteLinks
     {
         internal static readonly string WWW_ENG = "http://product-site.example";
          internal static readonly string WWW_RU = "http://product-site-ru.example";

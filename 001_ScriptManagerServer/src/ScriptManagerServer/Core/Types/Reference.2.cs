@@ -6,7 +6,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="LogicalDisksInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class LogicalDisksInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class LogicalDisksInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -130,6 +130,7 @@ namespace ScriptManagerServer.Core.Types {
 }
 
 
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
 namespace ScriptManagerServer.Core.Types {
     using System.Runtime.Serialization;
     using System;
@@ -138,7 +139,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="ServerFolderInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class ServerFolderInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class ServerFolderInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -188,6 +189,7 @@ namespace ScriptManagerServer.Core.Types {
         }
     }
 }
+#endif
 
 
 namespace ScriptManagerServer.Core.SQLServerHelper {
@@ -199,7 +201,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="DbServerSizeInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class DbServerSizeInfo : SQLBaseTableInfo {
+    public partial class DbServerSizeInfo : SQLBaseTableInfo {
         
         private long DataFileSizeField;
         
@@ -297,7 +299,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="DbServerFullInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class DbServerFullInfo : SQLBaseTableInfo {
+    public partial class DbServerFullInfo : SQLBaseTableInfo {
         
         private System.DateTime LastBackupDataFileField;
         
@@ -386,6 +388,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
 }
 
 
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
 namespace ScriptManagerServer.Core.SQLServerHelper {
     using System.Runtime.Serialization;
     using System;
@@ -395,7 +398,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="DbServerStatusInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class DbServerStatusInfo : SQLBaseTableInfo {
+    public partial class DbServerStatusInfo : SQLBaseTableInfo {
         
         private bool IsSystemField;
         
@@ -445,7 +448,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="FullBackupBlockInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class FullBackupBlockInfo : SQLBaseTableInfo {
+    public partial class FullBackupBlockInfo : SQLBaseTableInfo {
         
         private string BackupNameField;
         
@@ -496,6 +499,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
         }
     }
 }
+#endif
 
 
 namespace ScriptManagerServer.Core.SQLServerHelper {
@@ -507,7 +511,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="BackupFileInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class BackupFileInfo : SQLBaseTableInfo {
+    public partial class BackupFileInfo : SQLBaseTableInfo {
         
         private System.DateTime BackupStartField;
         
@@ -605,7 +609,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="LastFullBackupInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.SQLServerHelper" +
         "")]
-    public class LastFullBackupInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class LastFullBackupInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -696,7 +700,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(GoogleDriveConnectionInfo))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(RemoteStorageConnectionInfo))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SftpConnectionInfo))]
-    public class BaseConnectionInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class BaseConnectionInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -721,7 +725,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="FolderConnectionInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types.Connect" +
         "ions")]
-    public class FolderConnectionInfo : BaseConnectionInfo {
+    public partial class FolderConnectionInfo : BaseConnectionInfo {
         
         private string FolderField;
         
@@ -786,6 +790,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
 }
 
 
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
 namespace ScriptManagerServer.Core.Types.Connections {
     using System.Runtime.Serialization;
     using System;
@@ -799,7 +804,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(FtpConnectionInfo))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SftpConnectionInfo))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(GoogleDriveConnectionInfo))]
-    public class RemoteStorageConnectionInfo : BaseConnectionInfo {
+    public partial class RemoteStorageConnectionInfo : BaseConnectionInfo {
         
         private bool EncryptFilesField;
         
@@ -862,6 +867,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
         }
     }
 }
+#endif
 
 
 namespace ScriptManagerServer.Core.Types.Connections {
@@ -873,7 +879,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="YandexDiskConnectionInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types.Connect" +
         "ions")]
-    public class YandexDiskConnectionInfo : RemoteStorageConnectionInfo {
+    public partial class YandexDiskConnectionInfo : RemoteStorageConnectionInfo {
         
         private string AccessTokenField;
         
@@ -971,7 +977,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="FtpConnectionInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types.Connect" +
         "ions")]
-    public class FtpConnectionInfo : RemoteStorageConnectionInfo {
+    public partial class FtpConnectionInfo : RemoteStorageConnectionInfo {
         
         private bool AcceptAnyCertificateField;
         
@@ -1093,7 +1099,7 @@ namespace ScriptManagerServer.Core.Types.Connections {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="SftpConnectionInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types.Connect" +
         "ions")]
-    public class SftpConnectionInfo : RemoteStorageConnectionInfo {
+    public partial class SftpConnectionInfo : RemoteStorageConnectionInfo {
         
         private string HostField;
         

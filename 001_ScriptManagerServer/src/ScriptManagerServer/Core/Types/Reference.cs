@@ -50,7 +50,7 @@ namespace ScriptManagerServer.Core.Types {
         
         private System.Nullable<int> PeriodOfStorageField;
         
-        private ScriptManagerServer.Core.Types.SelnorenRecoveryModel RecoveryModelTemplateField;
+        private ScriptManagerServer.SelnorenRecoveryModel RecoveryModelTemplateField;
         
         private string RestorationPlanFileNameField;
         
@@ -288,7 +288,7 @@ namespace ScriptManagerServer.Core.Types {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public ScriptManagerServer.Core.Types.SelnorenRecoveryModel RecoveryModelTemplate {
+        public ScriptManagerServer.SelnorenRecoveryModel RecoveryModelTemplate {
             get {
                 return this.RecoveryModelTemplateField;
             }

@@ -1,10 +1,11 @@
 #pragma warning disable 1591
 
 namespace ScriptManagerServer.Core.Types {
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="Task1CDtUploadParams", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class Task1CDtUploadParams : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class Task1CDtUploadParams : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -369,7 +370,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="OneCPlatformInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class OneCPlatformInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class OneCPlatformInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -470,7 +471,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="ScheduleInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class ScheduleInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class ScheduleInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
 
@@ -579,11 +580,12 @@ namespace ScriptManagerServer.Core.Types {
             }
         }
     }
+#endif
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="TaskHierarchyInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class TaskHierarchyInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class TaskHierarchyInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -648,7 +650,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="ScenarioServiceLogItem", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class ScenarioServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class ScenarioServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -797,7 +799,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="TaskServiceLogItem", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class TaskServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class TaskServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -934,7 +936,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="TaskOutputInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class TaskOutputInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class TaskOutputInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -999,7 +1001,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseServiceLogItem", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class DatabaseServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class DatabaseServiceLogItem : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
@@ -1160,7 +1162,7 @@ namespace ScriptManagerServer.Core.Types {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="SettingsInfo", Namespace="http://schemas.datacontract.org/2004/07/ScriptManagerServer.Core.Types")]
-    public class SettingsInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class SettingsInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         

@@ -1,6 +1,7 @@
 namespace ScriptManagerServer.Core.Types
 {
 
+#if false // the server and the GUI build 001's copies of these
 
     /// <summary>
     /// Информация о сервере.
@@ -971,6 +972,7 @@ namespace ScriptManagerServer.Core.Types
             Ola = 1,
         }
     }
+#endif
 
     /// <summary>
     /// Информация о БД-ах плана обслуживания
@@ -1029,6 +1031,7 @@ namespace ScriptManagerServer.Core.Types
         }
     }
 
+#if !SCRIPTMANAGERSERVER // the server builds its own copy (004) of this
     /// <summary>
     /// Информация о планах обслуживания, использующих сервер
     /// </summary>
@@ -1074,6 +1077,8 @@ namespace ScriptManagerServer.Core.Types
         }
     }
 
+#endif
+#if false // the server and the GUI build 001's copies of these
     /// <summary>
     /// Информация о параметрах копирования резервных копий плана обслуживания
     /// </summary>
@@ -1295,4 +1300,5 @@ namespace ScriptManagerServer.Core.Types
             }
         }
     }
+#endif
 }

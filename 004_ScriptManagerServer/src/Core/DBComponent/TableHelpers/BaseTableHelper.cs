@@ -98,7 +98,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
             // the order of calls must match the '?' marks.
             if (lst != null)
             {
-                SQLiteParameter prm = new SQLiteParameter(System.Data.DbType.String, value);
+                SQLiteParameter prm = new SQLiteParameter(System.Data.DbType.String, (object)value);
                 lst.Add(prm);
             }
             return lst;
@@ -114,7 +114,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
         {
             if (lst != null)
             {
-                SQLiteParameter prm = new SQLiteParameter(System.Data.DbType.Int32, value);
+                SQLiteParameter prm = new SQLiteParameter(System.Data.DbType.Int32, (object)value);
                 lst.Add(prm);
             }
             return lst;

@@ -1,7 +1,5 @@
 using System;
 using System.Data.SQLite;
-using ScriptManager.ScriptManagerService.Data;
-using ScriptManagerServer.Core.FileStorageComponent;
 using ScriptManagerServer.Core.ScriptManagerServerCore;
 using ScriptManagerServer.Core.Types;
 
@@ -117,6 +115,12 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 		}
 
 		#region BaseTableHelper Members
+
+		public override string GetSelectQuery(object param)
+		{
+			var queryParam = (ScenarioServiceLogItemQueryParam)param;
+			return GetSelectQuery(0, queryParam.scenarioId, queryParam.from, queryParam.to);
+		}
 
 		protected override void FillInfoClass(ScenarioServiceLogItem scenarioInfo, SQLiteDataReader reader)
 		{

@@ -85,7 +85,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 		/// </summary>
 		public static string GetActivatedBackupCopyingTaskCountQuery(int mpId)
 		{
-			var taskType = (int)TaskTypeEnum.BackupCopying;
+			var taskType = (int)TaskTypeEnum.BackupCopingTo;
 			var firstTable = ScenariosTableHelper.TABLE_NAME;
 			var fts1 = ScenariosTableHelper.FN_ID;
 			var fts2 = ScenariosTableHelper.FN_POLICY_ID;

@@ -45,7 +45,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
                 FN_OBJECT_ID, //2
                 FN_OBJECT_TYPE); //3
 
-            if (objectId > 0 && type!=ScheduleObjectType.NotDefined)
+            if (objectId > 0 && type!=ScheduleObjectType.None)
             {
                 var cond = String.Format(
                     " AND {0}.{1}={2} AND {0}.{3}={4}",

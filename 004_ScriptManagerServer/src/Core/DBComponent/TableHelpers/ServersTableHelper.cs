@@ -1,9 +1,7 @@
 using System;
 using System.Data.SQLite;
 using ScriptManagerServer.Core.ScriptManagerServerCore;
-using ScriptManagerServer.Core.Tasks;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.Core.DBComponent.Helpers;
 
 namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 {
@@ -213,7 +211,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 
             serverInfo.LastUpdateSqlExtentionErrCode = (SmError)Convert.ToInt32(reader[FN_LASTUPDATE_SQL_EXT_ERR_CODE]);
             String listOfErrMessagesAsString = GetString(reader, FN_LASTUPDATE_SQL_EXT_ERR_MSG);
-            serverInfo.LastUpdateSqlExtentionErrMessages = ScriptManagerServerCore.HelpersFunc.GetMessagesList(listOfErrMessagesAsString);
+            serverInfo.LastUpdateSqlExtentionErrMessages = ScriptManagerServerCore.HelpersFunc.GetMessagesList(listOfErrMessagesAsString)?.ToArray();
 
             serverInfo.ExtUpdateFailCount = GetIntValue(reader, FN_EXT_UPDATE_FAIL_COUNT);
 

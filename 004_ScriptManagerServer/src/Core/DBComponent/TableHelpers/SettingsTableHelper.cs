@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 
 using ScriptManagerServer.Core.ScriptManagerServerCore;
-using ScriptManagerServer.Core.Tasks;
 using ScriptManagerServer.Core.Types;
 
 namespace ScriptManagerServer.Core.DBComponent.TableHelpers

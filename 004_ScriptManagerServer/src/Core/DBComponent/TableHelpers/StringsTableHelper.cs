@@ -17,7 +17,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
         /// A null or empty name returns every string; otherwise it matches one exact name with
         /// quotes doubled.
         /// </summary>
-        public static string GetStringQuery(string name)
+        public static string GetStringQuery(string name = null)
         {
             string query = string.Format("SELECT * FROM {0}", TABLE_NAME);
 

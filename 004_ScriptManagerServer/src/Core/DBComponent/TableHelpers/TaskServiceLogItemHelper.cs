@@ -2,7 +2,6 @@ using System;
 using System.Data.SQLite;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.ScriptManagerServerCore;
-using ScriptManagerServer.Core.Tasks;
 
 namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 {

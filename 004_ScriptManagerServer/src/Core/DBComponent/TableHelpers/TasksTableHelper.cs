@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
-using SMCommon;
 using ScriptManagerServer.Core.Types;
 using NLog;
 using System;
@@ -66,7 +65,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
                 FN_NAME,
                 TABLE_NAME,
                 FN_PARAMS_STRING, "SelnorenJobIdToExec", scenarioId,
-                FN_TYPE, (int)TaskTypeEnum.eExecuteScenario,
+                FN_TYPE, (int)TaskTypeEnum.ExecuteSelnorenJob,
                 FN_ID, curTaskId);
 
             return strQuery;
@@ -182,7 +181,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
             string strQuery = string.Format(
                 "SELECT * FROM {0} WHERE {1}={2} AND {3}={4} AND {5}=1",
                 TABLE_NAME,
-                FN_TYPE, (int)TaskTypeEnum.eBackup,
+                FN_TYPE, (int)TaskTypeEnum.CreateBackup,
                 FN_BACKUP_TYPE, (int)bt,
                 FN_IS_PREDEFINED);
 

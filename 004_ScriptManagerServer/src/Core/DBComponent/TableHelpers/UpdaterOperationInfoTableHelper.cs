@@ -1,4 +1,3 @@
-using SMCommon;
 using System.Data.SQLite;
 using ScriptManagerServer.Core.Types;
 

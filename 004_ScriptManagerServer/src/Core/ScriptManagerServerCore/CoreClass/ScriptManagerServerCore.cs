@@ -14,8 +14,6 @@ using DbFieldsEncryptor;
 using NLog;
 using ScriptManager.Helpers;
 using ScriptManagerServer.Core.DBComponent;
-using ScriptManagerServer.Core.EMTNetManager;
-using ScriptManagerServer.Core.ScriptManagerServerCore.LogWriter;
 using ScriptManagerServer.Core.ScriptManagerServerCore.SelnorenAnalytics;
 using ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor;
 using ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteStorage;
@@ -1669,7 +1667,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.CoreClass
                             todayScenariosCount--;
                             continue;
                         }
-                        if (it.Result.Value != ServiceLogScenarioError.ServiceLogScenarioErrorNone)
+                        if (it.Result.Value != ServiceLogScenarioError.Success)
                         {
                             todayErrorScenariosCount++;
                             // Only the first failed entry in the returned order is kept. Which run

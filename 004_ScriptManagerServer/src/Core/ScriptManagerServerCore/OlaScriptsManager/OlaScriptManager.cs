@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Text;
 using NLog;
 using ScriptManager.Helpers;
-using ScriptManagerServer.Core.Action;
 using ScriptManagerServer.Core.DBComponent;
 using ScriptManagerServer.Core.SQLServerHelper;
 using ScriptManagerServer.Core.Types;

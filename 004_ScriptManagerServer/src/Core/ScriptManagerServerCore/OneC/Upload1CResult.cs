@@ -1,5 +1,4 @@
 using ScriptManagerServer.Core.DBComponent.TableHelpers;
-using ScriptManagerServer.Core.ScriptManagerServerCore.RestoreBackupGetter;
 
 namespace ScriptManagerServer.Core.ScriptManagerServerCore.OneC
 {

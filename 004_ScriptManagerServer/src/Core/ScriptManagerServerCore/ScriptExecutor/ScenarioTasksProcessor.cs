@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ScriptManagerServer.Core.DBComponent;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;
-using ScriptManagerServer.Core.UnitedGateway;
 
 namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Runtime.Serialization.Json;
 using Microsoft.Win32;
 
-using ScriptManagerServer.Core.ScriptManagerServerCore.Helpers;
 
 namespace ScriptManagerServer.Core.ScriptManagerServerCore.SelnorenAnalytics
 {
@@ -47,7 +46,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.SelnorenAnalytics
  {
  bool doSend = false;
  // Only these four events are sent. Every other type returns false without any request being made.
- if( eventType == Core.ScriptManagerServerCore.SelnorenAnalytics.EventType.ServerRun
+ if( eventType == Core.ScriptManagerServerCore.SelnorenAnalytics.EventType.InstallationStarted
 		 || eventType == Core.ScriptManagerServerCore.SelnorenAnalytics.EventType.InstallationFinished ||
 		 eventType == Core.ScriptManagerServerCore.SelnorenAnalytics.EventType.DeinstallationStarted ||
 		 eventType == Core.ScriptManagerServerCore.SelnorenAnalytics.EventType.DeinstallationFinished )

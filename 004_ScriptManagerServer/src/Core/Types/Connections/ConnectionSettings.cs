@@ -5,6 +5,7 @@ namespace ScriptManagerServer.Core.Types.Connections
         /// <summary>
         /// Starts at 1, so zero marks an unset connection type.
         /// </summary>
+        Unknown = 0,        // не задан
         Folder = 1,         // локальная/сетевая папка
         YandexDisk = 2,     // удаленное хранилище Яндекс.Диск
         Ftp = 3,            // удаленное хранилище FTP

@@ -67,7 +67,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
         /// empty field.
         /// </summary>
         public static HttpResult PostForm(string url, IDictionary<string, string> form,
-            IDictionary<string, string> headers)
+            IDictionary<string, string> headers = null)
         {
             var body = new System.Text.StringBuilder();
             foreach (var pair in form)

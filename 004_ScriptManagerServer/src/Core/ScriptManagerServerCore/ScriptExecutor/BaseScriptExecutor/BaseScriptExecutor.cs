@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using NLog;
-using ScriptManagerServer.Core.DbFieldsEncryptor;
+using DbFieldsEncryptor;
 using ScriptManagerServer.Core.ScriptManagerServerCore.BackupRestore;
 using ScriptManagerServer.Core.ScriptManagerServerCore.CoreClass;
 using ScriptManagerServer.Core.SQLServerHelper;
@@ -192,9 +192,9 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                     {
                         if (_taskInfo.TempDbNameForBackupRestoreList == null)
                         {
-                            _taskInfo.TempDbNameForBackupRestoreList = new List<string>();
+                            _taskInfo.TempDbNameForBackupRestoreList = new string[0];
                         }
-                        _taskInfo.TempDbNameForBackupRestoreList.Add(backupRestore.DestDbName);
+                        _taskInfo.TempDbNameForBackupRestoreList = _taskInfo.TempDbNameForBackupRestoreList.Concat(new[] { backupRestore.DestDbName }).ToArray();
                     }
                 }
                 // If no database produced a script, this code replaces any per-database error code
@@ -707,7 +707,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                     {
                         // Unlike the plan-based path, this line does not create
                         // TempDbNameForBackupRestoreList, so the list must already exist here.
-                        taskInfo.TempDbNameForBackupRestoreList.Add(backupRestore.DestDbName);
+                        taskInfo.TempDbNameForBackupRestoreList = taskInfo.TempDbNameForBackupRestoreList.Concat(new[] { backupRestore.DestDbName }).ToArray();
                     }
                 }
             }

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using ScriptManagerServer.Core.DBComponent;
+using ScriptManagerServer.Core.Types;
+using ScriptManagerServer.Core.Types.Connections;
+using Xunit;
+
+namespace ScriptManagerServer.Tests
+{
+	/// <summary>
+	/// The config DB of the whole "ConfigDb" collection: one SQLite file in a temp folder, made before
+	/// any test of the collection opens DBComponent (its Strings are cached when it opens).
+	/// </summary>
+	public sealed class ConfigDbFixture
+	{
+		public ConfigDbFixture()
+		{
+			string temp = Path.Combine(Path.GetTempPath(), "smsrv-configdb-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(temp);
+			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
+			if (DBComponent.PathToDb == null)
+				DBComponent.PathToDb = Path.Combine(temp, "config.db");
+
+			// The tables these tests use, with the columns their table helpers read and write.
+			ConfigDbTests.Execute(
+				"CREATE TABLE IF NOT EXISTS Strings (Name TEXT NOT NULL PRIMARY KEY, Rus TEXT NOT NULL DEFAULT '', Eng TEXT NOT NULL DEFAULT '', Comment TEXT);" +
+				"CREATE TABLE IF NOT EXISTS Settings (AppCaption TEXT, NotifyEmail TEXT, SmtpSenderDisplayName TEXT, " +
+				"SmtpSenderEmail TEXT, SmtpNotificationEnable BOOLEAN, UseSystemSmptAccount BOOLEAN, SmtpUser TEXT, " +
+				"SmtpPassword TEXT, SmtpServer TEXT, SmtpPort INTEGER, SmtpUseSsl BOOLEAN, TimeOfLifeServiceLogRecords INTEGER, " +
+				"TimeOfLifeDbSizeRecords INTEGER, TimeOfLifeBackupHostoryRecords INTEGER, LanguageCode INTEGER, " +
+				"CheckUpdateWhenAppStarted BOOLEAN, ProxyString TEXT, ChatUser TEXT);" +
+				"CREATE TABLE IF NOT EXISTS Tasks (TaskID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, SQLCommand TEXT, " +
+				"Type INTEGER DEFAULT 0, Comment TEXT, ScriptUseDatabase BOOLEAN DEFAULT 0, System BOOLEAN DEFAULT 0, FolderName TEXT, " +
+				"CheckBackup BOOLEAN DEFAULT 0, BackupType INTEGER DEFAULT 0, RestoreDataBase TEXT, SourceDataBase TEXT, " +
+				"CreateTempDB BOOLEAN DEFAULT 0, ConnectionId INTEGER NULL, ServerSystemTaskType INTEGER NOT NULL DEFAULT 0, " +
+				"PidTask INTEGER NULL, RP_NeedSpecSourceDatabases BOOLEAN DEFAULT 0, RP_SourceDatabases TEXT NULL, Params TEXT NULL);" +
+				"CREATE TABLE IF NOT EXISTS Connections (ConnectionId INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, Parameters TEXT, Type INTEGER);" +
+				"INSERT OR REPLACE INTO Strings (Name, Rus, Eng) VALUES ('TEST_GREETING', 'Привет', 'Hello');");
+		}
+	}
+
+	[CollectionDefinition("ConfigDb")]
+	public class ConfigDbCollection : ICollectionFixture<ConfigDbFixture>
+	{
+	}
+
+	/// <summary>
+	/// DBComponent against a real SQLite file: a table helper's round trip, settings, tasks and
+	/// the Strings table.
+	/// </summary>
+	[Collection("ConfigDb")]
+	public class ConfigDbTests
+	{
+		[Fact]
+		public void TestConnectionComesBackAsSavedAndIsStoredEncrypted()
+		{
+			var connection = new ConnectionInfo
+			{
+				Name = "Copies",
+				ConnectionType = ConnectionType.Ftp,
+				Connection = new FtpConnectionInfo { Host = "127.0.0.1", Port = 2121, User = "backup", Password = "p;a=s\\s", UseTls = true, RetryCount = 3 }
+			};
+
+			int id = DBComponent.Instance.AddNewConnection(connection);
+			var ftp = (FtpConnectionInfo)DBComponent.Instance.GetConnectionInfo(id).Connection;
+
+			Assert.Equal(new object[] { "127.0.0.1", 2121, "backup", "p;a=s\\s", true, 3 },
+			             new object[] { ftp.Host, ftp.Port, ftp.User, ftp.Password, ftp.UseTls, ftp.RetryCount });
+			Assert.DoesNotContain("backup", (string)Scalar("SELECT Parameters FROM Connections WHERE ConnectionId=" + id));
+		}
+
+		[Fact]
+		public void TestSettingsUpdateIsReadBack()
+		{
+			InsertSettingsRow();
+			SettingsInfo settings = DBComponent.Instance.GetSettings();
+			settings.SmtpServer = "127.0.0.1";
+			settings.SmtpPort = 2525;
+			settings.EmailNotificationReceivers = "admin@localhost";
+
+			Assert.True(DBComponent.Instance.UpdateSettings(settings));
+			SettingsInfo read = DBComponent.Instance.GetSettings();
+
+			Assert.Equal(new object[] { "127.0.0.1", 2525, "admin@localhost" },
+			             new object[] { read.SmtpServer, read.SmtpPort, read.EmailNotificationReceivers });
+		}
+
+		[Fact]
+		public void TestTaskKeepsItsParametersString()
+		{
+			var task = new TaskInfo
+			{
+				Name = "Run nightly",
+				Type = TaskTypeEnum.ExecuteSelnorenJob,
+				ScenarioIdToExecute = 52,
+				ExecShellScriptExtension = ".cmd",
+				RestorationPlanCopyMissingFile = true
+			};
+
+			int id = DBComponent.Instance.AddTask(task);
+			TaskInfo read = DBComponent.Instance.GetTasks(new List<int> { id })[0];
+
+			Assert.Equal(new object[] { "Run nightly", TaskTypeEnum.ExecuteSelnorenJob, 52, ".cmd", true },
+			             new object[] { read.Name, read.Type, read.ScenarioIdToExecute, read.ExecShellScriptExtension, read.RestorationPlanCopyMissingFile });
+			// The scenario's name lookup finds the task that runs it by the key in its parameters.
+			Assert.Equal("Run nightly", DBComponent.Instance.GetExecuteScenarioTaskName(52, 0));
+		}
+
+		[Fact]
+		public void TestStringsGiveTheEnglishTextOrTheName()
+		{
+			InsertSettingsRow();
+
+			Assert.Equal("Hello", DBComponent.Instance.GetString("TEST_GREETING"));
+			Assert.Equal("NO_SUCH_STRING", DBComponent.Instance.GetString("NO_SUCH_STRING"));
+		}
+
+		/// <summary>
+		/// The one settings row, English interface.
+		/// </summary>
+		private static void InsertSettingsRow()
+		{
+			Execute("DELETE FROM Settings; INSERT INTO Settings (AppCaption, TimeOfLifeServiceLogRecords, TimeOfLifeDbSizeRecords, " +
+			        "TimeOfLifeBackupHostoryRecords, LanguageCode) VALUES ('SELNOREN', 6, 12, 12, 0);");
+		}
+
+		internal static void Execute(string sql)
+		{
+			Scalar(sql);
+		}
+
+		private static object Scalar(string sql)
+		{
+			using (var connection = new SQLiteConnection("Data Source='" + DBComponent.PathToDb + "'"))
+			{
+				connection.Open();
+				using (var command = new SQLiteCommand(sql, connection))
+					return command.ExecuteScalar();
+			}
+		}
+	}
+}
