@@ -22,7 +22,7 @@ INSERT OR IGNORE INTO [Tasks] ([TaskID], [Name], [Type], [System], [FolderName],
 
 -- Scenario 'Create backup for sysdb' (PredefinedDbIds.CREATE_BACKUP_FOR_SYSDB_SCENARIO_ID): the template
 -- AddCreateBackupOfSysDbsScenario copies into a policy.
-INSERT OR IGNORE INTO [Scenarios] ([ScenarioID], [Name], [MaintenancePolicyID]) VALUES (52, 'Create backup for sysdb', NULL);
+INSERT OR IGNORE INTO [Scenarios] ([ScenarioID], [Name], [MaintenancePolicyID]) VALUES (52, 'Create backup for sysdb', 0);
 INSERT INTO [ScenariosTasks] ([ScenarioID], [TaskID], [LineNumber])
   SELECT 52, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM [ScenariosTasks] WHERE [ScenarioID] = 52);
 

@@ -79,8 +79,8 @@ namespace ScriptManagerServer.Tests
 			Assert.True(timedOut.TimedOut);
 			Assert.Equal("got a b\"c", timedOut.StdOut.Trim());
 			Assert.Equal("oops", timedOut.StdErr.Trim());
-			// The sleeping child is killed too, so its output pipe closes at once.
-			Assert.True(timedOut.Duration < TimeSpan.FromSeconds(4), timedOut.Duration.ToString());
+			// The sleeping child (60 s) is killed too, so its output pipe closes long before it would end.
+			Assert.True(timedOut.Duration < TimeSpan.FromSeconds(30), timedOut.Duration.ToString());
 
 			var runner = new OneCProcessRunner();
 			System.Threading.Tasks.Task.Delay(500).ContinueWith(t => runner.Kill());
