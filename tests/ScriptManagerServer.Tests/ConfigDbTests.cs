@@ -5,6 +5,7 @@ using System.IO;
 using ScriptManagerServer.Core.DBComponent;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;
+using Selnoren.Tests;
 using Xunit;
 
 namespace ScriptManagerServer.Tests
@@ -17,28 +18,37 @@ namespace ScriptManagerServer.Tests
 	{
 		public ConfigDbFixture()
 		{
-			string temp = Path.Combine(Path.GetTempPath(), "smsrv-configdb-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(temp);
-			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
-			if (DBComponent.PathToDb == null)
-				DBComponent.PathToDb = Path.Combine(temp, "config.db");
+			TestConfigDb.EnsureCreated();
+			ConfigDbTests.Execute("INSERT OR REPLACE INTO Strings (Name, Rus, Eng) VALUES ('TEST_GREETING', 'Привет', 'Hello');");
+		}
+	}
 
-			// The tables these tests use, with the columns their table helpers read and write.
-			ConfigDbTests.Execute(
-				"CREATE TABLE IF NOT EXISTS Strings (Name TEXT NOT NULL PRIMARY KEY, Rus TEXT NOT NULL DEFAULT '', Eng TEXT NOT NULL DEFAULT '', Comment TEXT);" +
-				"CREATE TABLE IF NOT EXISTS Settings (AppCaption TEXT, NotifyEmail TEXT, SmtpSenderDisplayName TEXT, " +
-				"SmtpSenderEmail TEXT, SmtpNotificationEnable BOOLEAN, UseSystemSmptAccount BOOLEAN, SmtpUser TEXT, " +
-				"SmtpPassword TEXT, SmtpServer TEXT, SmtpPort INTEGER, SmtpUseSsl BOOLEAN, TimeOfLifeServiceLogRecords INTEGER, " +
-				"TimeOfLifeDbSizeRecords INTEGER, TimeOfLifeBackupHostoryRecords INTEGER, LanguageCode INTEGER, " +
-				"CheckUpdateWhenAppStarted BOOLEAN, ProxyString TEXT, ChatUser TEXT);" +
-				"CREATE TABLE IF NOT EXISTS Tasks (TaskID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, SQLCommand TEXT, " +
-				"Type INTEGER DEFAULT 0, Comment TEXT, ScriptUseDatabase BOOLEAN DEFAULT 0, System BOOLEAN DEFAULT 0, FolderName TEXT, " +
-				"CheckBackup BOOLEAN DEFAULT 0, BackupType INTEGER DEFAULT 0, RestoreDataBase TEXT, SourceDataBase TEXT, " +
-				"CreateTempDB BOOLEAN DEFAULT 0, ConnectionId INTEGER NULL, ServerSystemTaskType INTEGER NOT NULL DEFAULT 0, " +
-				"PidTask INTEGER NULL, RP_NeedSpecSourceDatabases BOOLEAN DEFAULT 0, RP_SourceDatabases TEXT NULL, Params TEXT NULL);" +
-				"CREATE TABLE IF NOT EXISTS Connections (ConnectionId INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, Parameters TEXT, Type INTEGER);" +
-				"INSERT OR REPLACE INTO Strings (Name, Rus, Eng) VALUES ('TEST_GREETING', 'Привет', 'Hello');");
+	/// <summary>
+	/// One config DB for the test run, made as the README makes a fresh one: the Version table at 1.1.0.0,
+	/// `Updater.exe dbUpdate 3.1.0.4`, then the base rows of ConfigDb/BaseRows.sql.
+	/// </summary>
+	public static class TestConfigDb
+	{
+		private static readonly object _lock = new object();
+
+		public static void EnsureCreated()
+		{
+			lock (_lock)
+			{
+				if (DBComponent.PathToDb != null)
+					return;
+				string temp = Path.Combine(Path.GetTempPath(), "smsrv-configdb-" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(temp);
+				if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+					Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
+				string db = Path.Combine(temp, "config.db");
+				DBComponent.PathToDb = db;
+				ConfigDbTests.Execute("CREATE TABLE Version (ProductVersion TEXT NOT NULL); INSERT INTO Version VALUES ('1.1.0.0');");
+				string output;
+				if (ProgramRunner.Run(ProgramRunner.ExePath("007_Updater", "Updater.exe"), "dbUpdate 3.1.0.4 \"" + db + "\"", out output) != 0)
+					throw new InvalidOperationException("Updater failed: " + File.ReadAllText(Path.Combine(temp, "UpdaterLog.log")));
+				ConfigDbTests.Execute(File.ReadAllText(Path.Combine(ProgramRunner.RepoRoot, "004_ScriptManagerServer", "ConfigDb", "BaseRows.sql")));
+			}
 		}
 	}
 

@@ -30,26 +30,9 @@ namespace ScriptManagerServer.Tests
 
 		static NotificationsMailTests()
 		{
-			string temp = Path.Combine(Path.GetTempPath(), "smsrv-notif-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(temp);
-			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
+			TestConfigDb.EnsureCreated();
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Selnoren"))
 				key.SetValue("DisplayVersion", "3.1.0.4");
-			if (DBComponent.PathToDb == null)
-				DBComponent.PathToDb = Path.Combine(temp, "config.db");
-			Execute("CREATE TABLE IF NOT EXISTS Settings (AppCaption TEXT, NotifyEmail TEXT, SmtpSenderDisplayName TEXT, " +
-			        "SmtpSenderEmail TEXT, SmtpNotificationEnable BOOLEAN, UseSystemSmptAccount BOOLEAN, SmtpUser TEXT, " +
-			        "SmtpPassword TEXT, SmtpServer TEXT, SmtpPort INTEGER, SmtpUseSsl BOOLEAN, TimeOfLifeServiceLogRecords INTEGER, " +
-			        "TimeOfLifeDbSizeRecords INTEGER, TimeOfLifeBackupHostoryRecords INTEGER, LanguageCode INTEGER, " +
-			        "CheckUpdateWhenAppStarted BOOLEAN, ProxyString TEXT, ChatUser TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS MessageToSend (MessageId INTEGER PRIMARY KEY AUTOINCREMENT, Receiver TEXT, " +
-			        "EventPoint DATETIME, SendPoint DATETIME, SubjectLetter TEXT, BodyLetter TEXT, EventType INTEGER, Key TEXT, SendResult INTEGER);" +
-			        "CREATE TABLE IF NOT EXISTS Notifications (Id INTEGER PRIMARY KEY AUTOINCREMENT, Type INTEGER, Level INTEGER, " +
-			        "CreationDate DATETIME, ShortDescription TEXT, FullDescription TEXT, ServerName TEXT, Data TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS Strings (Name TEXT, Rus TEXT, Eng TEXT, Comment TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS EventsReports (Id INTEGER PRIMARY KEY AUTOINCREMENT, Created DATETIME, Event INTEGER, " +
-			        "Data TEXT, Processed DATETIME, Attempt INTEGER NOT NULL DEFAULT 0);");
 		}
 
 		[Fact]

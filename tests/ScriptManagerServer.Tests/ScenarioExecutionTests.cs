@@ -24,42 +24,7 @@ namespace ScriptManagerServer.Tests
 
 		static ScenarioExecutionTests()
 		{
-			string temp = Path.Combine(Path.GetTempPath(), "smsrv-exec-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(temp);
-			if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
-			if (DBComponent.PathToDb == null)
-				DBComponent.PathToDb = Path.Combine(temp, "config.db");
-
-			// The tables of the 3.1.0.4 config DB that a scenario run reads and writes.
-			Execute("CREATE TABLE IF NOT EXISTS Strings (Name TEXT, Rus TEXT, Eng TEXT, Comment TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS Servers (ServerID INTEGER PRIMARY KEY AUTOINCREMENT, ServerName TEXT NOT NULL, " +
-			        "User TEXT, Password TEXT, ServerInfo TEXT, SupportsCompression BOOLEAN DEFAULT 0, UseCompression BOOLEAN DEFAULT 0, " +
-			        "Comment TEXT, RebuildStoredProcedures BOOLEAN DEFAULT 0, IntegratedSecurity BOOLEAN DEFAULT 0, Edition TEXT, " +
-			        "ServerVersion INTEGER, Support_up_to_date DATETIME NULL, LastUpdateSqlExtentionErrCode INTEGER NULL, " +
-			        "LastUpdateSqlExtentionErrMsg TEXT NULL, ExtUpdateFailCount INTEGER DEFAULT 0);" +
-			        "CREATE TABLE IF NOT EXISTS MaintenancePolicies (MaintenancePolicyID INTEGER PRIMARY KEY AUTOINCREMENT, ServerID INTEGER, " +
-			        "Name TEXT NOT NULL, Comment TEXT, Active BOOLEAN DEFAULT 1, FolderTypeForCopies INTEGER DEFAULT 0, MappingDiskName TEXT, " +
-			        "PasswordForBakCopy TEXT, UserForBakCopy TEXT, PathToCopies TEXT, CopyBakFiles BOOLEAN DEFAULT 0, " +
-			        "UnitMeasureOfPeriod TEXT, PeriodOfStorage INTEGER DEFAULT 0, FullBackupStrategy TEXT, " +
-			        "BackupPath TEXT, BackupFileNameTemplate TEXT, WizardDescription TEXT, ForStandaloneSelnorenJobs BOOLEAN NOT NULL DEFAULT 0, " +
-			        "RecoveryModelTemplate TEXT NULL, TemplateType INTEGER NULL, Params TEXT NULL);" +
-			        "CREATE TABLE IF NOT EXISTS MaintenancePoliciesDatabases (MaintenancePolicyID INTEGER NOT NULL, DataBase TEXT NOT NULL, " +
-			        "BackupCopyingParamIds TEXT NULL, PRIMARY KEY (MaintenancePolicyID, DataBase));" +
-			        "CREATE TABLE IF NOT EXISTS Tasks (TaskID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, SQLCommand TEXT, " +
-			        "Type INTEGER DEFAULT 0, Comment TEXT, ScriptUseDatabase BOOLEAN DEFAULT 0, System BOOLEAN DEFAULT 0, FolderName TEXT, " +
-			        "CheckBackup BOOLEAN DEFAULT 0, BackupType INTEGER DEFAULT 0, RestoreDataBase TEXT, SourceDataBase TEXT, " +
-			        "CreateTempDB INTEGER DEFAULT 0, ConnectionId INTEGER NULL, ServerSystemTaskType INTEGER NOT NULL DEFAULT 0, " +
-			        "PidTask INTEGER NULL, RP_NeedSpecSourceDatabases BOOLEAN DEFAULT 0, RP_SourceDatabases TEXT NULL, Params TEXT NULL);" +
-			        "CREATE TABLE IF NOT EXISTS Scenarios (ScenarioID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, " +
-			        "MaintenancePolicyID INTEGER, SendNotify TEXT, Comment TEXT, NeedToSendToEmailsOnError BOOLEAN DEFAULT 0, " +
-			        "EmailsOnError TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS ScenariosTasks (ScenarioRowID INTEGER PRIMARY KEY AUTOINCREMENT, ScenarioID INTEGER NOT NULL, " +
-			        "TaskID INTEGER NOT NULL, ContinueOnTaskError BOOLEAN DEFAULT 0, ActiveTask BOOLEAN DEFAULT 1, LineNumber INTEGER NOT NULL, Comment TEXT);" +
-			        "CREATE TABLE IF NOT EXISTS ExecutedScenarios (ExecRowID INTEGER PRIMARY KEY AUTOINCREMENT, ServerID INTEGER, ScenarioID INTEGER, " +
-			        "StartScenario DATETIME, EndScenario DATETIME, LaunchedBySchedule BOOLEAN DEFAULT 0, ResultScenarioCode INTEGER);" +
-			        "CREATE TABLE IF NOT EXISTS TaskLog (ExecTaskRowId INTEGER PRIMARY KEY AUTOINCREMENT, ExecRowID INTEGER, TaskID INTEGER, " +
-			        "TaskLineNumber INTEGER, DataBase TEXT, StartTask DATETIME, EndTask DATETIME, ResultTaskCode INTEGER, TaskMessages TEXT);");
+			TestConfigDb.EnsureCreated();
 
 			// A policy that asks for a restoration plan, on a server nobody listens for, and a
 			// scenario of a SQL command, a backup and another SQL command.
