@@ -21,7 +21,7 @@ public interface IScriptManagerServer {
     bool IsAval(ref ScriptManagerServer.Core.Types.ServerInfo serverInfo);
     
     [System.ServiceModel.OperationContractAttribute(Action="http://ScriptManagerServer/IScriptManagerServer/IsVal", ReplyAction="http://ScriptManagerServer/IScriptManagerServer/IsValResponse")]
-    bool IsVal(ScriptManagerServer.Core.Types.ServerInfo serverInfo, string str);
+    int IsVal(out ScriptManagerServer.Core.Types.OutputMessageInfo[] messages, ScriptManagerServer.Core.Types.ServerInfo serverInfo, string str);
     
     [System.ServiceModel.OperationContractAttribute(Action="http://ScriptManagerServer/IScriptManagerServer/IsAct", ReplyAction="http://ScriptManagerServer/IScriptManagerServer/IsActResponse")]
     int IsAct(out ScriptManagerServer.Core.Types.OutputMessageInfo[] messages, ScriptManagerServer.Core.Types.ServerInfo serverInfo, bool online, string str, string str2, string str3);

@@ -22,7 +22,7 @@ namespace ScriptManager
             // than unknown.
             if (error == null)
                 strError = strings.InProgressWord;
-            else if (error == ScriptManagerServer.ServiceLogTaskError.Ok)
+            else if (error == ScriptManagerServer.ServiceLogTaskError.Success)
                 strError = strings.OkWord;
             else if (error == ScriptManagerServer.ServiceLogTaskError.Error)
                 strError = strings.ErrorWord;
@@ -38,7 +38,7 @@ namespace ScriptManager
 
             if (error == null)
                 strError = strings.InProgressWord;
-            else if (error == ScriptManagerServer.ServiceLogScenarioError.Ok)
+            else if (error == ScriptManagerServer.ServiceLogScenarioError.Success)
                 strError = strings.OkWord;
             else if (error == ScriptManagerServer.ServiceLogScenarioError.Canceled)
                 strError = strings.CanceledWord;
@@ -60,7 +60,7 @@ namespace ScriptManager
 
             if (error == null)
                 strError = strings.InProgressWord;
-            else if (error == ScriptManagerServer.ServiceLogTaskError.Ok)
+            else if (error == ScriptManagerServer.ServiceLogTaskError.Success)
                 strError = strings.OkWord;
             else if (error == ScriptManagerServer.ServiceLogTaskError.Error)
                 strError = strings.ErrorWord;

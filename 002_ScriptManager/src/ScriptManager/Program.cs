@@ -7,9 +7,12 @@ using System.Windows.Forms;
 using ScriptManager.GUI;
 using ScriptManager.GUI.Wizzard;
 using ScriptManager.Helpers;
+using ScriptManagerServer.Core;
 using Telerik.WinControls;
 using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ScriptManager.Tests")]
 
 namespace ScriptManager
 {

@@ -98,7 +98,7 @@ namespace ScriptManager
                     int err;
                     ScenarioServiceLogItem arrlog;
                     SmError ec = ServerWrapper.Instance.Server.GetServiceLogHistoryForServer (out scn, out err, out arrlog, server.Id);
-                    if (ec != SmError.Ok)
+                    if (ec != SmError.Success)
                     {
                         erorr = true;
                         break;
@@ -150,7 +150,7 @@ namespace ScriptManager
             SmError error = ServerWrapper.Instance.Server.GetCommonStats(out var registeredSrvCnt, out var policiesCount, out var scenariosCnt);
             // Any code other than Ok counts as no servers, so the warning stays hidden when
             // statistics cannot be read.
-            if (error == SmError.Ok)
+            if (error == SmError.Success)
             {
                 serversRegistered = registeredSrvCnt > 0;
             }

@@ -96,7 +96,7 @@ namespace ScriptManager
     {
       ServerInfo[] servers;
       var result = Singleton<ServerWrapper>.Instance.Server.GetServerList(out servers);
-      if (result == ScriptManagerServer.SmError.Ok)
+      if (result == ScriptManagerServer.SmError.Success)
       {
         for (int serverId = 0; serverId < servers.Length; serverId++)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using PrinoBex.xService;
 
 using ScriptManagerServer.Core.Types;
 using ScriptManager.Properties;
@@ -681,9 +682,10 @@ namespace ScriptManager
 
   #region EXCEPTIONS
 
-  public class ServerWrapperException : Exception
+  public class ServerWrapperException : ServiceWrapperException
   {
     public ServerWrapperException()
+      : base(strings.SrvErrorServiceNotStarted)
     {}
   }
 

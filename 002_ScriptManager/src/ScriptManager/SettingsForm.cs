@@ -188,7 +188,7 @@ namespace ScriptManager
         private void btnCheckStoredprocedures_Click(object sender, System.EventArgs e)
         {
             SmError res = Singleton<ServerWrapper>.Instance.Server.CheckStoredProcedures();
-            if (res == SmError.smeNoErrors)
+            if (res == SmError.Success)
             {
                 MessageBox.Show(Properties.strings.UpdateStoredProcedures, Properties.strings.SuccessWord);
             }

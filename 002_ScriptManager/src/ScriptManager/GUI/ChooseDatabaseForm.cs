@@ -181,7 +181,7 @@ namespace ScriptManager.GUI
             {
                 ServerInfo[] servers;
                 SmError error = Singleton<ServerWrapper>.Instance.Server.GetServerList(out servers);
-                if (error != SmError.Ok)
+                if (error != SmError.Success)
                 {
                     RadMessageBox.Show(this, strings.ErrorGetDataFromConfigDb, strings.ErrorWord, MessageBoxButtons.OK, RadMessageIcon.Error);
                     // Closing here without DialogResult OK makes ChooseDatabase return null.
@@ -296,7 +296,7 @@ namespace ScriptManager.GUI
                 // are added.
                 serverNode.Nodes.Clear();
 
-                if (result.Item2 != SmError.Ok)
+                if (result.Item2 != SmError.Success)
                 {
                     // On failure the server's message becomes the only child, and the server icon
                     // switches to the error image.

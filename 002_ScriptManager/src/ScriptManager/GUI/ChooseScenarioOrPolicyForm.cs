@@ -72,7 +72,7 @@ namespace ScriptManager.GUI
             treeView.Nodes.Clear();            
             ScriptManagerServer.Core.Types.ServerInfo[] servers;
             var res = Singleton<ServerWrapper>.Instance.Server.GetServerList(out servers);
-            if (res != ScriptManagerServer.SmError.OK)
+            if (res != ScriptManagerServer.SmError.Success)
             {
                 RadMessageBox.Show(this, ErrorMessages.GetMessage(res));
                 return;
@@ -100,7 +100,7 @@ namespace ScriptManager.GUI
         {
             ScriptManagerServer.Core.Types.MaintenancePolicyInfo[] policies = null;
             var res = Singleton<ServerWrapper>.Instance.Server.GetMaintenancePolicyList(out policies, serverId);
-            if (res != ScriptManagerServer.SmError.OK)
+            if (res != ScriptManagerServer.SmError.Success)
             {
                 MessageBox.Show(ErrorMessages.GetMessage(res), strings.ErrorWord);
                 return;
@@ -133,7 +133,7 @@ namespace ScriptManager.GUI
             var res = Singleton<ServerWrapper>.Instance.Server.GetScenarioList(out scenarios, mpi.Id);
             // On failure the policy node stays in the tree with no scenarios, and the remaining
             // policies are still loaded.
-            if (res != ScriptManagerServer.SmError.OK)
+            if (res != ScriptManagerServer.SmError.Success)
             {
                 MessageBox.Show(ErrorMessages.GetMessage(res), strings.ErrorWord);
                 return;

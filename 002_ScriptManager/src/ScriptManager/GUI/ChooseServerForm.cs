@@ -42,7 +42,7 @@ namespace ScriptManager.GUI
 
             SmError serverInfoError = Singleton<ServerWrapper>.Instance.Server.GetServerList(out servers);
             // An error code, a null array and an empty array all go to the same error message.
-            if (serverInfoError == SmError.SM_NOERROR && servers != null && servers.Length > 0)
+            if (serverInfoError == SmError.Success && servers != null && servers.Length > 0)
             {
                 // A single server is treated as having nothing to copy to, so the user is warned
                 // and the dialog closes.

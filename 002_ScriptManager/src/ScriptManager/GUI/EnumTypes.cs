@@ -13,6 +13,16 @@ namespace ScriptManager.GUI
 		Tasks
 	}
 
+	/// <summary>
+	/// Indexes of the task tree images in TasksForm's image list.
+	/// </summary>
+	public enum SmImageIndex
+	{
+		Folder = 0,
+		ScriptTask = 1,
+		FolderOpen = 2
+	}
+
 	public enum ReportType
 	{
 		ScenarioReports,

@@ -16,7 +16,6 @@ using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManager.GUI.Wizzard.OTP_Wizard;
 using ScriptManager.GUI.Options;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.Core.SQLServerAdminHelper;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms;
 using Telerik.WinControls.Themes;
 using ScriptManager.GUI.Custom;
@@ -26,6 +25,7 @@ using ScriptManager.Helpers.SQLServerHelper;
 
 namespace ScriptManager.GUI
 {
+    using DatabaseStatus = ScriptManagerServer.DatabaseStatus;
     public partial class MainContentForm
     {
         // update servers status
@@ -307,7 +307,7 @@ namespace ScriptManager.GUI
                     var form = new PleaseWaitForm(selectedServerInfo, PleaseWaitMode.DeleteServer, true, true);
                     form.DisableCancel = true;
 					form.ShowDialog(this);
-					if (form.ErrorCode == SmError.OK)
+					if (form.ErrorCode == SmError.Success)
 					{
 						selectedServerNode.Remove();
 						// With no nodes left, the empty-tree state is applied explicitly.
@@ -393,7 +393,7 @@ namespace ScriptManager.GUI
 					form.Param = selectedPolicyInfo.Id;
                     form.DisableCancel = true;
                     form.ShowDialog(this);
-					if (form.ErrorCode == SmError.OK)
+					if (form.ErrorCode == SmError.Success)
 					{
 						selectedPolicyNode.Remove();
                         SelnorenEventsRedirector.Instance.PoliciesCountChanged(selectedPolicyInfo.Id, true);
@@ -561,7 +561,7 @@ namespace ScriptManager.GUI
                     var form = new PleaseWaitForm(selectedServer, PleaseWaitMode.CopyMaintenancePolicy, true, false);
                     form.Param = policyInfo;
                     dialogResult = form.ShowDialog(this);
-                    if (form.ErrorCode == SmError.OK)
+                    if (form.ErrorCode == SmError.Success)
                     {
                         // The target server node is found by id, since the chosen ServerInfo may
                         // be a different instance.
@@ -620,7 +620,7 @@ namespace ScriptManager.GUI
 				if (startWizard.ShowDialog(this) == DialogResult.OK)
 				{
                     if (wizardMode == SelnorenWizardMode.AddServer ||
-                        wizardMode == SelnorenWizardMode.AddServerAndPolicy ||
+                        wizardMode == SelnorenWizardMode.AllPages ||
                         wizardMode == SelnorenWizardMode.EditServer)
                     {
                         RadTreeNode serverNode = null;
@@ -726,7 +726,7 @@ namespace ScriptManager.GUI
         private void AddRemoveDabasesFromPolicy(MaintenancePolicyInfo policyInfo, RadTreeNode policyNode, int selectedDbPosition, String selectedDbName)
         {
             SmError err = Singleton<ServerWrapper>.Instance.Server.UpdateMaintenancePolicy(policyInfo);
-            if (err == SmError.OK)
+            if (err == SmError.Success)
             {
                 FillMaintenancePolicyNode(policyInfo, policyNode);
 

@@ -31,7 +31,7 @@ namespace ScriptManager.GUI
 			SortedDictionary<String, TaskInfo> tasksWithoutFolder = new SortedDictionary<String, TaskInfo>();
 			SortedDictionary<String, SortedDictionary<String, TaskInfo>> customFolders = new SortedDictionary<String, SortedDictionary<string, TaskInfo>>();
 
-            Singleton<ServerWrapper>.Instance.Server.GetAllTasks(out allTasks);
+            Singleton<ServerWrapper>.Instance.Server.GetAllTasks(out allTasks, null);
             foreach (var ti in allTasks)
             {
                 // don't show special predefined tasks

@@ -6,7 +6,6 @@ using ScriptManager.Properties;
 using ScriptManager.GUI.Wizzard;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.Core.SQLServerAdminHelper;
 using Telerik.WinControls.UI;
 using ScriptManager.GUI.ContentForms;
 using ScriptManager.GUI.Custom;

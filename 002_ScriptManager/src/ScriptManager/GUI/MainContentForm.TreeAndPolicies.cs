@@ -11,7 +11,6 @@ using ScriptManager.GUI.Custom;
 using ScriptManager.Helpers;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManager.GUI.Wizzard;
-using ScriptManagerServer.Core.SQLServerAdminHelper;
 
 namespace ScriptManager.GUI
 {
@@ -31,7 +30,7 @@ namespace ScriptManager.GUI
                 serversTree.Nodes.Clear();
                 ServerInfo[] serverInfos;
                 SmError err = Singleton<ServerWrapper>.Instance.Server.GetServerList(out serverInfos);
-                if (err != SmError.OK)
+                if (err != SmError.Success)
                 {
                     RadMessageBox.Show(this, ErrorMessages.GetMessage(err));
                     return;
@@ -78,7 +77,7 @@ namespace ScriptManager.GUI
         {
             MaintenancePolicyInfo[] policyInfoArray = null;
             SmError err = Singleton<ServerWrapper>.Instance.Server.GetMaintenancePolicyList(out policyInfoArray, serverId);
-            if (err != SmError.OK)
+            if (err != SmError.Success)
             {
                 MessageBox.Show(ErrorMessages.GetMessage(err), strings.ErrorWord);
                 return;

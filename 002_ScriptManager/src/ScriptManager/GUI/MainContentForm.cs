@@ -10,7 +10,6 @@ using Telerik.WinControls.UI;
 using ScriptManager.GUI.Wizzard;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.Core.SQLServerAdminHelper;
 using ScriptManager.GUI.Custom;
 using Telerik.WinControls.Layouts;
 using ScriptManagerServer.Core.SQLServerHelper;

@@ -7,7 +7,6 @@ using System.Net;
 using System.Windows.Forms;
 using ScriptManagerServer;
 using ScriptManagerServer.Core.Types;
-using ScriptManager.GUI.ScenariosForm;
 using Telerik.WinControls.UI;
 using ScriptManager.GUI.Chat;
 using Telerik.WinControls;

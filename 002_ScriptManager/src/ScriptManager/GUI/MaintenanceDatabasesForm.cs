@@ -7,9 +7,6 @@ using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using ScriptManagerServer;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.SmConnection;
-using ScriptManagerServer.SmConnection.DbConnection;
-using ScriptManagerServer.Utility;
 
 
 namespace ScriptManager.GUI

@@ -6,6 +6,7 @@ using ScriptManager.Helpers;
 using ScriptManagerServer;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls.Enumerations;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace ScriptManager.GUI
@@ -33,7 +34,7 @@ namespace ScriptManager.GUI
 
             // On any other error code nothing more is shown; ShowForm returns without creating the
             // dialog.
-            if (waitForm.ErrorCode == ErrorCode.Ok)
+            if (waitForm.ErrorCode == SmError.Success)
             {
                 var form = new ManuallyBackupForm(dbForBackup, maintenancePolicyInfo, serverInfo);
                 form.ShowDialog(parentForm);
@@ -136,8 +137,8 @@ namespace ScriptManager.GUI
             if (_serverInfo.SupportsCompression)
             {
                 compressionFlag = (checkCompressBackup.IsChecked
-                    ? BackupCompressionFlag.OverrideInstanceDefaultSettingWithCompression
-                    : BackupCompressionFlag.OverrideInstanceDefaultSettingWithNoCompression);
+                    ? BackupCompressionFlag.Compress
+                    : BackupCompressionFlag.NotCompress);
             }
             return compressionFlag;
         }

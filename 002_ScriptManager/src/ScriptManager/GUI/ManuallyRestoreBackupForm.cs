@@ -27,11 +27,11 @@ namespace ScriptManager.GUI
             string defaultBackupPath)
         {
             // The restore dialog opens only if the connection test in the wait form ends with
-            // SmError.Ok; otherwise nothing more is shown.
+            // SmError.Success; otherwise nothing more is shown.
             var pleaseWaitForm = new PleaseWaitForm(serverInfo, PleaseWaitMode.TestSqlConnection, true, false);
             pleaseWaitForm.ShowDialog(parentForm);
 
-            if (pleaseWaitForm.ErrorCode == SmError.Ok)
+            if (pleaseWaitForm.ErrorCode == SmError.Success)
             {
                 var form = new ManuallyRestoreBackupForm(serverInfo, defaultDbName, defaultBackupPath);
                 form.ShowDialog(parentForm);
@@ -216,7 +216,7 @@ namespace ScriptManager.GUI
             var fullBackupBlockInfos = result.Item3;
             FullBackupBlockInfo selectedFullBackupBlockInfo = null;
 
-            if (smError != SmError.Ok)
+            if (smError != SmError.Success)
             {
                 RadMessageBox.Show(this, error, Properties.strings.ErrorWord, System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Error);
             }

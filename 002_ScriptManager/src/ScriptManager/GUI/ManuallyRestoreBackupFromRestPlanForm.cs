@@ -191,7 +191,7 @@ namespace ScriptManager.GUI
                 frm.Close();
 
                 // выводим сообщение об ошибке либо полученный скрипт
-                if (res != SmError.NoErrors)
+                if (res != SmError.Success)
                 {
                     RadMessageBox.Show(this, error, Properties.strings.WarningWord, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                 }

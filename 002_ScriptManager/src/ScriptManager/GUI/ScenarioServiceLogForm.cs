@@ -294,7 +294,7 @@ namespace ScriptManager.GUI
             // the image unset.
             if (_scenarioServiceLogItem.Result == null)
                 this.imgStatus.Image = this.imageListStatuses.Images[STATUS_IN_PROGRESS_IMAGE];
-            else if (_scenarioServiceLogItem.Result == ServiceLogScenarioError.Ok)
+            else if (_scenarioServiceLogItem.Result == ServiceLogScenarioError.Success)
                 this.imgStatus.Image = this.imageListStatuses.Images[STATUS_OK_IMAGE];
             else if (_scenarioServiceLogItem.Result == ServiceLogScenarioError.CompletedWithError |
                 _scenarioServiceLogItem.Result == ServiceLogScenarioError.StopWithError)
@@ -1011,7 +1011,7 @@ namespace ScriptManager.GUI
 
             TaskServiceLogItem[] taskRecords;
             SmError errorCode = ScriptManager.Helpers.Singleton<ServerWrapper>.Instance.Server.GetTaskServiceLogItems(out taskRecords, _scenarioServiceLogItem.ExecRowId);
-            if (errorCode != SmError.Ok)
+            if (errorCode != SmError.Success)
             {
                 RadMessageBox.Show(this, ErrorMessages.GetMessage(errorCode), strings.ErrorWord);
                 return;
@@ -1102,7 +1102,7 @@ namespace ScriptManager.GUI
             {
                 bUpdated = true;
             }
-            else if (status == ServiceLogTaskError.Ok && currentStatus == null)
+            else if (status == ServiceLogTaskError.Success && currentStatus == null)
             {
                 bUpdated = true;
             }

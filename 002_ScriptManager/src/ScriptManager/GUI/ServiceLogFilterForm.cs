@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
+using Telerik.WinControls;
 using System.Data;
-using ScriptManager.Devices;
 using ScriptManager.Helpers;
-using ScriptManager.VisualComponents;
-using ScriptManager.ServiceLog;
 
 namespace ScriptManager.GUI
 {

@@ -188,7 +188,7 @@ namespace ScriptManager.GUI
                     {
                         e.CellElement.ForeColor = System.Drawing.Color.Black;
                     }
-                    else if (ServiceLogScenarioError.NoErrors == item.Result.Value)
+                    else if (ServiceLogScenarioError.Success == item.Result.Value)
                     {
                         e.CellElement.ForeColor = System.Drawing.Color.Green;
                     }
@@ -232,7 +232,7 @@ namespace ScriptManager.GUI
 
             ScenarioServiceLogItem[] items;
             SmError opres = Singleton<ServerWrapper>.Instance.Server.GetServiceLogHistory(out items, 0, 0, dateTime, dateTo);
-            if (SmError.SM_ERR_SUCCESS != opres)
+            if (SmError.Success != opres)
             {
                 RadMessageBox.Show(this, ErrorMessages.GetMessage(opres), strings.ErrorWord);
                 return;

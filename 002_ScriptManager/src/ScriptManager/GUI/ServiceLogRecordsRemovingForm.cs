@@ -21,7 +21,7 @@ namespace ScriptManager.GUI {
             // The whole settings object read in Form_Load is sent back, so the other settings
             // return to the server as they were read.
             ScriptManagerServer.SmError error = ScriptManager.Helpers.Singleton<ScriptManager.ServerWrapper>.Instance.Server.UpdateSettings(_settingsInfo);
-            if (error != ScriptManagerServer.SmError.Ok) {
+            if (error != ScriptManagerServer.SmError.Success) {
                 Telerik.WinControls.RadMessageBox.Show(this, ScriptManager.Properties.strings.ErrorUpdateConfigDb, ScriptManager.Properties.strings.ErrorWord, System.Windows.Forms.MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
             }
             // The dialog closes whether or not the update succeeded.
@@ -32,7 +32,7 @@ namespace ScriptManager.GUI {
             // Fills _settingsInfo, which btnApply_Click reuses. If this call fails the form
             // closes, so Apply never runs without it.
             ScriptManagerServer.SmError error = ScriptManager.Helpers.Singleton<ScriptManager.ServerWrapper>.Instance.Server.GetSettings(out _settingsInfo);
-            if (error == ScriptManagerServer.SmError.Ok) {
+            if (error == ScriptManagerServer.SmError.Success) {
                 spinnerMonthCount.Value = (decimal)_settingsInfo.TimeOfLifeServiceLogRecords;
             } else {
                 Telerik.WinControls.RadMessageBox.Show(this, ScriptManager.Properties.strings.ErrorGetDataFromConfigDb, ScriptManager.Properties.strings.ErrorWord, System.Windows.Forms.MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);

@@ -54,7 +54,7 @@ namespace ScriptManager.GUI
                     string NOT_USED = string.Empty;
                     SmError error = Singleton<ServerWrapper>.Instance.Server.Refresh(ref serverTmp, out turboActivateError, out outputMessages, NOT_USED);
                     // Success needs both a clean call and a zero activation error code.
-                    if (error == SmError.Ok && turboActivateError == 0)
+                    if (error == SmError.Success && turboActivateError == 0)
                     {
                         AppendText(Properties.strings.UpdatingSelnorenLicences_ConectionEstablished, false);
                         msg = string.Format(Properties.strings.UpdatingSelnorenLicences_Updated, LicenceHelper.GetLicenceString(serverTmp, false));

@@ -15,7 +15,7 @@ using Telerik.WinControls;
 
 namespace ScriptManager.Helpers
 {
-    public class SMUtils
+    public static class SMUtils
     {
         /// <summary>
         /// Negative means not measured yet; the first GetRatio call caches the screen DPI ratio.
@@ -76,7 +76,7 @@ namespace ScriptManager.Helpers
             }
         }
 
-        public static string GetMPDatabasesNamesAsString(MaintenancePolicyInfo mpInfo)
+        public static string GetMPDatabasesNamesAsString(this MaintenancePolicyInfo mpInfo)
         {
             StringBuilder builder = new StringBuilder();
 
@@ -96,7 +96,7 @@ namespace ScriptManager.Helpers
         /// <summary>
         /// Returns null, not an empty array, for null or empty input.
         /// </summary>
-        public static string[] GetMPDatabasesNamesAsArray(MPDatabaseInfo[] mpDbInfos)
+        public static string[] GetMPDatabasesNamesAsArray(this MPDatabaseInfo[] mpDbInfos)
         {
             string[] result = null;
 
@@ -173,7 +173,7 @@ namespace ScriptManager.Helpers
             return result;
         }
 
-        public static string FirstCharToUpper(string input)
+        public static string FirstCharToUpper(this string input)
         {
             var result = input;
 
@@ -185,7 +185,7 @@ namespace ScriptManager.Helpers
             return result;
         }
 
-        public static string FirstCharToLower(string input)
+        public static string FirstCharToLower(this string input)
         {
             var result = input;
 
@@ -559,7 +559,7 @@ namespace ScriptManager.Helpers
         /// Adds ".xml" unless the name already ends with it in any case; "plan.XML" is kept,
         /// "plan.txt" becomes "plan.txt.xml".
         /// </summary>
-        public static string ProcessXmlRestorationPlanFilename(string filename)
+        public static string ProcessXmlRestorationPlanFilename(this string filename)
         {
             var result = filename;
 

@@ -220,7 +220,7 @@ namespace ScriptManager.Schedule
                         Singleton<ServerWrapper>.Instance.Server.
                             GetScheduleInfo(
                                 out retInfo, scheduleObjectId, type);
-                    if (smResult == SmError.NoError)
+                    if (smResult == SmError.Success)
                     {
                         if (retInfo == null)
                         {
@@ -488,7 +488,7 @@ namespace ScriptManager.Schedule
             {
                 var result =
                     Singleton<ServerWrapper>.Instance.Server.ReplaceSchedule(ScheduleInfo);
-                if (result != SmError.NoError)
+                if (result != SmError.Success)
                 {
                     string errorMessage = ErrorMessages.GetMessage(result);
                     MessageBox.Show(errorMessage, strings.ErrorWord, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -782,7 +782,7 @@ namespace ScriptManager.Schedule
             {
                 if (_currentInADayForm == _periodicallyInADayForm)
                 {
-                    retVal = _periodicallyInADayForm.ValidFields(showMessages: true);
+                    retVal = _periodicallyInADayForm.ValidFields(showMessage: true);
                 }
             }
             if (retVal)

@@ -242,7 +242,7 @@ namespace ScriptManager.GUI.ContentForms
 			if (ServerInfo.ConnectionStatus != ConnectionStatus.Online)
 				return; // Only for Online status
 			
-			if (ServerInfo.LastUpdateSqlExtentionErrCode != SmError.OK)
+			if (ServerInfo.LastUpdateSqlExtentionErrCode != SmError.Success)
 			{
 				// ServerOffline leaves the licence row at the Unknown text set by SetUpperBlock
 				// and shows no error link.
@@ -332,7 +332,7 @@ namespace ScriptManager.GUI.ContentForms
 			string execCount, execWithErrorsCount, lastErrorTime, lastErrorName;
 			
 			// On failure, both counts show the Unknown text and the last-error fields stay empty.
-			if (err == SmError.OK)
+			if (err == SmError.Success)
 			{
 				execCount = totalExecScenariosToday.ToString();
 				execWithErrorsCount = totalExecScenariosWithErrorsToday.ToString();
@@ -436,7 +436,7 @@ namespace ScriptManager.GUI.ContentForms
 				PleaseWaitForm pleaseWaitForm = new PleaseWaitForm(ServerInfo, PleaseWaitMode.SetBackupCompression, true, false);
 				pleaseWaitForm.Param = newState == SelnorenSwitchButton.State.On;
 				pleaseWaitForm.ShowDialog(this);
-				if (pleaseWaitForm.ErrorCode != SmError.OK)
+				if (pleaseWaitForm.ErrorCode != SmError.Success)
 				{
 					args.Cancel = true;
 					return;
@@ -644,7 +644,7 @@ namespace ScriptManager.GUI.ContentForms
 			ServerInfoFormData dataArg = result.Item3;
 			
 			// Any error marks the server Offline. Fields are copied back only on success.
-			if (err != SmError.OK)
+			if (err != SmError.Success)
 				dataArg.ServerInfo.ConnectionStatus = ConnectionStatus.Offline;
 			else
 			{

@@ -408,7 +408,7 @@ namespace ScriptManager.GUI.LicenceWizard
             }
 
             var code = (ActivationErrorCode)e.Result;
-            if (code == ActivationErrorCode.OK)
+            if (code == ActivationErrorCode.Success)
             {
                 radWizard.SelectedPage = wizardCompletionPage;
                 return;
@@ -527,7 +527,7 @@ namespace ScriptManager.GUI.LicenceWizard
             ShowPleaseWait3(false);
             EnableControlButtons(true);
             var code = (ActivationErrorCode)e.Result;
-            if (code == ActivationErrorCode.OK)
+            if (code == ActivationErrorCode.Success)
             {
                 radWizard.SelectedPage = wizardCompletionPage;
                 return;
@@ -645,7 +645,7 @@ namespace ScriptManager.GUI.LicenceWizard
 
             // The request is now in _serverRequestForOfflineActivation, which the save link writes
             // out.
-            if (code == ActivationErrorCode.OK)
+            if (code == ActivationErrorCode.Success)
             {
                 radWizard.SelectedPage = wizardManualOfflineActivationPage;
                 return;
@@ -689,7 +689,7 @@ namespace ScriptManager.GUI.LicenceWizard
             ShowPleaseWait2(false);
             EnableControlButtons(true);
 
-            if (code == ActivationErrorCode.OK)
+            if (code == ActivationErrorCode.Success)
             {
                 radWizard.SelectedPage = wizardCompletionPage;
                 return;

@@ -247,7 +247,7 @@ namespace ScriptManager.GUI.MainContentSubForms
         {
             int backupCopyCount;
             var err = ServerWrapper.Instance.Server.GetActivatedBackupCopyingTaskCount(out backupCopyCount, _policyInfo.Id);
-            if (err == ScriptManagerServer.SmError.SMERR_NOERROR)
+            if (err == ScriptManagerServer.SmError.Success)
             {
                 bool booked = Helpers.LicenceHelper.IsLicenceEqualOrBetter(_serverInfo, 3, false);
                 // A null CopyBakFiles counts as off.

@@ -132,7 +132,7 @@ namespace ScriptManager.GUI.Options
                         Cursor = Cursors.Default;
                     }
 
-                    if (smError == SmError.Ok)
+                    if (smError == SmError.Success)
                     {
                         // On success the item is removed from the local list without asking the
                         // server again.
@@ -274,7 +274,7 @@ namespace ScriptManager.GUI.Options
             try
             {
                 ConnectionInfo[] infos;
-                if (Singleton<ServerWrapper>.Instance.Server.GetConnectionsList(out infos) == SmError.Ok
+                if (Singleton<ServerWrapper>.Instance.Server.GetConnectionsList(out infos) == SmError.Success
                     && infos != null)
                 {
                     return new List<ConnectionInfo>(infos);
@@ -372,7 +372,7 @@ namespace ScriptManager.GUI.Options
             var error = Singleton<ServerWrapper>.Instance.Server.GetSettings(out _settingsInfo);
             // _settingsInfo is left null on failure so that FormClosed does not raise
             // SettingsChanged for settings that never loaded.
-            if (error != SmError.Ok)
+            if (error != SmError.Success)
             {
                 _settingsInfo = null;
                 RadMessageBox.Show(this, strings.LoadSettingsError, strings.ErrorWord, MessageBoxButtons.OK, RadMessageIcon.Exclamation);
@@ -525,14 +525,14 @@ namespace ScriptManager.GUI.Options
             bool isError = true;
             switch (_settingsInfo.LastSendResultCode)
             {
-                case MailSendResult.Ok:
+                case LicenceHelper.NOTIFY_SENT:
                     text = string.Format(strings.SettingsForm_SendStatusOk, stamp);
                     isError = false;
                     break;
-                case MailSendResult.BadRequest:
+                case LicenceHelper.NOTIFY_BAD_REQUEST:
                     text = strings.SettingsForm_SendStatusBadRequest;
                     break;
-                case MailSendResult.Blocked:
+                case LicenceHelper.NOTIFY_BLOCKED:
                     text = strings.SettingsForm_SendStatusBlocked;
                     break;
                 default:
@@ -694,7 +694,7 @@ namespace ScriptManager.GUI.Options
         {
             // The result is shown in a plain WinForms message box with no owner window.
             SmError error = Singleton<ServerWrapper>.Instance.Server.CheckStoredProcedures();
-            if (error == SmError.Ok)
+            if (error == SmError.Success)
                 MessageBox.Show(strings.UpdateStoredProcedures, strings.SuccessWord);
             else
                 MessageBox.Show(strings.UpdateStoredProceduresError, strings.ErrorWord);

@@ -60,7 +60,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
         /// </summary>
         public static void SetFormStatus(FormStatus status, PictureBox pictureStatus, ToolTip toolTip, string errorMessage = "")
         {
-            if (status == FormStatus.ServerSelectingWaiting)
+            if (status == FormStatus.ServerNotSelected)
             {
                 toolTip.SetToolTip(pictureStatus, strings.SelectTheServer);
                 pictureStatus.Image = Resources.warning16;

@@ -12,6 +12,7 @@ using Telerik.WinControls.UI;
 using WizardEmailForm = ScriptManager.GUI.Wizzard.WizardForm;
 using Telerik.WinControls;
 using ScriptManager.Schedule;
+using ScriptManager.GUI.Dialogs.Scenario;
 
 namespace ScriptManager.GUI.ScenarioPropsForm
 {

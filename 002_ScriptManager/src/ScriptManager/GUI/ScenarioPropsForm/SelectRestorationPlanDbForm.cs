@@ -260,7 +260,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
             _errorMessage = result.Item2;
             var databaseNames = result.Item3;
 
-            if (error == SmError.NoError)
+            if (error == SmError.Success)
             {
                 // ServerInfo changes only after a successful load, taken from the selection at
                 // completion.

@@ -156,7 +156,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 			_serverErrorMessage = workerResult.Item2;
 			var files = workerResult.Item3;
 
-			if (smError == SmError.Ok)
+			if (smError == SmError.Success)
 			{
 				// Taken from the list only on success, so a failed load keeps the previous server.
 				ServerInfo = ddServers.SelectedItem.Tag as ServerInfo;

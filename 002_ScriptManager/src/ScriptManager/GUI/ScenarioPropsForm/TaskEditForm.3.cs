@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using ScriptManager.Helpers;
 using ScriptManagerServer;
 using ScriptManagerServer.Core;
-using ScriptManagerServer.Core.Engine;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 using ScriptManagerServer.Core.Types;
 using DbFieldsEncryptor;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using ScriptManager.Properties;
-using ScriptManager.GUI.NewUser;
-using ScriptManagerServer.Core.Helpers;
-using ScriptManagerServer.Core.Types.Up1C;
 
 namespace ScriptManager.GUI.ScenarioPropsForm
 {
@@ -659,7 +656,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 
             string sqlScript = "";
             // If the server call fails or returns nothing, an empty string is decrypted.
-            if (err == SmError.Ok && ti != null && !string.IsNullOrEmpty(ti.SqlCommand))
+            if (err == SmError.Success && ti != null && !string.IsNullOrEmpty(ti.SqlCommand))
             {
                 sqlScript = ti.SqlCommand;
             }

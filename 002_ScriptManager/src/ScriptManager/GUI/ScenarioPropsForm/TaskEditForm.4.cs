@@ -1,15 +1,5 @@
-using ScriptManagerClient.Core.NestedServicesReferences;
-using ScriptManagerServer.Core.Collections;
 using ScriptManagerServer.Core.Types;
-using ScriptManagerServer.Core.Def;
-using ScriptManagerServer.Core.ServerTask;
-using ScriptManagerServer.Core.Exceptions;
-using GUIHelper;
-using Util;
 using ScriptManagerServer.Core;
-using M = ScriptManagerServer.Core.ScriptMethods;
-using PM = ScriptManagerServer.Core.Def.ParaMethods;
-using ScriptManagerServer.Core.Scenario;
 
 namespace ScriptManager.GUI.ScenarioPropsForm {
 	partial class TaskEditForm : Telerik.WinControls.UI.RadForm {

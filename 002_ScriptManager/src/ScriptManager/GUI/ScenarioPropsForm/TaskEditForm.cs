@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ScriptManager.Helpers;
 using ScriptManager.Properties;
-using ScriptManager.Runtime;
 using ScriptManagerServer.Core.Types;
-using ScriptManager.CustomUI;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 

@@ -51,7 +51,7 @@ namespace ScriptManager.Schedule.MainTemplatesForms
             }
             else
             {
-                // Only Tag values reach the cron generator. The "Last" item passes "5".
+                // Only Tag values reach the cron generator. The "Last" item passes "L".
                 cron = CronStringGenerator.EveryWeekDayInMonth((string)comboEveryN.SelectedItem.Tag, (string)comboDayOfWeek.SelectedItem.Tag, (int)spinMonth2.Value);
                 ret.Description = String.Format(strings.Schedule_EveryNDayOfWeekOfEveryNMonthString, 
                                                             comboEveryN.SelectedItem.Text,
@@ -86,7 +86,7 @@ namespace ScriptManager.Schedule.MainTemplatesForms
             comboEveryN.Items.Add(new RadListDataItem(strings.Schedule_Second) { Tag = "2" });
             comboEveryN.Items.Add(new RadListDataItem(strings.Schedule_Third) { Tag = "3" });
             comboEveryN.Items.Add(new RadListDataItem(strings.Schedule_Fourth) { Tag = "4" });
-            comboEveryN.Items.Add(new RadListDataItem(strings.Schedule_Last) { Tag = "5" });
+            comboEveryN.Items.Add(new RadListDataItem(strings.Schedule_Last) { Tag = "L" });
 
             // The Tag strings go into the cron expression, while the item Text is used only for
             // the readable description.

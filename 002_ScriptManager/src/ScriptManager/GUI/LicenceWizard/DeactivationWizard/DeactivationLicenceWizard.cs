@@ -878,7 +878,7 @@ namespace ScriptManager.GUI.LicenceWizard.DeactivationWizard
             // Any code other than NoError leads to the retry page. No error text is shown here,
             // and the user chooses online or offline there.
             var result = (ActivationErrorCode) e.Result;
-            if (result == ActivationErrorCode.NoError)
+            if (result == ActivationErrorCode.Success)
             {
                 radWizard.SelectedPage = wizardCompletionPage;
             }

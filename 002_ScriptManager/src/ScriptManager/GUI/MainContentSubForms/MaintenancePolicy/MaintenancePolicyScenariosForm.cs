@@ -185,7 +185,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 				{
 					ScenarioInfo[] scenarios;
 					SmError result = Singleton<ServerWrapper>.Instance.Server.GetScenarioList(out scenarios, _policyInfo.Id);
-					if (result != SmError.NoError)
+					if (result != SmError.Success)
 					{
 						MessageBox.Show(ErrorMessages.GetMessage(result), ScriptManager.Properties.strings.ErrorWord);
 					}
@@ -272,7 +272,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 			SmError result = Singleton<ServerWrapper>.Instance.Server.GetLastServiceLogItemForScenario(out logItem, scenarioId);
 			// A failed call and a missing log entry look the same to the user: blank date and the
 			// unknown-result word.
-			if (result != SmError.NoError || logItem == null)
+			if (result != SmError.Success || logItem == null)
 			{
 				item.Cells[SCENARIO_LASTEXECUTION_COLUMN].Value = System.DateTime.MinValue;
 				item.Cells[SCENARIO_STATUS_COLUMN].Value = ScriptManager.Properties.strings.UnknownWord;
@@ -405,7 +405,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 			{
 				if (result.HasValue)
 				{
-					if (result.Value == ServiceLogScenarioError.NoError)
+					if (result.Value == ServiceLogScenarioError.Success)
 						labelColor = Custom.GuiDesignInfo.POLICY_FORM_SCENARIO_STATUS_OK_COLOR;
 					else
 						labelColor = Custom.GuiDesignInfo.POLICY_FORM_SCENARIO_STATUS_ERROR_COLOR;
@@ -416,7 +416,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 				labelColor = Custom.GuiDesignInfo.POLICY_FORM_SCENARIO_DISABLED_COLOR;
 				if (result.HasValue)
 				{
-					if (result.Value == ServiceLogScenarioError.NoError)
+					if (result.Value == ServiceLogScenarioError.Success)
 						labelColor = Custom.GuiDesignInfo.POLICY_FORM_SCENARIO_STATUS_OK_DISABLED_COLOR;
 					else
 						labelColor = Custom.GuiDesignInfo.POLICY_FORM_SCENARIO_STATUS_ERROR_DISABLED_COLOR;
@@ -546,7 +546,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 					deleteForm.DisableCancel = true;
 					deleteForm.ShowDialog(this);
 
-					if (deleteForm.ErrorCode != SmError.NoError)
+					if (deleteForm.ErrorCode != SmError.Success)
 					{
 						String msg = ScriptManager.Properties.strings.ScenatioDeletingError;
 						// A description supplied by the wait form replaces the generic deletion

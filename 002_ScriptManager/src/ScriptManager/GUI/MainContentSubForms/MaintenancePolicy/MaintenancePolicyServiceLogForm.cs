@@ -144,7 +144,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 			try
 			{
 				SmError error = Singleton<ServerWrapper>.Instance.Server.GetServiceLogHistory(out serviceLogItems, 0, _scenarioId, from, to);
-				if(error != SmError.Ok)
+				if(error != SmError.Success)
 				{
 					MessageBox.Show(ErrorMessages.GetMessage(error), strings.ErrorWord);
 					return;
@@ -250,7 +250,7 @@ namespace ScriptManager.GUI.MainContentSubForms.MaintenancePolicy
 				{
 					e.CellElement.ForeColor = System.Drawing.Color.Black;
 				}
-				else if(item.Result.Value == ServiceLogScenarioError.Ok)
+				else if(item.Result.Value == ServiceLogScenarioError.Success)
 				{
 					e.CellElement.ForeColor = System.Drawing.Color.ForestGreen;
 				}

@@ -12,6 +12,7 @@ using ScriptManager.Helpers;
 using ScriptManager.Properties;
 using ScriptManagerServer;
 using ScriptManagerServer.Core;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls.UI;
 using Sync = Telerik.WinControls;

@@ -7,6 +7,7 @@ using ScriptManager.Helpers;
 using ScriptManager.Properties;
 using ScriptManagerServer;
 using ScriptManagerServer.Core;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 using ScriptManagerServer.Core.SQLServerHelper;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls;
@@ -40,7 +41,7 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard
                 {
                     // The error box is shown only when there is both an error code and a message;
                     // otherwise the method just returns null.
-                    if (smErrorCode != SmError.NOERROR && !String.IsNullOrEmpty(error))
+                    if (smErrorCode != SmError.Success && !String.IsNullOrEmpty(error))
                         RadMessageBox.Show(Program.MainForm, error, strings.ErrorWord);
                 }
                 else

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ScriptManager.Helpers;
 using ScriptManager.Properties;
 using ScriptManagerServer;
-using ScriptManagerServer.Core.Exceptions;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls.UI;
 
@@ -106,7 +105,7 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard {
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             _timer.Stop();
-            if (_error != SmError.Ok) {
+            if (_error != SmError.Success) {
                 _nodePleaseWait.Text = string.Format(strings.ListOfRemoteFileSystemError, _serverInfo.Name);
                 _nodePleaseWait.ImageIndex = 5;
                 // On failure the placeholder stays in the tree, showing the error text and the

@@ -10,6 +10,8 @@ namespace ScriptManagerServer.Core.Types.Connections
     public enum ConnectionType
     {
         [EnumMember]
+        Unknown = 0,
+        [EnumMember]
         Folder = 1,
         [EnumMember]
         YandexDisk = 2,

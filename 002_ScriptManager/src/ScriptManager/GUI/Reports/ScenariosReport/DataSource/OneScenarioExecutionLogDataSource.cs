@@ -76,7 +76,7 @@ namespace ScriptManager.GUI.Reports.ScenariosReport.DataSource
             {
                 retStr = ScriptManager.Properties.strings.UnknownWord;
             }
-            else if (result.Value == ServiceLogTaskError.NoError)
+            else if (result.Value == ServiceLogTaskError.Success)
             {
                 retStr = ScriptManager.Properties.strings.OkWord;
             }

@@ -30,7 +30,7 @@ namespace ScriptManager.GUI.Reports.ScenariosReport.DataSource
             Duration = EndTime - StartTime;
             // A missing result counts as an error here, so runs still in progress are shown as
             // errors in this report.
-            IsError = !ssli.Result.HasValue || ssli.Result.Value != ServiceLogScenarioError.NoError;
+            IsError = !ssli.Result.HasValue || ssli.Result.Value != ServiceLogScenarioError.Success;
             Error = IsError ? ScriptManager.Properties.strings.ErrorWord : ScriptManager.Properties.strings.OkWord;
             // Reading Value throws when LaunchedBySchedule has no value, so every item must carry
             // it.
@@ -82,10 +82,10 @@ namespace ScriptManager.GUI.Reports.ScenariosReport.DataSource
                     // A lifted comparison with a null Result is true for "not equal", so runs
                     // without a result are dropped only when showFailed is false.
                     if ((itemToAdd.Result.HasValue
-                                    && itemToAdd.Result == ServiceLogScenarioError.NoError
+                                    && itemToAdd.Result == ServiceLogScenarioError.Success
                                     && showSucceded == false)
                                 ||
-                                (itemToAdd.Result != ServiceLogScenarioError.NoError
+                                (itemToAdd.Result != ServiceLogScenarioError.Success
                                     && showFailed == false))
                     {
                         continue;

@@ -42,8 +42,8 @@ namespace ScriptManager.GUI.Reports.ScenariosReport.DataSource
             }
             else
             {
-                Result = (ResultCode.Value == ServiceLogScenarioError.NoError) ? ScriptManager.Properties.strings.SuccessWord : ScriptManager.Properties.strings.ErrorWord;
-                IsError = !ResultCode.HasValue || ResultCode.Value != ServiceLogScenarioError.NoError;
+                Result = (ResultCode.Value == ServiceLogScenarioError.Success) ? ScriptManager.Properties.strings.SuccessWord : ScriptManager.Properties.strings.ErrorWord;
+                IsError = !ResultCode.HasValue || ResultCode.Value != ServiceLogScenarioError.Success;
 
             }
         }

@@ -50,11 +50,11 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms
                 return ConnectionType.Folder;
 
             // An explicit type always wins; the class of Connection is looked at only when the
-            // type is Unset.
-            if (connectionInfo.ConnectionType != ConnectionType.Unset)
+            // type is Unknown.
+            if (connectionInfo.ConnectionType != ConnectionType.Unknown)
                 return connectionInfo.ConnectionType;
 
-            // Fallback for Unset records. Anything unmatched, including a null Connection, is
+            // Fallback for Unknown records. Anything unmatched, including a null Connection, is
             // treated as Folder.
             if (connectionInfo.Connection is YandexDiskConnectionInfo) return ConnectionType.YandexDisk;
             if (connectionInfo.Connection is FtpConnectionInfo) return ConnectionType.Ftp;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ScriptManager.GUI.Custom;
 using ScriptManager.Properties;
 using Telerik.WinControls.UI;
+using Telerik.WinControls;
 
 namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ScriptManager.Properties;
 using ScriptManagerServer.Core;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;
 using Telerik.WinControls;

@@ -1,4 +1,5 @@
 using ScriptManagerServer.Core;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 using System;
 using System.Collections.Generic;
 using ScriptManager.Properties;

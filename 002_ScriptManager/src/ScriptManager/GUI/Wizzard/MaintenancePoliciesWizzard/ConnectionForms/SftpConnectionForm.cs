@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ScriptManager.Icons;
 using ScriptManager.Properties;
 using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;

@@ -172,7 +172,7 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms
             var dlgRes = plwf.ShowDialog(this);
             // Nothing is reported when the user cancels the wait dialog or the test succeeds. The
             // log is offered only after a failure.
-            if(dlgRes != DialogResult.Cancel && plwf.ErrorCode != ErrorCodeEnum.None)
+            if(dlgRes != DialogResult.Cancel && plwf.ErrorCode != ScriptManagerServer.SmError.Success)
             {
                 var res = RadMessageBox.Show(this, strings.TestConnectionFailed, strings.WarningWord, MessageBoxButtons.YesNo, RadMessageIcon.Error);
                 if(res == DialogResult.Yes)

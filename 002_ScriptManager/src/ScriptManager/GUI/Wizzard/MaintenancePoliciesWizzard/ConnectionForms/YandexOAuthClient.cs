@@ -4,6 +4,7 @@ using System.Text;
 using Microsoft.Win32;
 using ScriptManager.Properties;
 using ScriptManagerServer.Core;
+using ScriptManagerServerCore = ScriptManagerServer.Core.ScriptManagerServerCore;
 
 namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms
 {
