@@ -159,6 +159,9 @@ namespace PrinoBex.Tests
         public void Dispose()
         {
             Run(() => Application.Exit());
+            // The wrapper's finalizer (run at AppDomain unload) calls ClearNotificationCallback; with the
+            // host gone that call would wait out the 5-hour OperationTimeout. An aborted client fails at once.
+            DorvaFenWrapper.Instance.Service.Abort();
             _host.Abort();
         }
     }
