@@ -37,7 +37,7 @@ namespace Telerik.WinControls
 
         public RadControlBase()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             RootElement = new RootRadElement { OwnerControl = this };
             CreateChildItems(RootElement);
         }

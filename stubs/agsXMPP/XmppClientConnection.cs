@@ -167,6 +167,7 @@ namespace agsXMPP
                 {
                     _client = client;
                     _stream = client.GetStream();
+                    _lastSend = DateTime.UtcNow;
                 }
             }
             catch (Exception e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -7,8 +8,12 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ScriptManager.Helpers;
+using ScriptManagerServer;
+using ScriptManagerServer.Core.Types;
 using agsXMPP;
 using agsXMPP.protocol.client;
+using Message = agsXMPP.protocol.client.Message;
 using ScriptManager.GUI.Chat;
 using ScriptManager.Properties;
 using Xunit;
@@ -64,23 +69,32 @@ namespace ScriptManager.Tests
 
 		public void Start()
 		{
+			if (Listening())
+			{
+				throw new InvalidOperationException("127.0.0.1:" + JabberClient.PORT + " is taken by another server");
+			}
 			_prosody = Run("prosody", "--config " + Config + " -F");
 			var until = DateTime.Now.AddSeconds(15);
-			while (true)
+			while (!Listening())
 			{
-				try
+				if (DateTime.Now > until) throw new TimeoutException("prosody did not start: " + File.ReadAllText(Path.Combine(_dir, "prosody.log")));
+				Thread.Sleep(200);
+			}
+		}
+
+		private static bool Listening()
+		{
+			try
+			{
+				using (var probe = new TcpClient())
 				{
-					using (var probe = new TcpClient())
-					{
-						probe.Connect(IPAddress.Loopback, JabberClient.PORT);
-						return;
-					}
+					probe.Connect(IPAddress.Loopback, JabberClient.PORT);
+					return true;
 				}
-				catch (SocketException)
-				{
-					if (DateTime.Now > until) throw;
-					Thread.Sleep(200);
-				}
+			}
+			catch (SocketException)
+			{
+				return false;
 			}
 		}
 
@@ -149,56 +163,75 @@ namespace ScriptManager.Tests
 		}
 	}
 
-	/// <summary>A thread with a WinForms message loop, where JabberClient and ChatForm are made and run.</summary>
-	internal sealed class UiThread
+	/// <summary>
+	/// The program's main thread as JabberClient needs it: posts run on this one thread, where the client and
+	/// ChatForm are made. A control made here keeps this context (no WinForms message loop: the form is never
+	/// shown).
+	/// </summary>
+	internal sealed class UiThread : SynchronizationContext
 	{
-		private Control _control;
+		private readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
 
 		public UiThread()
 		{
-			var ready = new ManualResetEventSlim();
 			var thread = new Thread(() =>
 			{
-				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-				_control = new Control();
-				_control.CreateControl();
-				ready.Set();
-				Application.Run();
+				WindowsFormsSynchronizationContext.AutoInstall = false;
+				SetSynchronizationContext(this);
+				foreach (var work in _queue.GetConsumingEnumerable())
+				{
+					work();
+				}
 			});
-			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;
 			thread.Start();
-			ready.Wait();
+		}
+
+		public override void Post(SendOrPostCallback d, object state)
+		{
+			_queue.Add(() => d(state));
 		}
 
 		public T Invoke<T>(Func<T> func)
 		{
-			return (T)_control.Invoke(func);
+			T result = default(T);
+			Exception error = null;
+			var done = new ManualResetEventSlim();
+			_queue.Add(() =>
+			{
+				try { result = func(); }
+				catch (Exception e) { error = e; }
+				done.Set();
+			});
+			done.Wait();
+			if (error != null) throw new TargetInvocationException(error);
+			return result;
 		}
 	}
 
+	/// <summary>
+	/// The chat window as MainForm makes it (ChatForm.Create): its account on the service's settings, its history
+	/// on the service, the chat on prosody; the test holds the support account, which approves subscriptions and
+	/// answers every message.
+	/// </summary>
+	[Collection("GUI against the server")]
 	public class ChatTests : IClassFixture<ProsodyFixture>, IDisposable
 	{
-		private static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+		/// <summary>Long enough for a client that lost its server to come back (its first retry is after 20 s).</summary>
+		private static readonly TimeSpan Wait = TimeSpan.FromSeconds(45);
+		private static readonly UiThread Ui = new UiThread();
 
 		private readonly ProsodyFixture _prosody;
-		/// <summary>One for the run: Mono's WinForms pumps the messages of the first thread that runs a loop only.</summary>
-		private static UiThread _ui;
 		private readonly XmppClientConnection _support;
 		private readonly ManualResetEventSlim _supportOnline = new ManualResetEventSlim();
 		private string _supportGot;
 
-		/// <summary>The support account logs in, approves subscription requests and answers every message.</summary>
 		public ChatTests(ProsodyFixture prosody)
 		{
 			_prosody = prosody;
 			if (ChatFactAttribute.SkipReason != null)
 			{
 				return;
-			}
-			if (_ui == null)
-			{
-				_ui = new UiThread();
 			}
 			// The log JabberClient writes to, made as Program.Main makes it.
 			typeof(Program).GetField("_logger", BindingFlags.NonPublic | BindingFlags.Static)
@@ -220,7 +253,7 @@ namespace ScriptManager.Tests
 			_support.OnMessage += (s, msg) =>
 			{
 				_supportGot = msg.Body;
-				_support.Send(new agsXMPP.protocol.client.Message { Type = MessageType.chat, To = msg.From, Body = "answer to " + msg.Body });
+				_support.Send(new Message { Type = MessageType.chat, To = msg.From, Body = "answer to " + msg.Body });
 			};
 			_support.Open();
 			Assert.True(_supportOnline.Wait(Wait), "the support account did not log in");
@@ -245,81 +278,70 @@ namespace ScriptManager.Tests
 			return true;
 		}
 
-		private JabberClient NewClient()
+		private static string Text(ChatForm form, string control)
 		{
-			string user = "user_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			return new JabberClient(user, user)
+			return Ui.Invoke(() => form.Controls[control].Text);
+		}
+
+		/// <summary>The window MainForm creates; the first call registers its account.</summary>
+		private static ChatForm Window()
+		{
+			return Ui.Invoke(() =>
 			{
-				OnIamOffline = () => { },
-				OnConnectionClosed = e => { },
-				OnError = e => { },
-				OnNewMessage = m => { },
-				OnSupportChangePresense = p => { }
-			};
+				ChatForm.Create(null);
+				return ChatForm.Instance;
+			});
 		}
 
 		[ChatFact]
-		public void NewAccountIsRegisteredLogsInAndSeesSupportOnline()
+		public void ChatWindowRegistersLogsInAndShowsTheSupport()
 		{
-			var online = new ManualResetEventSlim();
-			var supportAvailable = new ManualResetEventSlim();
-			_ui.Invoke(() =>
-			{
-				var client = NewClient();
-				client.OnIamOnline = online.Set;
-				client.OnSupportChangePresense = pres =>
-				{
-					if (pres.Type == PresenceType.available) supportAvailable.Set();
-				};
-				client.Start();
-				return client;
-			});
+			var form = Window();
 
-			Assert.True(online.Wait(Wait), "not online");
-			Assert.True(supportAvailable.Wait(Wait), "the support's presence did not arrive");
+			Assert.True(Until(() => Text(form, "lblState") == strings.ChatForm_Online), "not online: " + Text(form, "lblState"));
+			Assert.True(Until(() => Text(form, "lblSupport") == strings.SupportWord + ": available"), "support: " + Text(form, "lblSupport"));
+			SettingsInfo settings;
+			Singleton<ServerWrapper>.Instance.Server.GetSettings(out settings);
+			Assert.False(string.IsNullOrEmpty(settings.ChatUser));
 		}
 
 		[ChatFact]
-		public void MessageReachesSupportAndItsAnswerComesBack()
+		public void AnswerShowsInTheWindowAndInTheServersHistory()
 		{
-			var online = new ManualResetEventSlim();
-			var answered = new ManualResetEventSlim();
-			string answer = null;
-			var client = _ui.Invoke(() =>
+			var form = Window();
+			Assert.True(Until(() => Text(form, "lblState") == strings.ChatForm_Online), "not online: " + Text(form, "lblState"));
+
+			Ui.Invoke(() =>
 			{
-				var c = NewClient();
-				c.OnIamOnline = online.Set;
-				c.OnNewMessage = m => { answer = m; answered.Set(); };
-				c.Start();
-				return c;
+				form.Controls["txtMessage"].Text = "disk is full";
+				return Gui.Click(form, "btnSend_Click");
 			});
-			Assert.True(online.Wait(Wait), "not online");
 
-			_ui.Invoke(() => { client.SendMessage("disk is full"); return 0; });
-
-			Assert.True(answered.Wait(Wait), "no answer");
+			Assert.True(Until(() => Text(form, "txtHistory").Contains("answer to disk is full")), Text(form, "txtHistory"));
 			Assert.Equal("disk is full", _supportGot);
-			Assert.Equal("answer to disk is full", answer);
+			ChatMessage[] history;
+			Assert.Equal(SmError.Success, Singleton<ServerWrapper>.Instance.Server.GetChatMessages(out history, 10));
+			Assert.Contains(history, m => !m.IsSupport && m.Message == "disk is full");
+			Assert.Contains(history, m => m.IsSupport && m.Message == "answer to disk is full" && !m.IsMessageRead);
 		}
 
 		[ChatFact]
 		public void ChatFormShowsOfflineWhenTheServerStops()
 		{
-			var form = _ui.Invoke(() =>
+			var form = Ui.Invoke(() =>
 			{
 				var f = new ChatForm();
 				string user = "user_" + Guid.NewGuid().ToString("N").Substring(0, 8);
 				f.Connect(new JabberClient(user, user));
 				return f;
 			});
-			Func<string> state = () => _ui.Invoke(() => form.Controls["lblState"].Text);
 			try
 			{
-				Assert.True(Until(() => state() == strings.ChatForm_Online), "not online: " + state());
+				Assert.True(Until(() => Text(form, "lblState") == strings.ChatForm_Online), "not online: " + Text(form, "lblState"));
 
 				_prosody.Stop();
 
-				Assert.True(Until(() => state() == strings.ChatForm_Offline), "not offline: " + state());
+				Assert.True(Until(() => Text(form, "lblState") == strings.ChatForm_Offline), "not offline: " + Text(form, "lblState"));
 			}
 			finally
 			{

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace ScriptManager.Tests
 {
+    [Collection("GUI against the server")]
     public class FormsResourcesTests
     {
         // Each form lays itself out from its own .resx (ComponentResourceManager): creating it must find the

@@ -1,0 +1,34 @@
+using System.Linq;
+using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms;
+using ScriptManager.Helpers;
+using ScriptManagerServer.Core.Types.Connections;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace ScriptManager.Tests
+{
+	/// <summary>Backup-copy connections made in their forms.</summary>
+	[Collection("GUI against the server")]
+	public class ConnectionFormsTests
+	{
+		[Fact]
+		public void SharedFolderConnectionAppliedIsStoredOnTheServer()
+		{
+			using (var form = new SharedFolderConnectionForm(null))
+			{
+				form.Show();
+				Gui.Field<RadTextBox>(form, "tbConnectionName").Text = "Backup share";
+				Gui.Field<RadTextBox>(form, "tbPath").Text = @"\\backuphost\sql";
+				Gui.Field<RadTextBox>(form, "tbUserName").Text = @"BACKUPHOST\sqlcopy";
+				Gui.Field<RadTextBox>(form, "tbPassword").Text = "secret";
+				Gui.Click(form, "btnApply_Click");
+			}
+			ConnectionInfo[] connections;
+			Singleton<ServerWrapper>.Instance.Server.GetConnectionsList(out connections);
+			var folder = (FolderConnectionInfo) connections.Single(c => c.Name == "Backup share").Connection;
+			Assert.Equal(@"\\backuphost\sql", folder.Folder);
+			Assert.False(folder.IsLocalFolder);
+			Assert.Equal(@"BACKUPHOST\sqlcopy", folder.User);
+		}
+	}
+}
