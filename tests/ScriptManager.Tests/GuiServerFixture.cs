@@ -129,6 +129,8 @@ namespace ScriptManager.Tests
 				// clears its callback) would wait for the channel's timeout under Mono.
 				if (!_server.HasExited)
 					Singleton<ServerWrapper>.Instance.Server.Abort();
+				// ServerWrapper's finalizer would rebuild a client (and may ask the user) when the test domain unloads.
+				GC.SuppressFinalize(Singleton<ServerWrapper>.Instance);
 				if (!_server.HasExited)
 				{
 					_server.StandardInput.WriteLine();
