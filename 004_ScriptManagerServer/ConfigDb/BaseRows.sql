@@ -6,7 +6,14 @@ INSERT OR IGNORE INTO [Strings] ([Name], [Rus], [Eng]) VALUES
   ('SHORT_APP_NAME', 'SELNOREN', 'SELNOREN'),
   ('FULL_APP_NAME', 'SELNOREN', 'SELNOREN'),
   ('TASK_SYSTEM_FOLDER_NAME', 'Системные', 'System'),
-  ('ERR_SCENARIO_ALREADY_STARTED', 'Задание ''{0}'' уже выполняется', 'Job ''{0}'' is already running');
+  ('ERR_SCENARIO_ALREADY_STARTED', 'Задание ''{0}'' уже выполняется', 'Job ''{0}'' is already running'),
+  ('NOTIF_NEW_VERSION_FOUND', 'Доступна новая версия {0}: {1}', 'A new version of {0} is available: {1}'),
+  ('NOTIF_LOW_DISK_SPACE', 'Диск {0}: свободно {1}, меньше порога {2}', 'Disk {0}: {1} free, below the limit of {2}'),
+  ('NOTIF_TRIAL_DAYS_EXPIRED', 'Пробный период закончится через {0} дн.', 'The trial period ends in {0} days'),
+  ('NOTIF_SUBSCR_DAYS_LEFT', 'Подписка закончится через {0} дн.', 'The subscription ends in {0} days'),
+  ('NOTIF_EMAIL_SEND_FAILED', 'Не удалось отправить уведомления по почте', 'E-mail notifications could not be sent'),
+  ('LICENCE_SUPPORT_DATE_EXPIRED', 'Срок поддержки лицензии сервера истёк', 'The support period of the server''s licence has ended'),
+  ('WORD_BYTES', 'байт', 'bytes'), ('WORD_KB', 'КБ', 'KB'), ('WORD_MB', 'МБ', 'MB'), ('WORD_GB', 'ГБ', 'GB');
 
 -- Settings: record lifetimes (service log and backup history in months, database sizes in months), English.
 UPDATE [Settings] SET [TimeOfLifeServiceLogRecords] = 3, [TimeOfLifeDbSizeRecords] = 12,
