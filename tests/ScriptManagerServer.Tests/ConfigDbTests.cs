@@ -19,7 +19,7 @@ namespace ScriptManagerServer.Tests
 		public ConfigDbFixture()
 		{
 			TestConfigDb.EnsureCreated();
-			ConfigDbTests.Execute("INSERT OR REPLACE INTO Strings (Name, Rus, Eng) VALUES ('TEST_GREETING', 'Привет', 'Hello');");
+			TestConfigDb.Execute("INSERT OR REPLACE INTO Strings (Name, Rus, Eng) VALUES ('TEST_GREETING', 'Привет', 'Hello');");
 		}
 	}
 
@@ -30,6 +30,21 @@ namespace ScriptManagerServer.Tests
 	public static class TestConfigDb
 	{
 		private static readonly object _lock = new object();
+
+		public static void Execute(string sql)
+		{
+			Scalar(sql);
+		}
+
+		public static object Scalar(string sql)
+		{
+			using (var connection = new SQLiteConnection("Data Source='" + DBComponent.PathToDb + "'"))
+			{
+				connection.Open();
+				using (var command = new SQLiteCommand(sql, connection))
+					return command.ExecuteScalar();
+			}
+		}
 
 		public static void EnsureCreated()
 		{
@@ -43,11 +58,11 @@ namespace ScriptManagerServer.Tests
 					Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
 				string db = Path.Combine(temp, "config.db");
 				DBComponent.PathToDb = db;
-				ConfigDbTests.Execute("CREATE TABLE Version (ProductVersion TEXT NOT NULL); INSERT INTO Version VALUES ('1.1.0.0');");
+				TestConfigDb.Execute("CREATE TABLE Version (ProductVersion TEXT NOT NULL); INSERT INTO Version VALUES ('1.1.0.0');");
 				string output;
 				if (ProgramRunner.Run(ProgramRunner.ExePath("007_Updater", "Updater.exe"), "dbUpdate 3.1.0.4 \"" + db + "\"", out output) != 0)
 					throw new InvalidOperationException("Updater failed: " + File.ReadAllText(Path.Combine(temp, "UpdaterLog.log")));
-				ConfigDbTests.Execute(File.ReadAllText(Path.Combine(ProgramRunner.RepoRoot, "004_ScriptManagerServer", "ConfigDb", "BaseRows.sql")));
+				TestConfigDb.Execute(File.ReadAllText(Path.Combine(ProgramRunner.RepoRoot, "004_ScriptManagerServer", "ConfigDb", "BaseRows.sql")));
 			}
 		}
 	}
@@ -79,7 +94,7 @@ namespace ScriptManagerServer.Tests
 
 			Assert.Equal(new object[] { "127.0.0.1", 2121, "backup", "p;a=s\\s", true, 3 },
 			             new object[] { ftp.Host, ftp.Port, ftp.User, ftp.Password, ftp.UseTls, ftp.RetryCount });
-			Assert.DoesNotContain("backup", (string)Scalar("SELECT Parameters FROM Connections WHERE ConnectionId=" + id));
+			Assert.DoesNotContain("backup", (string)TestConfigDb.Scalar("SELECT Parameters FROM Connections WHERE ConnectionId=" + id));
 		}
 
 		[Fact]
@@ -133,23 +148,9 @@ namespace ScriptManagerServer.Tests
 		/// </summary>
 		private static void InsertSettingsRow()
 		{
-			Execute("DELETE FROM Settings; INSERT INTO Settings (AppCaption, TimeOfLifeServiceLogRecords, TimeOfLifeDbSizeRecords, " +
+			TestConfigDb.Execute("DELETE FROM Settings; INSERT INTO Settings (AppCaption, TimeOfLifeServiceLogRecords, TimeOfLifeDbSizeRecords, " +
 			        "TimeOfLifeBackupHostoryRecords, LanguageCode) VALUES ('SELNOREN', 6, 12, 12, 0);");
 		}
 
-		internal static void Execute(string sql)
-		{
-			Scalar(sql);
-		}
-
-		private static object Scalar(string sql)
-		{
-			using (var connection = new SQLiteConnection("Data Source='" + DBComponent.PathToDb + "'"))
-			{
-				connection.Open();
-				using (var command = new SQLiteCommand(sql, connection))
-					return command.ExecuteScalar();
-			}
-		}
 	}
 }

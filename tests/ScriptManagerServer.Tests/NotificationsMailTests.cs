@@ -64,8 +64,8 @@ namespace ScriptManagerServer.Tests
 				EMailNotifier.Instance.SendAllUnsentEmails();
 
 				Assert.Contains("<b>SRV1</b>", smtp.NextMail());
-				Assert.Equal(EMailNotifier.SEND_RESULT_SENT, Convert.ToInt32(Scalar("SELECT SendResult FROM MessageToSend WHERE SendPoint IS NOT NULL")));
-				Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM Notifications WHERE ServerName='SRV1' AND Data='Letter=C' AND Type=" +
+				Assert.Equal(EMailNotifier.SEND_RESULT_SENT, Convert.ToInt32(TestConfigDb.Scalar("SELECT SendResult FROM MessageToSend WHERE SendPoint IS NOT NULL")));
+				Assert.Equal(1L, TestConfigDb.Scalar("SELECT COUNT(*) FROM Notifications WHERE ServerName='SRV1' AND Data='Letter=C' AND Type=" +
 				                        (int)NotificationType.FreeDiskSpaceReached));
 			}
 		}
@@ -83,8 +83,8 @@ namespace ScriptManagerServer.Tests
 				});
 				EMailNotifier.Instance.SendAllUnsentEmails();
 
-				Assert.Equal(EMailNotifier.SEND_RESULT_SMTP_ERROR, Convert.ToInt32(Scalar("SELECT SendResult FROM MessageToSend WHERE SendPoint IS NOT NULL")));
-				Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM Notifications WHERE Type=" + (int)NotificationType.EmailSendFailed));
+				Assert.Equal(EMailNotifier.SEND_RESULT_SMTP_ERROR, Convert.ToInt32(TestConfigDb.Scalar("SELECT SendResult FROM MessageToSend WHERE SendPoint IS NOT NULL")));
+				Assert.Equal(1L, TestConfigDb.Scalar("SELECT COUNT(*) FROM Notifications WHERE Type=" + (int)NotificationType.EmailSendFailed));
 			}
 		}
 
@@ -112,20 +112,20 @@ namespace ScriptManagerServer.Tests
 			using (var http = new HttpStandIn("1"))
 			{
 				SetSelnorenValue("AnalyticsUrl", http.Prefix + "notify");
-				Execute("DELETE FROM EventsReports");
+				TestConfigDb.Execute("DELETE FROM EventsReports");
 				DBComponent.Instance.AddEventReport(DateTime.Now, 4, "{\"k\":\"3.1.0.4\",\"b\":\"ID1\",\"c\":\"SRV-ID\"}");
 				// The pass the service runs five minutes after its start.
 				typeof(SelnorenEventSender).GetMethod("RunPass", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(SelnorenEventSender.Instance, new object[] { true });
 
 				Assert.StartsWith("/notify?a=4&k=3.1.0.4&b=ID1", http.NextRequest());
-				Assert.NotEqual(DBNull.Value, Scalar("SELECT Processed FROM EventsReports"));
+				Assert.NotEqual(DBNull.Value, TestConfigDb.Scalar("SELECT Processed FROM EventsReports"));
 			}
 		}
 
 		private static void PrepareQueue(int smtpPort)
 		{
-			Execute("DELETE FROM MessageToSend; DELETE FROM Notifications; DELETE FROM Settings;" +
+			TestConfigDb.Execute("DELETE FROM MessageToSend; DELETE FROM Notifications; DELETE FROM Settings;" +
 			        "INSERT INTO Settings (NotifyEmail, SmtpSenderEmail, SmtpNotificationEnable, UseSystemSmptAccount, SmtpServer, SmtpPort, " +
 			        "SmtpUseSsl, TimeOfLifeServiceLogRecords, TimeOfLifeDbSizeRecords, TimeOfLifeBackupHostoryRecords, LanguageCode, " +
 			        "CheckUpdateWhenAppStarted) VALUES ('admin@example.com', 'selnoren@example.com', 1, 0, '127.0.0.1', " + smtpPort +
@@ -136,21 +136,6 @@ namespace ScriptManagerServer.Tests
 		{
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Privador\Selnoren"))
 				key.SetValue(name, value);
-		}
-
-		private static void Execute(string sql)
-		{
-			Scalar(sql);
-		}
-
-		private static object Scalar(string sql)
-		{
-			using (var connection = new SQLiteConnection("Data Source='" + DBComponent.PathToDb + "'"))
-			{
-				connection.Open();
-				using (var command = new SQLiteCommand(sql, connection))
-					return command.ExecuteScalar();
-			}
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace ScriptManagerServer.Tests
 
 			// A policy that asks for a restoration plan, on a server nobody listens for, and a
 			// scenario of a SQL command, a backup and another SQL command.
-			Execute(string.Format("INSERT INTO Servers (ServerID, ServerName, User, Password, ServerVersion, LastUpdateSqlExtentionErrCode) VALUES (4001, '127.0.0.1,1', 'sa', '{0}', 15, 0);",
+			TestConfigDb.Execute(string.Format("INSERT INTO Servers (ServerID, ServerName, User, Password, ServerVersion, LastUpdateSqlExtentionErrCode) VALUES (4001, '127.0.0.1,1', 'sa', '{0}', 15, 0);",
 			                      SELNORENEncryptor.Encrypt("secret")) +
 			        "INSERT INTO MaintenancePolicies (MaintenancePolicyID, ServerID, Name, BackupPath, Params) VALUES (4001, 4001, 'Policy', " +
 			        "'C:\\Backup', 'NeedCreateRestorationPlan=True;RestorationPlanFileName=plan.xml;');" +
@@ -129,7 +129,7 @@ namespace ScriptManagerServer.Tests
 			new ScriptExecutor(null, null, ScenarioId, false).ExecuteScenario();
 
 			Assert.Equal((long)ServiceLogScenarioError.StopWithError,
-			             Scalar("SELECT ResultScenarioCode FROM ExecutedScenarios WHERE ScenarioID = 4001 ORDER BY ExecRowID DESC LIMIT 1"));
+			             TestConfigDb.Scalar("SELECT ResultScenarioCode FROM ExecutedScenarios WHERE ScenarioID = 4001 ORDER BY ExecRowID DESC LIMIT 1"));
 			var taskRows = Rows("SELECT TaskID, ResultTaskCode, TaskMessages FROM TaskLog WHERE ExecRowID = " +
 			                    "(SELECT MAX(ExecRowID) FROM ExecutedScenarios WHERE ScenarioID = 4001)");
 			var row = Assert.Single(taskRows);
@@ -147,21 +147,6 @@ namespace ScriptManagerServer.Tests
 				Type = type, File = file, Position = 1, StartDate = finish.AddMinutes(-10), FinishDate = finish,
 				FirstLsn = firstLsn, LastLsn = lastLsn, CheckpointLsn = checkpointLsn, DifferentialBaseLsn = differentialBaseLsn
 			};
-		}
-
-		private static void Execute(string sql)
-		{
-			Scalar(sql);
-		}
-
-		private static object Scalar(string sql)
-		{
-			using (var connection = new SQLiteConnection("Data Source='" + DBComponent.PathToDb + "'"))
-			{
-				connection.Open();
-				using (var command = new SQLiteCommand(sql, connection))
-					return command.ExecuteScalar();
-			}
 		}
 
 		private static List<object[]> Rows(string sql)
