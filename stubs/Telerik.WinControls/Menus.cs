@@ -175,6 +175,13 @@ namespace Telerik.WinControls.UI
         public RadCommandBarOverflowButton OverflowButton { get; private set; }
         public RadElementCollection Items => _items.Children;
 
+        private static int ItemWidth(RadElement item, Graphics g, Font font) =>
+            item is CommandBarButton cb ? cb.Measure(g, font).Width : item is CommandBarSeparator ? 8 : StackLayoutPanel.Measure(item, g, font).Width;
+
+        /// <summary>The width the strip's grip and visible items take.</summary>
+        internal int MeasureWidth(Graphics g, Font font) =>
+            (Grip.Visibility == ElementVisibility.Visible ? 8 : 0) + Items.Where(i => i.Visibility != ElementVisibility.Collapsed).Sum(i => ItemWidth(i, g, font));
+
         protected override void PaintChildren(Graphics g, Rectangle b, Font font, Color fore)
         {
             int x = b.X;
@@ -183,7 +190,7 @@ namespace Telerik.WinControls.UI
             foreach (var item in Items)
             {
                 if (item.Visibility == ElementVisibility.Collapsed) continue;
-                int w = item is CommandBarButton cb ? cb.Measure(g, font).Width : item is CommandBarSeparator ? 8 : StackLayoutPanel.Measure(item, g, font).Width;
+                int w = ItemWidth(item, g, font);
                 item.Paint(g, new Rectangle(x, b.Y, w, b.Height), font, fore);
                 x += w;
             }
@@ -195,8 +202,14 @@ namespace Telerik.WinControls.UI
         public TypedElementList<CommandBarStripElement> Strips => new TypedElementList<CommandBarStripElement>(Children);
         protected override void PaintChildren(Graphics g, Rectangle b, Font font, Color fore)
         {
-            int w = Strips.Count == 0 ? 0 : b.Width / Strips.Count;
-            for (int i = 0; i < Strips.Count; i++) Strips[i].Paint(g, new Rectangle(b.X + i * w, b.Y, w, b.Height), font, fore);
+            // Strips one after another, each as wide as its items (those past the row's end are cut off).
+            int x = b.X;
+            foreach (var strip in Strips.Where(s => s.Visibility != ElementVisibility.Collapsed))
+            {
+                int w = Math.Min(strip.MeasureWidth(g, font), Math.Max(0, b.Right - x));
+                strip.Paint(g, new Rectangle(x, b.Y, w, b.Height), font, fore);
+                x += w;
+            }
         }
     }
 

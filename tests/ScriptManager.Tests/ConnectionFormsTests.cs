@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms;
 using ScriptManager.Helpers;
 using ScriptManagerServer.Core.Types.Connections;
@@ -29,6 +31,33 @@ namespace ScriptManager.Tests
 			Assert.Equal(@"\\backuphost\sql", folder.Folder);
 			Assert.False(folder.IsLocalFolder);
 			Assert.Equal(@"BACKUPHOST\sqlcopy", folder.User);
+		}
+
+		[Fact]
+		public void GoogleDriveSignInAnswersNotConfigured()
+		{
+			using (var form = new GoogleDriveConnectionForm(null, null))
+			{
+				form.Show();
+				Func<string> message = Gui.AnswerMessage();
+				Gui.Click(form, "btnConnect_Click");
+				Assert.Equal(Properties.strings.GoogleAuth_NotConfigured, message());
+			}
+		}
+
+		[Fact]
+		public void YandexDiskSignInDialogAnswersNotConfigured()
+		{
+			using (var form = new YandexDiskConnectionForm(null, null))
+			{
+				form.Show();
+				string status = null;
+				// The request ends either in a code to enter or in an error with the offer of a new code.
+				Gui.WhenShown<DeviceCodeAuthForm>(auth => Gui.Once(() => Gui.Field<RadLabel>(auth, "_lblCode").Text != "" || Gui.Field<RadButton>(auth, "_btnNewCode").Visible,
+					() => { status = Gui.Field<RadLabel>(auth, "_lblStatus").Text; auth.Close(); }));
+				Gui.Click(form, "btnConnect_Click");
+				Assert.Contains(Properties.strings.YandexAuth_NotConfigured, status);
+			}
 		}
 	}
 }

@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ScriptManager.Helpers;
+using Selnoren.Tests;
 using Xunit;
 
 // The forms share one ServerWrapper and one X connection: the test classes run one after another.
@@ -34,7 +35,7 @@ namespace ScriptManager.Tests
 
 		public GuiServerFixture()
 		{
-			int port = FreePort();
+			int port = ProgramRunner.FreePort();
 			string bin = Path.Combine(Data, "bin");
 			// The test's build folder: bin/(configuration)/net48 under tests/ScriptManager.Tests.
 			var tests = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
@@ -62,7 +63,7 @@ namespace ScriptManager.Tests
 			info.EnvironmentVariables["SELNOREN_BIN"] = bin;
 			info.EnvironmentVariables["SELNOREN_DATA"] = Data;
 			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Data, "registry");
-			string web = "http://127.0.0.1:" + FreePort() + "/";
+			string web = "http://127.0.0.1:" + ProgramRunner.FreePort() + "/";
 			_web.Prefixes.Add(web);
 			_web.Start();
 			_web.BeginGetContext(Serve, null);
@@ -112,15 +113,6 @@ namespace ScriptManager.Tests
 			context.Response.Close();
 		}
 
-		public static int FreePort()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
-		}
-
 		public void Dispose()
 		{
 			try
@@ -154,7 +146,7 @@ namespace ScriptManager.Tests
 	/// <summary>Works a form as its user does: its buttons' handlers, its fields, and the dialogs it opens.</summary>
 	public static class Gui
 	{
-		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.FlattenHierarchy;
+		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.FlattenHierarchy;
 
 		public static T Field<T>(object form, string name)
 		{
@@ -170,7 +162,8 @@ namespace ScriptManager.Tests
 		/// <summary>Runs a handler of the form (a button's Click, a menu item's, a wizard page's Next), as a click runs it.</summary>
 		public static object Click(object form, string handler, object args = null)
 		{
-			for (Type type = form.GetType(); type != null; type = type.BaseType)
+			// A type given in place of a form runs one of its static handlers.
+			for (Type type = form as Type ?? form.GetType(); type != null; type = type.BaseType)
 			{
 				MethodInfo method = type.GetMethod(handler, Members | BindingFlags.DeclaredOnly);
 				if (method != null)
@@ -178,7 +171,7 @@ namespace ScriptManager.Tests
 					try
 					{
 						int count = method.GetParameters().Length;
-						return method.Invoke(form, count == 0 ? new object[0] : count == 1 ? new[] { args } : new[] { form, args ?? EventArgs.Empty });
+						return method.Invoke(method.IsStatic ? null : form, count == 0 ? new object[0] : count == 1 ? new[] { args } : new[] { form, args ?? EventArgs.Empty });
 					}
 					catch (TargetInvocationException e)
 					{
@@ -208,8 +201,8 @@ namespace ScriptManager.Tests
 		}
 	
 		/// <summary>
-		/// Answers the next message box (the GUI's RadMessageBox) with the button given and returns its text when it
-		/// has been shown.
+		/// Answers the next message box (the GUI's RadMessageBox, or WinForms' own MessageBox) with the button given
+		/// and returns its text when it has been shown.
 		/// </summary>
 		public static Func<string> AnswerMessage(DialogResult answer = DialogResult.OK)
 		{
@@ -217,12 +210,17 @@ namespace ScriptManager.Tests
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == typeof(Form) && f.Visible);
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f.GetType() == typeof(Form) || f.GetType().Name == "MessageBoxForm") && f.Visible);
 				if (box == null)
 					return;
 				timer.Dispose();
-				text = box.Controls.OfType<Label>().First().Text;
-				box.Controls.OfType<Button>().First(b => b.DialogResult == answer).PerformClick();
+				text = box.GetType() == typeof(Form) ? box.Controls.OfType<Label>().First().Text
+					: (string) box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+				Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer);
+				if (button != null)
+					button.PerformClick();
+				else
+					box.DialogResult = answer;
 			};
 			timer.Start();
 			return () => text;

@@ -9,6 +9,7 @@ using ScriptManager.Helpers;
 using ScriptManagerServer;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls.UI;
+using Selnoren.Tests;
 using Xunit;
 
 namespace ScriptManager.Tests
@@ -34,7 +35,7 @@ namespace ScriptManager.Tests
 			using (var wizard = new WizardForm(SelnorenWizardMode.AddServer))
 			{
 				wizard.Show();
-				Gui.Field<RadTextBox>(wizard, "tbSqlServerName").Text = "127.0.0.1," + GuiServerFixture.FreePort();
+				Gui.Field<RadTextBox>(wizard, "tbSqlServerName").Text = "127.0.0.1," + ProgramRunner.FreePort();
 				Gui.Field<RadRadioButton>(wizard, "rbUseSqlServerWinAuth").IsChecked = true;
 				Gui.Field<RadTextBox>(wizard, "tbSqlUserName").Text = "sa";
 				Gui.Field<RadTextBox>(wizard, "tbSqlServerPassword").Text = "secret";

@@ -38,8 +38,8 @@ namespace ScriptManagerServer.Tests
 
 		public ServerFixture()
 		{
-			WebUrl = "http://127.0.0.1:" + FreePort() + "/";
-			Address = "net.tcp://localhost:" + FreePort() + "/ScriptManagerServer";
+			WebUrl = "http://127.0.0.1:" + ProgramRunner.FreePort() + "/";
+			Address = "net.tcp://localhost:" + ProgramRunner.FreePort() + "/ScriptManagerServer";
 			string bin = Path.Combine(Data, "bin");
 			string built = Path.GetDirectoryName(ProgramRunner.ExePath("004_ScriptManagerServer", "ScriptManagerServer.exe"));
 			foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
@@ -89,15 +89,6 @@ namespace ScriptManagerServer.Tests
 					throw new InvalidOperationException("The server did not start:\n" + _output);
 				}
 			}
-		}
-
-		private static int FreePort()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
 		}
 
 		public string DbPath

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 
 namespace Selnoren.Tests
 {
@@ -26,6 +28,16 @@ namespace Selnoren.Tests
 		{
 			string configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\')).Parent.Name;
 			return Path.Combine(RepoRoot, part, "bin", configuration, "net48", exe);
+		}
+
+		/// <summary>A TCP port free on loopback at the time of the call.</summary>
+		public static int FreePort()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
 		}
 
 		public static int Run(string exePath, string arguments, out string output, Action<ProcessStartInfo> setup = null)

@@ -22,7 +22,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
 		public const string SCOPE = "cloud_api:disk.app_folder cloud_api:disk.info";
 
 		// Client secret, encrypted with SELNORENEncryptor.Encrypt
-		private const string CLIENT_SECRET_ENCRYPTED = "YOUR_ENCRYPTED_YANDEX_CLIENT_SECRET";
+		private const string CLIENT_SECRET_ENCRYPTED = "" /* the application's secret is not part of these sources: not configured */;
 
 		/// <summary>
 		/// True while the application credentials are configured in the code.
@@ -68,7 +68,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
 		public const string DEVICE_CODE_GRANT_TYPE = "urn:ietf:params:oauth:grant-type:device_code";
 
 		// Client secret, encrypted with SELNORENEncryptor.Encrypt
-		private const string CLIENT_SECRET_ENCRYPTED = "YOUR_ENCRYPTED_GOOGLE_CLIENT_SECRET";
+		private const string CLIENT_SECRET_ENCRYPTED = "" /* the application's secret is not part of these sources: not configured */;
 
 		/// <summary>
 		/// True while the application credentials are configured in the code.

@@ -13,7 +13,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
     {
         public const string CLIENT_ID = "GOOGLE_CLIENT_ID_PLACEHOLDER";
 
-        private const string CLIENT_SECRET_ENCRYPTED = "GOOGLE_CLIENT_SECRET_ENCRYPTED_PLACEHOLDER";
+        private const string CLIENT_SECRET_ENCRYPTED = "" /* the application's secret is not part of these sources: not configured */;
 
         /// <summary>
         /// drive.file — только файлы, созданные приложением.

@@ -11,7 +11,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
     {
         public const string CLIENT_ID = "YANDEX_CLIENT_ID_PLACEHOLDER";
 
-        private const string CLIENT_SECRET_ENCRYPTED = "YANDEX_CLIENT_SECRET_ENCRYPTED_PLACEHOLDER";
+        private const string CLIENT_SECRET_ENCRYPTED = "" /* the application's secret is not part of these sources: not configured */;
 
         public const string SCOPE = "cloud_api:disk.app_folder cloud_api:disk.info";
 
