@@ -256,7 +256,12 @@ namespace Telerik.WinControls.UI
         public RadButtonElement() { TextAlignment = ContentAlignment.MiddleCenter; ImageAlignment = ContentAlignment.MiddleLeft; }
         public bool ShowBorder { get; set; } = true;
     }
-    public class RadImageButtonElement : RadButtonElement { }
+    /// <summary>Shows its image only; its Text is not drawn.</summary>
+    public class RadImageButtonElement : RadButtonElement
+    {
+        protected override Size ContentSize(Graphics g, Font font) => Image == null ? Size.Empty : Image.Size;
+        protected override void PaintSelf(Graphics g, Rectangle b, Font font, Color fore) { if (Image != null) g.DrawImage(Image, Align(Image.Size, b, ContentAlignment.MiddleCenter)); }
+    }
 
     public class RadCheckBoxElement : RadButtonElement
     {

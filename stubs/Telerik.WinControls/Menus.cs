@@ -200,15 +200,35 @@ namespace Telerik.WinControls.UI
     public class CommandBarRowElement : UIItemBase
     {
         public TypedElementList<CommandBarStripElement> Strips => new TypedElementList<CommandBarStripElement>(Children);
-        protected override void PaintChildren(Graphics g, Rectangle b, Font font, Color fore)
+        /// <summary>The row's strips one after another, each as wide as its items; a strip that does not fit
+        /// starts a new line.</summary>
+        internal System.Collections.Generic.List<System.Collections.Generic.List<CommandBarStripElement>> Lines(Graphics g, Font font, int width)
         {
-            // Strips one after another, each as wide as its items (those past the row's end are cut off).
-            int x = b.X;
+            var lines = new System.Collections.Generic.List<System.Collections.Generic.List<CommandBarStripElement>>();
+            int x = 0;
             foreach (var strip in Strips.Where(s => s.Visibility != ElementVisibility.Collapsed))
             {
-                int w = Math.Min(strip.MeasureWidth(g, font), Math.Max(0, b.Right - x));
-                strip.Paint(g, new Rectangle(x, b.Y, w, b.Height), font, fore);
+                int w = strip.MeasureWidth(g, font);
+                if (lines.Count == 0 || (x > 0 && x + w > width)) { lines.Add(new System.Collections.Generic.List<CommandBarStripElement>()); x = 0; }
+                lines[lines.Count - 1].Add(strip);
                 x += w;
+            }
+            return lines;
+        }
+
+        protected override void PaintChildren(Graphics g, Rectangle b, Font font, Color fore)
+        {
+            var lines = Lines(g, font, b.Width);
+            int h = lines.Count == 0 ? 0 : b.Height / lines.Count;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                int x = b.X;
+                foreach (var strip in lines[i])
+                {
+                    int w = Math.Min(strip.MeasureWidth(g, font), Math.Max(0, b.Right - x));
+                    strip.Paint(g, new Rectangle(x, b.Y + i * h, w, h), font, fore);
+                    x += w;
+                }
             }
         }
     }
@@ -241,7 +261,16 @@ namespace Telerik.WinControls.UI
 
     public class RadCommandBar : ElementHostControl
     {
-        public RadCommandBar() { Height = 30; }
+        private const int LineHeight = 30;
+        public RadCommandBar() { Height = LineHeight; }
+
+        /// <summary>The bar grows by a line for each line of strips that does not fit beside the others.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            int lines = Rows.Sum(r => Math.Max(1, r.Lines(e.Graphics, Font, ClientSize.Width).Count));
+            if (lines > 0 && Height != lines * LineHeight) { Height = lines * LineHeight; return; }
+            base.OnPaint(e);
+        }
         protected override void CreateChildItems(RadElement parent) { parent.Children.Add(CommandBarElement = new RadCommandBarElement()); }
         public RadCommandBarElement CommandBarElement { get; private set; }
         public TypedElementList<CommandBarRowElement> Rows => CommandBarElement.Rows;

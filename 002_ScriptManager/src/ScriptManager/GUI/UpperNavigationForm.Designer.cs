@@ -12,6 +12,7 @@ namespace ScriptManager.GUI
         private RadButton btnScenarioReports;
         private RadButton btnOtherReport;
         private RadButton btnTasks;
+        private RadButton btnMenu;
         private LinkLabel linkNewVersion;
 
         protected override void Dispose(bool disposing)
@@ -31,12 +32,14 @@ namespace ScriptManager.GUI
             this.btnScenarioReports = new Telerik.WinControls.UI.RadButton();
             this.btnOtherReport = new Telerik.WinControls.UI.RadButton();
             this.btnTasks = new Telerik.WinControls.UI.RadButton();
+            this.btnMenu = new Telerik.WinControls.UI.RadButton();
             this.linkNewVersion = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.btnMain)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnServiceLog)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnScenarioReports)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnOtherReport)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnTasks)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnMenu)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
@@ -85,6 +88,15 @@ namespace ScriptManager.GUI
             this.btnTasks.Text = ScriptManager.Properties.strings.TasksWord;
             this.btnTasks.Click += new System.EventHandler(this.btnTasks_Click);
             // 
+            // btnMenu
+            // 
+            this.btnMenu.Location = new System.Drawing.Point(788, 14);
+            this.btnMenu.Name = "btnMenu";
+            this.btnMenu.Size = new System.Drawing.Size(80, 32);
+            this.btnMenu.TabIndex = 6;
+            this.btnMenu.Text = "Menu";
+            this.btnMenu.Click += new System.EventHandler(this.btnMenu_Click);
+            // 
             // linkNewVersion
             // 
             this.linkNewVersion.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -107,6 +119,7 @@ namespace ScriptManager.GUI
             this.Controls.Add(this.btnScenarioReports);
             this.Controls.Add(this.btnOtherReport);
             this.Controls.Add(this.btnTasks);
+            this.Controls.Add(this.btnMenu);
             this.Controls.Add(this.linkNewVersion);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "UpperNavigationForm";
@@ -116,6 +129,7 @@ namespace ScriptManager.GUI
             ((System.ComponentModel.ISupportInitialize)(this.btnScenarioReports)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnOtherReport)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnTasks)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnMenu)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

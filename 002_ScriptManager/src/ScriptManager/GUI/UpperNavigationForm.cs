@@ -46,6 +46,12 @@ namespace ScriptManager.GUI
             MainForm.Instance.UpperVisibleFormType = UpperVisibleFormType.Tasks;
         }
 
+        /// <summary>The application menu (settings, updates, help, about, exit).</summary>
+        private void btnMenu_Click(object sender, EventArgs e)
+        {
+            SelnorenEventsRedirector.Instance.ShowAppMenu();
+        }
+
         /// <summary>
         /// Shows the new-version link; with showDownloadPromt the user is asked at once whether to
         /// download the version.
