@@ -113,19 +113,6 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
             return null;
         }
 
-        private string GetUpload1CLanguage()
-        {
-            try
-            {
-                return Singleton<SettingsHelper>.Instance.GetGuiLanguage() == LanguageCode.Russian ? "ru" : "en";
-            }
-            catch (Exception ex)
-            {
-                _log.Warn("Cannot get GUI language for 1C designer: {0}", ex);
-                return null;
-            }
-        }
-
         private void OutputUpload1CMessage(string message, bool isError)
         {
             OutputString(message, isError);

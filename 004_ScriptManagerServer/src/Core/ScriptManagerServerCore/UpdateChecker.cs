@@ -7,6 +7,7 @@ using System.Xml;
 using NLog;
 using ScriptManager.Helpers;
 using ScriptManagerServer.Core.Notifications;
+using ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteStorage;
 using ScriptManagerServer.Core.Types;
 
 namespace ScriptManagerServer.Core.ScriptManagerServerCore
@@ -62,7 +63,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
                 using (var client = new UpdateWebClient())
                 {
                     client.Encoding = Encoding.UTF8;
-                    client.Proxy = GetProxy();
+                    client.Proxy = SelnorenHttp.GetProxy();
                     answer = client.DownloadString(new Uri(folderUri, VERSION_FILE_NAME));
                 }
 
@@ -121,24 +122,6 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
                     _log.Warn("Update check failed: {0}", ex);
                 }
             }
-        }
-
-        private static WebProxy GetProxy()
-        {
-            WebProxy proxy = null;
-            try
-            {
-                SettingsInfo settings = Singleton<SettingsHelper>.Instance.GetSettings();
-                if (settings != null && !string.IsNullOrEmpty(settings.ProxyString))
-                {
-                    proxy = new WebProxy(new Uri(settings.ProxyString), true);
-                }
-            }
-            catch (Exception)
-            {
-                // proxy is optional
-            }
-            return proxy;
         }
 
         private class UpdateWebClient : WebClient

@@ -553,19 +553,6 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor
             return result == Upload1CResult.Success ? SmError.Success : SmError.Error;
         }
 
-        private string GetUpload1CLanguage()
-        {
-            try
-            {
-                return Singleton<SettingsHelper>.Instance.GetGuiLanguage() == LanguageCode.Russian ? "ru" : "en";
-            }
-            catch (Exception ex)
-            {
-                _log.Warn("Cannot get GUI language for 1C designer: {0}", ex);
-                return null;
-            }
-        }
-
         private sealed class Upload1CLog : IOneCTaskLog
         {
             private readonly ScriptExecutor _owner;

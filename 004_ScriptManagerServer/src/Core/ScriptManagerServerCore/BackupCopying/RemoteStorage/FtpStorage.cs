@@ -536,7 +536,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
             }
         }
 
-        private static string NormalizeRelative(string path)
+        internal static string NormalizeRelative(string path)
         {
             if (string.IsNullOrEmpty(path))
                 return "";
@@ -546,7 +546,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
             return path.Trim().Replace('\\', '/').Trim('/');
         }
 
-        private static string Combine(string root, string relative)
+        internal static string Combine(string root, string relative)
         {
             string rel = NormalizeRelative(relative);
             if (root.Length == 0)

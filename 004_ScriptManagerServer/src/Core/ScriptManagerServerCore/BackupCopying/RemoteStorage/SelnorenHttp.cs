@@ -249,7 +249,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
             return req;
         }
 
-        private static IWebProxy GetProxy()
+        internal static IWebProxy GetProxy()
         {
             try
             {

@@ -46,7 +46,8 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
 
             _host = (_params.Host ?? "").Trim();
             _port = _params.Port > 0 ? _params.Port : DEFAULT_PORT;
-            _rootPath = NormalizeRelative(_params.RootFolder);
+            // Paths are relative to the login folder, as for FTP.
+            _rootPath = FtpStorage.NormalizeRelative(_params.RootFolder);
         }
 
         public string DisplayName
@@ -92,7 +93,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
         {
             string current = "";
             // Folders are created one level at a time from the root down.
-            foreach (string part in Combine(_rootPath, relativeFolder).Split('/'))
+            foreach (string part in FtpStorage.Combine(_rootPath, relativeFolder).Split('/'))
             {
                 if (part.Length == 0)
                     continue;
@@ -115,13 +116,13 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
         public List<RemoteFileInfo> ListFiles(string relativeFolder, bool recursive)
         {
             var res = new List<RemoteFileInfo>();
-            ListFilesInternal(NormalizeRelative(relativeFolder), recursive, res, 0);
+            ListFilesInternal(FtpStorage.NormalizeRelative(relativeFolder), recursive, res, 0);
             return res;
         }
 
         public bool Upload(Stream source, long length, string relativePath, Action<long> progress, Func<bool> isCancelled)
         {
-            string path = Combine(_rootPath, relativePath);
+            string path = FtpStorage.Combine(_rootPath, relativePath);
 
             Guard(path, () =>
             {
@@ -149,7 +150,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
 
         public void Delete(string relativePath)
         {
-            string path = Combine(_rootPath, relativePath);
+            string path = FtpStorage.Combine(_rootPath, relativePath);
             Guard(path, () =>
             {
                 _client.DeleteFile(path);
@@ -170,7 +171,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
 
         private void ListFilesInternal(string relativeFolder, bool recursive, List<RemoteFileInfo> res, int depth)
         {
-            string path = Combine(_rootPath, relativeFolder);
+            string path = FtpStorage.Combine(_rootPath, relativeFolder);
 
             List<ISftpFile> entries;
             try
@@ -346,24 +347,6 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.BackupCopying.RemoteS
 
             string where = _host + ":" + _port;
             return new RemoteStorageException(string.Format(Strings.ErrNetwork, where + " - " + e.Message), e);
-        }
-
-        private static string NormalizeRelative(string path)
-        {
-            if (string.IsNullOrEmpty(path))
-                return "";
-
-            // Paths are relative to the login folder, as for FTP: "\a\b\" and "/a/b" both give "a/b".
-            return path.Trim().Replace('\\', '/').Trim('/');
-        }
-
-        private static string Combine(string root, string relative)
-        {
-            string rel = NormalizeRelative(relative);
-            if (root.Length == 0)
-                return rel;
-
-            return rel.Length == 0 ? root : root + "/" + rel;
         }
 
         #endregion

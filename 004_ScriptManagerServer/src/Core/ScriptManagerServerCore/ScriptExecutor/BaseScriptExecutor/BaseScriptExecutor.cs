@@ -873,5 +873,18 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
             return textEncoding;
         }
 
+        /// <summary>The language of the 1C designer's messages: the GUI's; null when it cannot be read.</summary>
+        protected string GetUpload1CLanguage()
+        {
+            try
+            {
+                return ScriptManager.Helpers.Singleton<SettingsHelper>.Instance.GetGuiLanguage() == LanguageCode.Russian ? "ru" : "en";
+            }
+            catch (Exception ex)
+            {
+                _log.Warn("Cannot get GUI language for 1C designer: {0}", ex);
+                return null;
+            }
+        }
     }
 }
