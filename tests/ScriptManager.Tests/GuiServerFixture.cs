@@ -4,8 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceModel.Configuration;
 using System.Windows.Forms;
+using ScriptManager.GUI;
 using ScriptManager.Helpers;
 using Selnoren.Tests;
+using Telerik.WinControls.UI;
 using Xunit;
 
 // The forms share one ServerWrapper and one X connection: the test classes run one after another.
@@ -80,6 +82,17 @@ namespace ScriptManager.Tests
 				}
 			}
 			throw new MissingMethodException(form.GetType().Name, handler);
+		}
+
+		/// <summary>Runs a handler that opens the wait dialog, and returns the dialog's outcome when its work is done.</summary>
+		public static PleaseWaitForm Wait(object form, string handler, object args = null)
+		{
+			PleaseWaitForm done = null;
+			WhenShown<PleaseWaitForm>(dialog => Once(
+				() => Field<RadButton>(dialog, "btnCloseCancel").Text == Properties.strings.CloseWord,
+				() => { done = dialog; dialog.Close(); }));
+			Click(form, handler, args);
+			return done;
 		}
 
 		/// <summary>

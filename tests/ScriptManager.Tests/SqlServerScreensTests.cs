@@ -116,11 +116,7 @@ namespace ScriptManager.Tests
 		{
 			using (MainContentForm content = Open(n => n.Text == "Sales"))
 			{
-				PleaseWaitForm check = null;
-				Gui.WhenShown<PleaseWaitForm>(dialog => Gui.Once(
-					() => Gui.Field<RadButton>(dialog, "btnCloseCancel").Text == strings.CloseWord,
-					() => { check = dialog; dialog.Close(); }));
-				Gui.Click(content, "backupDatabaseMenuItem_Click");
+				PleaseWaitForm check = Gui.Wait(content, "backupDatabaseMenuItem_Click");
 
 				Assert.Equal(SmError.ServerOffline, check.ErrorCode);
 				Assert.Contains(Registered.Value, check.ErrorDescription);
@@ -158,12 +154,8 @@ namespace ScriptManager.Tests
 			{
 				wizard.Show();
 				Gui.Field<RadWizard>(wizard, "wizardControl").SelectedPage = Gui.Field<WizardPage>(wizard, "wizardServerInfoPage2");
-				PleaseWaitForm fetch = null;
-				Gui.WhenShown<PleaseWaitForm>(dialog => Gui.Once(
-					() => Gui.Field<RadButton>(dialog, "btnCloseCancel").Text == strings.CloseWord,
-					() => { fetch = dialog; dialog.Close(); }));
 				var next = new WizardCancelEventArgs();
-				Gui.Click(wizard, "wizardControl_Next", next);
+				PleaseWaitForm fetch = Gui.Wait(wizard, "wizardControl_Next", next);
 
 				Assert.NotEqual(SmError.Success, fetch.ErrorCode);
 				Assert.False(string.IsNullOrEmpty(fetch.ErrorDescription));

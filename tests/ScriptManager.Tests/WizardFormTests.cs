@@ -18,17 +18,6 @@ namespace ScriptManager.Tests
 	[Collection("GUI against the server")]
 	public class WizardFormTests
 	{
-		/// <summary>Runs the wizard's handler that opens the wait dialog, and returns the dialog's outcome when it is done.</summary>
-		private static PleaseWaitForm Wait(WizardForm wizard, string handler)
-		{
-			PleaseWaitForm done = null;
-			Gui.WhenShown<PleaseWaitForm>(dialog => Gui.Once(
-				() => Gui.Field<RadButton>(dialog, "btnCloseCancel").Text == Properties.strings.CloseWord,
-				() => { done = dialog; dialog.Close(); }));
-			Gui.Click(wizard, handler);
-			return done;
-		}
-
 		[Fact]
 		public void TestOfAnUnreachableSqlServerShowsTheConnectionError()
 		{
@@ -40,7 +29,7 @@ namespace ScriptManager.Tests
 				Gui.Field<RadTextBox>(wizard, "tbSqlUserName").Text = "sa";
 				Gui.Field<RadTextBox>(wizard, "tbSqlServerPassword").Text = "secret";
 
-				PleaseWaitForm result = Wait(wizard, "btnTestSqlConnection_Click");
+				PleaseWaitForm result = Gui.Wait(wizard, "btnTestSqlConnection_Click");
 
 				Assert.NotEqual(SmError.Success, result.ErrorCode);
 				Assert.False(string.IsNullOrEmpty(result.ErrorDescription));
@@ -70,7 +59,7 @@ namespace ScriptManager.Tests
 					Gui.Field<RadTextBox>(wizard, "tbSmtpServerPort").Text = ((IPEndPoint) smtp.LocalEndpoint).Port.ToString();
 					Gui.Field<RadCheckBox>(wizard, "cbUseSsl").IsChecked = false;
 
-					PleaseWaitForm result = Wait(wizard, "CheckCustomSMTPSettings_Click");
+					PleaseWaitForm result = Gui.Wait(wizard, "CheckCustomSMTPSettings_Click");
 
 					Assert.True(result.ErrorCode == SmError.Success, result.ErrorDescription);
 				}
