@@ -7,7 +7,7 @@
 # - a fresh config DB at 3.1.0.4 is made there once: the Version table at 1.1.0.0, `Updater.exe dbUpdate 3.1.0.4`,
 #   then the base rows of ConfigDb/BaseRows.sql.
 # The web addresses the service calls (analytics, update folder, notify API) stay on this machine.
-# Enter stops the server (OnStop).
+# Enter stops the server (OnStop). `run-server.sh --settings` writes the registry settings only (the tests use it).
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 bin=${SELNOREN_BIN:-$here/bin/Debug/net48}
@@ -36,6 +36,7 @@ cat > "$key/values.xml" <<VALUES
 <value name="DisplayVersion" type="string">3.1.0.4</value>
 </values>
 VALUES
+[ "${1:-}" = --settings ] && exit 0
 
 if [ ! -f "$db" ]; then
   sqlite3 "$db" "CREATE TABLE Version (ProductVersion TEXT NOT NULL); INSERT INTO Version VALUES ('1.1.0.0');"

@@ -6,10 +6,12 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet restore Selnoren.sln
+# Mono keeps HKCU under $HOME/.mono: the test processes get a home of this run's own (HKLM: tests/Shared/TestRegistry.cs).
+home=$(mktemp -d)
 if [ "$(id -u)" = 0 ] && command -v unshare >/dev/null; then
   dir=$(mktemp -d)
   { cat /etc/hosts; echo '127.0.0.1 supportchat.example'; } > "$dir/hosts"
   echo 'nameserver 127.0.0.1' > "$dir/resolv.conf"
-  exec unshare -m sh -c "mount --bind '$dir/hosts' /etc/hosts && mount --bind '$dir/resolv.conf' /etc/resolv.conf && xvfb-run -a dotnet test Selnoren.sln --no-restore"
+  exec unshare -m sh -c "mount --bind '$dir/hosts' /etc/hosts && mount --bind '$dir/resolv.conf' /etc/resolv.conf && xvfb-run -a dotnet test Selnoren.sln --no-restore -e HOME=$home"
 fi
-exec xvfb-run -a dotnet test Selnoren.sln --no-restore
+exec xvfb-run -a dotnet test Selnoren.sln --no-restore -e HOME="$home"

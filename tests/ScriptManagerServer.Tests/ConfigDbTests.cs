@@ -54,8 +54,6 @@ namespace ScriptManagerServer.Tests
 					return;
 				string temp = Path.Combine(Path.GetTempPath(), "smsrv-configdb-" + Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(temp);
-				if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-					Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", temp);
 				string db = Path.Combine(temp, "config.db");
 				DBComponent.PathToDb = db;
 				TestConfigDb.Execute("CREATE TABLE Version (ProductVersion TEXT NOT NULL); INSERT INTO Version VALUES ('1.1.0.0');");

@@ -21,7 +21,7 @@ namespace ScriptManagerServer.Tests
 {
 	/// <summary>
 	/// E-mail, update check and analytics against stand-ins on loopback that the tests start: an SMTP
-	/// listener and an HTTP listener. The registry lives in MONO_REGISTRY_PATH, the config DB in a temp file.
+	/// listener and an HTTP listener. The registry is the test process's own (TestRegistry), the config DB in a temp file.
 	/// </summary>
 	[Collection("ConfigDb")]
 	public class NotificationsMailTests
@@ -31,8 +31,6 @@ namespace ScriptManagerServer.Tests
 		static NotificationsMailTests()
 		{
 			TestConfigDb.EnsureCreated();
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Selnoren"))
-				key.SetValue("DisplayVersion", "3.1.0.4");
 		}
 
 		[Fact]

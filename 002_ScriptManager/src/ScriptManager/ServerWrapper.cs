@@ -463,7 +463,8 @@ namespace ScriptManager
             string text = string.Format(strings.ErrorRightsViolation, GetUserNameWithDomain());
             error = new ServiceWrapperException(text);
           }
-          catch (EndpointNotFoundException)
+          // Mono throws a refused connection as it is, not as EndpointNotFoundException.
+          catch (Exception e) when (e is EndpointNotFoundException || e is System.Net.Sockets.SocketException)
           {
             error = new NoConnectionWithService();
             // A missing endpoint skips the short retry window and goes straight to
