@@ -48,8 +48,8 @@ namespace ScriptManager.Tests
 				Fill(form, "Backup FTP", _servers.FtpPort);
 				Func<string> message = Gui.AnswerMessage();
 				Gui.Click(form, "OnTest");
-				// The server answers what it connected as (in its language).
-				Assert.EndsWith(": smbackup.", message());
+				// The server answers what it connected as, in the GUI language of its config DB (English).
+				Assert.Equal("Connected: smbackup.", message());
 				Gui.Click(form, "OnSave");
 			}
 			var ftp = Stored<FtpConnectionInfo>("Backup FTP");

@@ -14,6 +14,7 @@ using Xunit;
 
 namespace ScriptManagerServer.Tests
 {
+	[Collection("ConfigDb")]
 	public class BackupCopyingTests : IClassFixture<LocalStorageServers>, IDisposable
 	{
 		private readonly LocalStorageServers _servers;
@@ -126,6 +127,8 @@ namespace ScriptManagerServer.Tests
 				{
 					var ex = Assert.Throws<RemoteStorageException>(() => storage.Open(false));
 					Assert.True(ex.NoRetry, ex.Message);
+					// In the GUI language of the config DB's base rows (English).
+					Assert.Matches("^The S?FTP server rejected the user name", ex.Message);
 				}
 			}
 		}

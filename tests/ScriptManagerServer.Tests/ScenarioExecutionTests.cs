@@ -124,9 +124,9 @@ namespace ScriptManagerServer.Tests
 		}
 
 		[Fact]
-		public void RunOnUnreachableServerIsStoppedByTheLicenceCheckAndLogged()
+		public void ScheduledRunOnUnreachableServerIsStoppedByTheLicenceCheckLoggedAndNotified()
 		{
-			new ScriptExecutor(null, null, ScenarioId, false).ExecuteScenario();
+			new ScriptExecutor(null, null, ScenarioId, true).ExecuteScenario();
 
 			Assert.Equal((long)ServiceLogScenarioError.StopWithError,
 			             TestConfigDb.Scalar("SELECT ResultScenarioCode FROM ExecutedScenarios WHERE ScenarioID = 4001 ORDER BY ExecRowID DESC LIMIT 1"));
@@ -135,8 +135,12 @@ namespace ScriptManagerServer.Tests
 			var row = Assert.Single(taskRows);
 			Assert.Equal(4001L, row[0]);
 			Assert.Equal((long)ServiceLogTaskError.Error, row[1]);
-			// The licence could not be read from the server, so the run stopped with that error.
-			Assert.Contains("<E>SCENARIO_EXECUTION_STOPED_BECAUSEOF_ERROR", (string)row[2]);
+			// The licence could not be read from the server, so the run stopped with that error, in the
+			// GUI language of the base rows (English).
+			Assert.Contains("<E>The job was stopped because of an error:", (string)row[2]);
+			// Nobody watched the scheduled run: the agent gets a notification.
+			Assert.Equal("Job 'Nightly' failed", TestConfigDb.Scalar("SELECT ShortDescription FROM Notifications WHERE Type = " +
+			                                                          (int)NotificationType.ScenarioFailed + " ORDER BY Id DESC LIMIT 1"));
 		}
 
 		private static BackupRestore.HistoryRow Row(string type, string file, DateTime finish, decimal firstLsn, decimal lastLsn,
