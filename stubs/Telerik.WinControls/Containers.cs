@@ -357,8 +357,8 @@ namespace Telerik.WinControls.UI
         {
             var sel = SelectedPage;
             var content = new Rectangle(0, HeaderHeight, Width, Math.Max(0, Height - HeaderHeight - CommandHeight));
-            foreach (var p in Pages)
-                if (p.ContentArea != null) { p.ContentArea.Bounds = content; p.ContentArea.Visible = p == sel; }
+            foreach (Control c in Controls)
+                if (!(c is Button)) { c.Bounds = content; c.Visible = c == sel?.ContentArea; }
             var header = WizardElement.PageHeaderElement;
             header.TitleElement.Text = sel?.Title ?? sel?.Text ?? string.Empty;
             header.HeaderElement.Text = sel?.Header ?? string.Empty;
