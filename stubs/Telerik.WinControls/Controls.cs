@@ -402,7 +402,7 @@ namespace Telerik.WinControls.UI
                 CheckStateChanging(this, a);
                 e.Cancel = a.Cancel;
             };
-            el.ToggleStateChanged += (s, e) => { Invalidate(); ToggleStateChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, EventArgs.Empty); OnToggled(); };
+            el.ToggleStateChanged += (s, e) => { Invalidate(); OnToggled(); ToggleStateChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, EventArgs.Empty); };
             return el;
         }
         private RadCheckBoxElement Toggle => (RadCheckBoxElement)ButtonElement;
