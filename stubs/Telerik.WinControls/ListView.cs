@@ -26,7 +26,7 @@ namespace Telerik.WinControls.UI
         internal RadListView Owner;
         public ListViewDataItem() { }
         public ListViewDataItem(string text) { _text = text; }
-        public string Text { get => _text ?? DataBoundItem?.ToString(); set { _text = value; Owner?.Invalidate(); } }
+        public string Text { get => _text; set { _text = value; Owner?.Invalidate(); } }
         public Image Image { get; set; }
         public object DataBoundItem { get; internal set; }
         public ToggleState CheckState
