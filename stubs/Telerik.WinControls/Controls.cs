@@ -132,6 +132,15 @@ namespace Telerik.WinControls.UI
         public ImageList ImageList { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>As Windows places a CenterParent form, it is kept inside the screen's working area.</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            var area = Screen.FromControl(this).WorkingArea;
+            if (StartPosition == FormStartPosition.CenterParent)
+                Location = new Point(Math.Max(area.X, Math.Min(Left, area.Right - Width)), Math.Max(area.Y, Math.Min(Top, area.Bottom - Height)));
+            base.OnShown(e);
+        }
     }
 
     /// <summary>A borderless form with a thin border of BorderColor; GetHitTest answers the window's hit tests.</summary>
@@ -419,6 +428,8 @@ namespace Telerik.WinControls.UI
         public event EventHandler CheckStateChanged;
         public event CheckStateChangingEventHandler CheckStateChanging;
         protected virtual void OnToggled() { }
+        public override Size GetPreferredSize(Size proposedSize) =>
+            TextRenderer.MeasureText(RadElement.PlainText(Text), Font) + new Size(Padding.Horizontal + 20, Padding.Vertical + 2);
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); if (e.KeyCode == Keys.Space) PerformClick(); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); if (CanFocus) Focus(); }
     }

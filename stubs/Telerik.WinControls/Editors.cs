@@ -324,7 +324,7 @@ namespace Telerik.WinControls.UI
                 using (var pen = new Pen(SystemColors.ControlDark, v.HorizontalLineWidth)) e.Graphics.DrawLine(pen, r.Left, r.Top + r.Height / 2, r.Right, r.Top + r.Height / 2);
             var color = !v.Enabled ? SystemColors.GrayText : (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : v.ForeColor.IsEmpty ? _owner.ForeColor : v.ForeColor;
             if (v.Image != null) { e.Graphics.DrawImage(v.Image, r.X, r.Y + (r.Height - v.Image.Height) / 2); r = new Rectangle(r.X + v.Image.Width + 2, r.Y, Math.Max(0, r.Width - v.Image.Width - 2), r.Height); }
-            TextRenderer.DrawText(e.Graphics, RadElement.PlainText(v.Text), v.Font ?? e.Font, r, color, LightVisualElement.ToFlags(v.TextAlignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            TextRenderer.DrawText(e.Graphics, RadElement.PlainText(v.Text), v.Font ?? e.Font, r, color, LightVisualElement.ToFlags(v.TextAlignment) | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
         }
 
         public void IndexChanged()
