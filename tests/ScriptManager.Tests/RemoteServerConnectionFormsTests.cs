@@ -64,6 +64,8 @@ namespace ScriptManager.Tests
 			{
 				form.Show();
 				Fill(form, "Backup SFTP", _servers.SftpPort);
+				Gui.Field<RadCheckBox>(form, "_cbEncrypt").IsChecked = true;
+				Gui.Field<RadTextBox>(form, "_tbEncryptPassword").Text = Gui.Field<RadTextBox>(form, "_tbEncryptConfirm").Text = "Copy-Key-1";
 				// No fingerprint yet: saving runs the server's test first, which fetches the host key.
 				Gui.Click(form, "OnSave");
 				Assert.NotEqual("", Gui.Field<RadTextBox>(form, "_tbFingerprint").Text);
@@ -71,6 +73,7 @@ namespace ScriptManager.Tests
 			var sftp = Stored<SftpConnectionInfo>("Backup SFTP");
 			Assert.Equal(_servers.SftpPort, sftp.Port);
 			Assert.NotEmpty(sftp.HostKeyFingerprint);
+			Assert.True(sftp.EncryptFiles);
 		}
 	}
 }
