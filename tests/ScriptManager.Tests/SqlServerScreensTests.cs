@@ -140,7 +140,7 @@ namespace ScriptManager.Tests
 				});
 				Gui.Click(page, "linkActivateDeactivate_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
 
-				Assert.Equal(strings.ActivationWizard_CheckKeyError, message());
+				Assert.Equal(string.Format(strings.ActivationWizard_CheckKeyError, 2), message());
 			}
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using ScintillaNET;
@@ -62,8 +63,9 @@ namespace ScriptManager.Tests
 			{
 				form.Show();
 				Node(form, "Old report").Selected = true;
-				Gui.AnswerMessage(DialogResult.Yes);
+				Func<string> question = Gui.AnswerMessage(DialogResult.Yes);
 				Gui.Click(form, "btnDeleteTask_Click");
+				Assert.Contains("'Old report'", question());
 			}
 			Assert.DoesNotContain("Old report", Listed());
 		}

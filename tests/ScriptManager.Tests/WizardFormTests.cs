@@ -62,6 +62,7 @@ namespace ScriptManager.Tests
 					PleaseWaitForm result = Gui.Wait(wizard, "CheckCustomSMTPSettings_Click");
 
 					Assert.True(result.ErrorCode == SmError.Success, result.ErrorDescription);
+					Assert.Contains("dba@example.com", Gui.Field<RadLabel>(result, "lblInfo").Text);
 				}
 				Assert.True(received.Wait(30000));
 				Assert.Contains("RCPT TO:<dba@example.com>", received.Result);

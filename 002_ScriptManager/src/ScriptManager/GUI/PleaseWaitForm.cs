@@ -315,7 +315,7 @@ namespace ScriptManager.GUI
             {
                 if (this._mode == PleaseWaitMode.TestSmtpSettings)
                 {
-                    this.lblInfo.Text = strings.Wizard_TestLetterSuccessfullySent;
+                    this.lblInfo.Text = string.Format(strings.Wizard_TestLetterSuccessfullySent, _settingsInfo.EmailNotificationReceivers);
                 }
                 else if (_mode == PleaseWaitMode.TestSqlConnection || _mode == PleaseWaitMode.TestRemoteFolderConnection)
                 {

@@ -446,7 +446,7 @@ namespace ScriptManager.GUI
 			{
 				var taskInfo = (TaskInfo) treeView.SelectedNode.Tag;
 
-				DialogResult dr = RadMessageBox.Show(this, strings.TasksForm_ShureDeleteTask,
+				DialogResult dr = RadMessageBox.Show(this, string.Format(strings.TasksForm_ShureDeleteTask, taskInfo.Name),
 							strings.WarningWord, MessageBoxButtons.YesNo,
 							RadMessageIcon.Question);
 				if (dr == DialogResult.Yes)

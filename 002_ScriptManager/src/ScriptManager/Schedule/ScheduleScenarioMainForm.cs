@@ -819,8 +819,8 @@ namespace ScriptManager.Schedule
 			        if (DateTime.Now > dateTime)
 			        {
 			            RadMessageBox.Show(this, 
-			                               strings.
-			                                   Schedule_TimeMomentPassed,
+			                               String.Format(strings.
+			                                   Schedule_TimeMomentPassed, dateTime),
 			                               strings.ErrorWord, MessageBoxButtons.OK,
 			                               RadMessageIcon.Error);
 			            isOk = false;

@@ -379,7 +379,7 @@ namespace ScriptManager.GUI.LicenceWizard
             }
             else
             {
-                Telerik.WinControls.RadMessageBox.Show(this, SM.Properties.strings.ActivationWizard_CheckKeyError,
+                Telerik.WinControls.RadMessageBox.Show(this, string.Format(SM.Properties.strings.ActivationWizard_CheckKeyError, key_isval_result),
                     SM.Properties.strings.ErrorWord, MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
