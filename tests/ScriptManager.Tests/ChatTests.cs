@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -14,7 +15,9 @@ using ScriptManagerServer.Core.Types;
 using agsXMPP;
 using agsXMPP.protocol.client;
 using Message = agsXMPP.protocol.client.Message;
+using ScriptManager.GUI;
 using ScriptManager.GUI.Chat;
+using Telerik.WinControls.UI;
 using ScriptManager.Properties;
 using Xunit;
 
@@ -225,6 +228,7 @@ namespace ScriptManager.Tests
 		private readonly XmppClientConnection _support;
 		private readonly ManualResetEventSlim _supportOnline = new ManualResetEventSlim();
 		private string _supportGot;
+		private Jid _user;
 
 		public ChatTests(ProsodyFixture prosody)
 		{
@@ -253,6 +257,7 @@ namespace ScriptManager.Tests
 			_support.OnMessage += (s, msg) =>
 			{
 				_supportGot = msg.Body;
+				_user = msg.From;
 				_support.Send(new Message { Type = MessageType.chat, To = msg.From, Body = "answer to " + msg.Body });
 			};
 			_support.Open();
@@ -305,24 +310,37 @@ namespace ScriptManager.Tests
 			Assert.False(string.IsNullOrEmpty(settings.ChatUser));
 		}
 
+		/// <summary>
+		/// The user opens the chat from the navigation bar, sends, and reads the answer; one that comes while the
+		/// window is closed marks the bar's button until the window is opened again.
+		/// </summary>
 		[ChatFact]
-		public void AnswerShowsInTheWindowAndInTheServersHistory()
+		public void ChatOpensFromTheBarWhichMarksAnAnswerThatCameWhileClosed()
 		{
+			var bar = Ui.Invoke(() => new UpperNavigationForm());
 			var form = Window();
 			Assert.True(Until(() => Text(form, "lblState") == strings.ChatForm_Online), "not online: " + Text(form, "lblState"));
+			Func<bool> marked = () => Ui.Invoke(() => Gui.Field<RadButton>(bar, "btnChat").ForeColor == Color.Red);
 
 			Ui.Invoke(() =>
 			{
+				Gui.Click(bar, "btnChat_Click");
 				form.Controls["txtMessage"].Text = "disk is full";
 				return Gui.Click(form, "btnSend_Click");
 			});
 
 			Assert.True(Until(() => Text(form, "txtHistory").Contains("answer to disk is full")), Text(form, "txtHistory"));
 			Assert.Equal("disk is full", _supportGot);
+			Ui.Invoke(() => { form.Hide(); return 0; });
+			_support.Send(new Message { Type = MessageType.chat, To = _user, Body = "is it free now?" });
+			Assert.True(Until(marked), "the bar's button is not marked");
 			ChatMessage[] history;
 			Assert.Equal(SmError.Success, Singleton<ServerWrapper>.Instance.Server.GetChatMessages(out history, 10));
 			Assert.Contains(history, m => !m.IsSupport && m.Message == "disk is full");
-			Assert.Contains(history, m => m.IsSupport && m.Message == "answer to disk is full" && !m.IsMessageRead);
+			Assert.Contains(history, m => m.IsSupport && m.Message == "is it free now?" && !m.IsMessageRead);
+
+			Ui.Invoke(() => Gui.Click(bar, "btnChat_Click"));
+			Assert.False(marked());
 		}
 
 		[ChatFact]

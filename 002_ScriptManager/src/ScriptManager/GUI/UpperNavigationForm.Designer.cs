@@ -13,6 +13,7 @@ namespace ScriptManager.GUI
         private RadButton btnOtherReport;
         private RadButton btnTasks;
         private RadButton btnMenu;
+        private RadButton btnChat;
         private LinkLabel linkNewVersion;
 
         protected override void Dispose(bool disposing)
@@ -33,6 +34,7 @@ namespace ScriptManager.GUI
             this.btnOtherReport = new Telerik.WinControls.UI.RadButton();
             this.btnTasks = new Telerik.WinControls.UI.RadButton();
             this.btnMenu = new Telerik.WinControls.UI.RadButton();
+            this.btnChat = new Telerik.WinControls.UI.RadButton();
             this.linkNewVersion = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.btnMain)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnServiceLog)).BeginInit();
@@ -40,6 +42,7 @@ namespace ScriptManager.GUI
             ((System.ComponentModel.ISupportInitialize)(this.btnOtherReport)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnTasks)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnMenu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnChat)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
@@ -97,11 +100,22 @@ namespace ScriptManager.GUI
             this.btnMenu.Text = "Menu";
             this.btnMenu.Click += new System.EventHandler(this.btnMenu_Click);
             // 
+            // btnChat
+            // 
+            this.btnChat.Image = global::ScriptManager.Properties.Resources.SendMessage32;
+            this.btnChat.Location = new System.Drawing.Point(874, 14);
+            this.btnChat.Name = "btnChat";
+            this.btnChat.Size = new System.Drawing.Size(80, 32);
+            this.btnChat.TabIndex = 7;
+            this.btnChat.Text = "Chat";
+            this.btnChat.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnChat.Click += new System.EventHandler(this.btnChat_Click);
+            // 
             // linkNewVersion
             // 
             this.linkNewVersion.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.linkNewVersion.AutoSize = true;
-            this.linkNewVersion.Location = new System.Drawing.Point(880, 23);
+            this.linkNewVersion.Location = new System.Drawing.Point(960, 23);
             this.linkNewVersion.Name = "linkNewVersion";
             this.linkNewVersion.TabIndex = 5;
             this.linkNewVersion.TabStop = true;
@@ -120,6 +134,7 @@ namespace ScriptManager.GUI
             this.Controls.Add(this.btnOtherReport);
             this.Controls.Add(this.btnTasks);
             this.Controls.Add(this.btnMenu);
+            this.Controls.Add(this.btnChat);
             this.Controls.Add(this.linkNewVersion);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "UpperNavigationForm";
@@ -130,6 +145,7 @@ namespace ScriptManager.GUI
             ((System.ComponentModel.ISupportInitialize)(this.btnOtherReport)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnTasks)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnMenu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnChat)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using ScriptManager.GUI.Chat;
 using ScriptManager.GUI.Downloader;
 using ScriptManager.Properties;
 using Telerik.WinControls;
@@ -19,6 +21,8 @@ namespace ScriptManager.GUI
         public UpperNavigationForm()
         {
             InitializeComponent();
+            SelnorenEventsRedirector.Instance.NewUnreadChatMessage += () => btnChat.ForeColor = Color.Red;
+            SelnorenEventsRedirector.Instance.MarkAllChatMessagesAsRead += () => btnChat.ResetForeColor();
         }
 
         private void btnMain_Click(object sender, EventArgs e)
@@ -50,6 +54,12 @@ namespace ScriptManager.GUI
         private void btnMenu_Click(object sender, EventArgs e)
         {
             SelnorenEventsRedirector.Instance.ShowAppMenu();
+        }
+
+        /// <summary>The support chat; the button is red while an answer is unread.</summary>
+        private void btnChat_Click(object sender, EventArgs e)
+        {
+            ChatForm.Instance.Show();
         }
 
         /// <summary>
