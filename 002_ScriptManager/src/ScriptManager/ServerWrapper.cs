@@ -253,6 +253,9 @@ namespace ScriptManager
     // destructor
     ~ServerWrapper()
     {
+      // At exit the runtime has stopped the threads that read the service's answers: the call would hold the process.
+      if (Environment.HasShutdownStarted)
+        return;
       // Building the client here can loop or show dialogs if no client exists.
       CreateIfNeeded();
       if (_serverClient != null)
