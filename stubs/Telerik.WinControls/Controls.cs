@@ -133,6 +133,30 @@ namespace Telerik.WinControls.UI
         public void BeginInit() { }
         public void EndInit() { }
 
+        /// <summary>Mono's ShowDialog disables every open form, also those placed inside the dialog (TopLevel false), which
+        /// Windows leaves enabled: a dialog enables them again as it loads.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (Modal) EnableEmbeddedForms(this);
+            base.OnLoad(e);
+        }
+        /// <summary>Mono makes a form's window anew when the form is put into a parent again and leaves the old windows of
+        /// its controls above the new ones: a form taken out of its parent (TopLevel false) lets its window go, so that it is
+        /// made cleanly when the form is put back.</summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            if (Parent == null && !TopLevel && IsHandleCreated) DestroyHandle();
+            base.OnParentChanged(e);
+        }
+        private static void EnableEmbeddedForms(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Form f && !f.TopLevel) f.Enabled = true;
+                EnableEmbeddedForms(c);
+            }
+        }
+
         /// <summary>As Windows places a CenterParent form, it is kept inside the screen's working area.</summary>
         protected override void OnShown(EventArgs e)
         {

@@ -211,7 +211,8 @@ namespace Telerik.WinControls.UI
         internal void SetValue(DateTime? value)
         {
             if (value == null) { SetToNullValue(); return; }
-            var v = value.Value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value.Value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value.Value;
+            // Below the picker's range the date moves to its first day and the time of day is kept (a time picker's 01:00 of year 1).
+            var v = value.Value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime.Date + value.Value.TimeOfDay : value.Value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value.Value;
             bool changed = _isNull || Picker.Value != v;
             _setting = true; Picker.Value = v; _setting = false;
             ShowNull(false);
