@@ -244,15 +244,117 @@ INSERT OR IGNORE INTO [Scenarios] ([ScenarioID], [Name], [MaintenancePolicyID]) 
 INSERT INTO [ScenariosTasks] ([ScenarioID], [TaskID], [LineNumber])
   SELECT 52, 1, 1 WHERE NOT EXISTS (SELECT 1 FROM [ScenariosTasks] WHERE [ScenarioID] = 52);
 
--- Schedules of the service's own jobs (ScheduleObjectType 2..7; Quartz cron strings).
-INSERT OR IGNORE INTO [Schedule] ([Enabled], [ObjectId], [ObjectType]) VALUES
-  (1, 1, 2), (1, 1, 3), (1, 1, 4), (1, 1, 5), (1, 1, 6), (1, 1, 7);
+-- Schedules of the service's own jobs (ScheduleObjectType 2..7; Quartz cron strings): each row with the XML form and the
+-- description that the GUI's schedule editor (ScheduleScenarioMainForm) stores for its trigger (the editor writes its
+-- description into both columns). The editor's date fields hold 2026-12-02 (the release date), not the moment of editing.
+-- The editor gives "every N minutes" within a day's window only, as one cron string an hour: those jobs run every N
+-- minutes from 00:00 to the day's last run, with the editor's strings.
+INSERT OR IGNORE INTO [Schedule] ([Enabled], [ObjectId], [ObjectType], [XmlForm], [HumanDescription_Rus], [HumanDescription_Eng]) VALUES
+  (1, 1, 2, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="OnceADay">
+    <Time>12/2/2026 3:00:00 AM</Time>
+  </DayTemplate>
+</Schedule>',
+   'every day once', 'every day once'),
+  (1, 1, 3, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="Periodically">
+    <UnitType>1</UnitType>
+    <EveryN>30</EveryN>
+    <StartTime>1/1/1753 12:00:00 AM</StartTime>
+    <EndTime>1/1/1753 11:30:00 PM</EndTime>
+  </DayTemplate>
+</Schedule>',
+   'every day Every 30 minutes between 00:00:00 AM and 23:30:00 PM.', 'every day Every 30 minutes between 00:00:00 AM and 23:30:00 PM.'),
+  (1, 1, 4, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="Periodically">
+    <UnitType>1</UnitType>
+    <EveryN>5</EveryN>
+    <StartTime>1/1/1753 12:00:00 AM</StartTime>
+    <EndTime>1/1/1753 11:55:00 PM</EndTime>
+  </DayTemplate>
+</Schedule>',
+   'every day Every 5 minutes between 00:00:00 AM and 23:55:00 PM.', 'every day Every 5 minutes between 00:00:00 AM and 23:55:00 PM.'),
+  (1, 1, 5, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="OnceADay">
+    <Time>12/2/2026 2:00:00 AM</Time>
+  </DayTemplate>
+</Schedule>',
+   'every day once', 'every day once'),
+  (1, 1, 6, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="OnceADay">
+    <Time>12/2/2026 12:00:00 PM</Time>
+  </DayTemplate>
+</Schedule>',
+   'every day once', 'every day once'),
+  (1, 1, 7, '<?xml version="1.0" encoding="utf-16"?>
+<Schedule>
+  <EnableSchedule>True</EnableSchedule>
+  <ScheduleType>1</ScheduleType>
+  <OneTimeStartDate>12/2/2026 12:00:00 AM</OneTimeStartDate>
+  <OneTimeStartTime>12/9/2026 12:00:00 AM</OneTimeStartTime>
+  <MainTemplate Type="Daily" />
+  <DayTemplate Type="Periodically">
+    <UnitType>1</UnitType>
+    <EveryN>10</EveryN>
+    <StartTime>1/1/1753 12:00:00 AM</StartTime>
+    <EndTime>1/1/1753 11:50:00 PM</EndTime>
+  </DayTemplate>
+</Schedule>',
+   'every day Every 10 minutes between 00:00:00 AM and 23:50:00 PM.', 'every day Every 10 minutes between 00:00:00 AM and 23:50:00 PM.');
 INSERT INTO [ScheduleTriggers] ([ObjectId], [ObjectType], [TriggerString])
   SELECT * FROM (
     SELECT 1, 2, '0 0 3 * * ?' UNION ALL         -- DatabasesInfoRefresh: daily 03:00
-    SELECT 1, 3, '0 0/30 * * * ?' UNION ALL      -- DisksInfoRefresh: every 30 minutes
-    SELECT 1, 4, '0 0/5 * * * ?' UNION ALL       -- EmailNotifications: every 5 minutes
+    -- DisksInfoRefresh: every 30 minutes, 00:00-23:30
+    SELECT 1, 3, '0 0/30 0 * * ?' UNION ALL SELECT 1, 3, '0 0/30 1 * * ?' UNION ALL SELECT 1, 3, '0 0/30 2 * * ?' UNION ALL SELECT 1, 3, '0 0/30 3 * * ?' UNION ALL
+    SELECT 1, 3, '0 0/30 4 * * ?' UNION ALL SELECT 1, 3, '0 0/30 5 * * ?' UNION ALL SELECT 1, 3, '0 0/30 6 * * ?' UNION ALL SELECT 1, 3, '0 0/30 7 * * ?' UNION ALL
+    SELECT 1, 3, '0 0/30 8 * * ?' UNION ALL SELECT 1, 3, '0 0/30 9 * * ?' UNION ALL SELECT 1, 3, '0 0/30 10 * * ?' UNION ALL SELECT 1, 3, '0 0/30 11 * * ?' UNION ALL
+    SELECT 1, 3, '0 0/30 12 * * ?' UNION ALL SELECT 1, 3, '0 0/30 13 * * ?' UNION ALL SELECT 1, 3, '0 0/30 14 * * ?' UNION ALL SELECT 1, 3, '0 0/30 15 * * ?' UNION ALL
+    SELECT 1, 3, '0 0/30 16 * * ?' UNION ALL SELECT 1, 3, '0 0/30 17 * * ?' UNION ALL SELECT 1, 3, '0 0/30 18 * * ?' UNION ALL SELECT 1, 3, '0 0/30 19 * * ?' UNION ALL
+    SELECT 1, 3, '0 0/30 20 * * ?' UNION ALL SELECT 1, 3, '0 0/30 21 * * ?' UNION ALL SELECT 1, 3, '0 0/30 22 * * ?' UNION ALL SELECT 1, 3, '0 0-30/30 23 * * ?' UNION ALL
+    -- EmailNotifications: every 5 minutes, 00:00-23:55
+    SELECT 1, 4, '0 0/5 0 * * ?' UNION ALL SELECT 1, 4, '0 0/5 1 * * ?' UNION ALL SELECT 1, 4, '0 0/5 2 * * ?' UNION ALL SELECT 1, 4, '0 0/5 3 * * ?' UNION ALL
+    SELECT 1, 4, '0 0/5 4 * * ?' UNION ALL SELECT 1, 4, '0 0/5 5 * * ?' UNION ALL SELECT 1, 4, '0 0/5 6 * * ?' UNION ALL SELECT 1, 4, '0 0/5 7 * * ?' UNION ALL
+    SELECT 1, 4, '0 0/5 8 * * ?' UNION ALL SELECT 1, 4, '0 0/5 9 * * ?' UNION ALL SELECT 1, 4, '0 0/5 10 * * ?' UNION ALL SELECT 1, 4, '0 0/5 11 * * ?' UNION ALL
+    SELECT 1, 4, '0 0/5 12 * * ?' UNION ALL SELECT 1, 4, '0 0/5 13 * * ?' UNION ALL SELECT 1, 4, '0 0/5 14 * * ?' UNION ALL SELECT 1, 4, '0 0/5 15 * * ?' UNION ALL
+    SELECT 1, 4, '0 0/5 16 * * ?' UNION ALL SELECT 1, 4, '0 0/5 17 * * ?' UNION ALL SELECT 1, 4, '0 0/5 18 * * ?' UNION ALL SELECT 1, 4, '0 0/5 19 * * ?' UNION ALL
+    SELECT 1, 4, '0 0/5 20 * * ?' UNION ALL SELECT 1, 4, '0 0/5 21 * * ?' UNION ALL SELECT 1, 4, '0 0/5 22 * * ?' UNION ALL SELECT 1, 4, '0 0-55/5 23 * * ?' UNION ALL
     SELECT 1, 5, '0 0 2 * * ?' UNION ALL         -- RemoveOldServiceLogRecords: daily 02:00
     SELECT 1, 6, '0 0 12 * * ?' UNION ALL        -- UpdateChecker: daily 12:00
-    SELECT 1, 7, '0 0/10 * * * ?')               -- EventsReports: every 10 minutes
+    -- EventsReports: every 10 minutes, 00:00-23:50
+    SELECT 1, 7, '0 0/10 0 * * ?' UNION ALL SELECT 1, 7, '0 0/10 1 * * ?' UNION ALL SELECT 1, 7, '0 0/10 2 * * ?' UNION ALL SELECT 1, 7, '0 0/10 3 * * ?' UNION ALL
+    SELECT 1, 7, '0 0/10 4 * * ?' UNION ALL SELECT 1, 7, '0 0/10 5 * * ?' UNION ALL SELECT 1, 7, '0 0/10 6 * * ?' UNION ALL SELECT 1, 7, '0 0/10 7 * * ?' UNION ALL
+    SELECT 1, 7, '0 0/10 8 * * ?' UNION ALL SELECT 1, 7, '0 0/10 9 * * ?' UNION ALL SELECT 1, 7, '0 0/10 10 * * ?' UNION ALL SELECT 1, 7, '0 0/10 11 * * ?' UNION ALL
+    SELECT 1, 7, '0 0/10 12 * * ?' UNION ALL SELECT 1, 7, '0 0/10 13 * * ?' UNION ALL SELECT 1, 7, '0 0/10 14 * * ?' UNION ALL SELECT 1, 7, '0 0/10 15 * * ?' UNION ALL
+    SELECT 1, 7, '0 0/10 16 * * ?' UNION ALL SELECT 1, 7, '0 0/10 17 * * ?' UNION ALL SELECT 1, 7, '0 0/10 18 * * ?' UNION ALL SELECT 1, 7, '0 0/10 19 * * ?' UNION ALL
+    SELECT 1, 7, '0 0/10 20 * * ?' UNION ALL SELECT 1, 7, '0 0/10 21 * * ?' UNION ALL SELECT 1, 7, '0 0/10 22 * * ?' UNION ALL SELECT 1, 7, '0 0-50/10 23 * * ?')
   WHERE NOT EXISTS (SELECT 1 FROM [ScheduleTriggers] WHERE [ObjectType] > 1);

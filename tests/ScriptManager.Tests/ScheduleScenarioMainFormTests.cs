@@ -7,7 +7,8 @@ using Xunit;
 
 namespace ScriptManager.Tests
 {
-	/// <summary>The schedule editor on a scenario (the base rows' scenario 52, which needs no SQL Server).</summary>
+	/// <summary>The schedule editor on a scenario (the base rows' scenario 52, which needs no SQL Server) and on a base
+	/// schedule of the service's own jobs.</summary>
 	[Collection("GUI against the server")]
 	public class ScheduleScenarioMainFormTests
 	{
@@ -29,6 +30,15 @@ namespace ScriptManager.Tests
 			Assert.True(info.Enabled);
 			Assert.NotEmpty(cron);
 			Assert.Equal(cron, info.CronStrings);
+		}
+
+		[Fact]
+		public void BaseScheduleOfTheServiceOpensInTheEditorAsStored()
+		{
+			Singleton<ServerWrapper>.Instance.Server.GetScheduleInfo(out var info, 1, ScheduleObjectType.DisksInfoRefresh);
+			using (var form = new ScheduleScenarioMainForm(1, ScheduleObjectType.DisksInfoRefresh))
+				Assert.Equal(info.CronStrings, form.CronStrings);
+			Assert.False(string.IsNullOrEmpty(info.HumanDescription_Loc));
 		}
 	}
 }

@@ -643,8 +643,14 @@ namespace ScriptManager.GUI.Options
             _dbMonSchedule.Enabled = cbEnableDbSizeSchedule.CheckState == CheckState.Checked; ;
         }
 
+        /// <summary>
+        /// Shows the database-size schedule (called after loading and after editing it), as
+        /// SetDisksMonScheduleCheckbox shows the disks one.
+        /// </summary>
         void ShowDeveloperOptions()
         {
+            cbEnableDbSizeSchedule.IsChecked = _dbMonSchedule.Enabled;
+            lblDbSizeScheduleDescr.Text = _dbMonSchedule.HumanDescription_Loc;
         }
 
         private void lblFreeDisksSizeScheduleDescr_Click(object sender, EventArgs e)
