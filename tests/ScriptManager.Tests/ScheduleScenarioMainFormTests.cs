@@ -8,7 +8,8 @@ using Xunit;
 
 namespace ScriptManager.Tests
 {
-	/// <summary>The schedule editor on a scenario (the base rows' scenario 52, which needs no SQL Server).</summary>
+	/// <summary>The schedule editor on a scenario (the base rows' scenario 52, which needs no SQL Server) and on a base
+	/// schedule of the service's own jobs.</summary>
 	[Collection("GUI against the server")]
 	public class ScheduleScenarioMainFormTests
 	{
@@ -52,6 +53,15 @@ namespace ScriptManager.Tests
 			Assert.True(info.Enabled);
 			Assert.Equal(cron, info.CronStrings);
 			return Assert.Single(cron);
+		}
+
+		[Fact]
+		public void BaseScheduleOfTheServiceOpensInTheEditorAsStored()
+		{
+			Singleton<ServerWrapper>.Instance.Server.GetScheduleInfo(out var info, 1, ScheduleObjectType.DisksInfoRefresh);
+			using (var form = new ScheduleScenarioMainForm(1, ScheduleObjectType.DisksInfoRefresh))
+				Assert.Equal(info.CronStrings, form.CronStrings);
+			Assert.False(string.IsNullOrEmpty(info.HumanDescription_Loc));
 		}
 	}
 }
