@@ -134,12 +134,17 @@ namespace Telerik.WinControls.UI
         public void EndInit() { }
 
         /// <summary>Mono's ShowDialog disables every open form, also those placed inside the dialog (TopLevel false), which
-        /// Windows leaves enabled: a dialog enables them again as it loads.</summary>
+        /// Windows leaves enabled: a dialog enables them again as it loads.
+        /// Mono also raises Load again each time the window of a form placed in a parent is made anew: such a form raises it
+        /// once, as on Windows.</summary>
         protected override void OnLoad(EventArgs e)
         {
             if (Modal) EnableEmbeddedForms(this);
+            if (!TopLevel && _loadedInParent) return;
+            _loadedInParent = !TopLevel;
             base.OnLoad(e);
         }
+        private bool _loadedInParent;
         /// <summary>Mono makes a form's window anew when the form is put into a parent again and leaves the old windows of
         /// its controls above the new ones: a form taken out of its parent (TopLevel false) lets its window go, so that it is
         /// made cleanly when the form is put back.</summary>
@@ -157,11 +162,11 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        /// <summary>As Windows places a CenterParent form, it is kept inside the screen's working area.</summary>
+        /// <summary>As Windows places a CenterParent or default-located form, it is kept inside the screen's working area.</summary>
         protected override void OnShown(EventArgs e)
         {
             var area = Screen.FromControl(this).WorkingArea;
-            if (StartPosition == FormStartPosition.CenterParent)
+            if (StartPosition == FormStartPosition.CenterParent || StartPosition == FormStartPosition.WindowsDefaultLocation)
                 Location = new Point(Math.Max(area.X, Math.Min(Left, area.Right - Width)), Math.Max(area.Y, Math.Min(Top, area.Bottom - Height)));
             base.OnShown(e);
         }
@@ -460,7 +465,8 @@ namespace Telerik.WinControls.UI
 
     public class RadCheckBox : RadToggleButton
     {
-        protected override void OnClick(EventArgs e) { IsChecked = !IsChecked; base.OnClick(e); }
+        /// <summary>As on Windows, Click is raised before the box toggles: its handlers see the state it had.</summary>
+        protected override void OnClick(EventArgs e) { base.OnClick(e); IsChecked = !IsChecked; }
         protected override void OnPaint(PaintEventArgs e)
         {
             var b = ClientRectangle;

@@ -1,7 +1,10 @@
 using System;
+using System.Windows.Forms;
 using ScriptManager.GUI;
+using ScriptManager.GUI.Custom;
 using ScriptManager.GUI.Options;
 using ScriptManager.Helpers;
+using ScriptManagerServer;
 using ScriptManagerServer.Core.Types;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -23,6 +26,44 @@ namespace ScriptManager.Tests
 			SettingsInfo settings;
 			Singleton<ServerWrapper>.Instance.Server.GetSettings(out settings);
 			Assert.Equal(7, settings.TimeOfLifeDbSizeRecords);
+		}
+
+		/// <summary>With e-mail notifications on, a click on the Update page's box turns its schedule link and the update
+		/// checker's schedule on or off together with the box; the second click puts back what the server held.</summary>
+		[Fact]
+		public void UpdateNoticeBoxClickIsStoredAsTheBoxShowsIt()
+		{
+			bool before = UpdateNoticeAfterClick(true);
+			Assert.NotEqual(before, UpdateNoticeAfterClick(false));
+		}
+
+		private static bool UpdateNoticeAfterClick(bool notificationsOn)
+		{
+			bool shown;
+			using (var form = new OptionsForm())
+			{
+				form.Show();
+				var receivers = Gui.Field<RadTextBox>(form, "tbEmailReceivers");
+				string storedReceivers = receivers.Text;
+				var notifications = Gui.Field<SelnorenSwitchButton>(form, "switchEnableNotifications");
+				receivers.Text = "admin@example.com";
+				notifications.ButtonState = SelnorenSwitchButton.State.On;
+				Gui.Field<RadPageView>(form, "optionsView").SelectedPage = Gui.Field<RadPageViewPage>(form, "pageUpdate");
+				var box = Gui.Field<RadCheckBox>(form, "cbSendNotificationsWhenNewVersion");
+				box.PerformClick();
+				shown = box.IsChecked;
+				Assert.Equal(shown, Gui.Field<Control>(form, "linkEditUpdateSchedule").Enabled);
+				if (!notificationsOn)
+				{
+					notifications.ButtonState = SelnorenSwitchButton.State.Off;
+					receivers.Text = storedReceivers;
+				}
+				Gui.Click(form, "btnApply_Click");
+			}
+			ScheduleInfo schedule;
+			Singleton<ServerWrapper>.Instance.Server.GetScheduleInfo(out schedule, 1, ScheduleObjectType.UpdateChecker);
+			Assert.Equal(shown, schedule.Enabled);
+			return shown;
 		}
 
 		[Fact]
