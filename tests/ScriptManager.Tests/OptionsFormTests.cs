@@ -37,7 +37,7 @@ namespace ScriptManager.Tests
 			Assert.NotEqual(before, UpdateNoticeAfterClick(false));
 		}
 
-		private static bool UpdateNoticeAfterClick(bool notificationsOn)
+		private static bool UpdateNoticeAfterClick(bool keepNotificationsOn)
 		{
 			bool shown;
 			using (var form = new OptionsForm())
@@ -53,7 +53,7 @@ namespace ScriptManager.Tests
 				box.PerformClick();
 				shown = box.IsChecked;
 				Assert.Equal(shown, Gui.Field<Control>(form, "linkEditUpdateSchedule").Enabled);
-				if (!notificationsOn)
+				if (!keepNotificationsOn)
 				{
 					notifications.ButtonState = SelnorenSwitchButton.State.Off;
 					receivers.Text = storedReceivers;
