@@ -169,8 +169,8 @@ namespace PrinoBex
 			if ( RefreshNotificationsGrid() )
 			{
 				// This runs after RefreshNotificationsGrid has already set the icon from the
-				// count, so -1 is the last value passed.
-				TrayIconManager.Instance.ChangeIcon( -1 );
+				// count, so the count is the last value passed.
+				ChangeTrayIcon();
 			}
 		}
 
