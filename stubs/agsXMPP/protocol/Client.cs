@@ -79,7 +79,7 @@ namespace agsXMPP.protocol.client
     public class IQ : Stanza
     {
         public IQ() : base("iq") { GenerateId(); }
-        internal IQ(IqType type) : this() { Type = type; }
+        public IQ(IqType type) : this() { Type = type; }
         internal IQ(XElement node) : base(node) { }
 
         public IqType Type

@@ -1,6 +1,6 @@
 // Stand-in for agsXMPP (not served here): in-band registration (XEP-0077), the roster (RFC 6121) and ping
 // (XEP-0199). Written from GUI/Chat/JabberClient.cs's use only: RegisterEventArgs.Register (Data, Username,
-// Password), RosterItem (Jid, Subscription), RosterManager.AddRosterItem, PingIq and Ping.
+// Password), RosterItem (Jid, Subscription), RosterManager.AddRosterItem and Ping.
 using System;
 using System.Xml.Linq;
 using agsXMPP.Xml.Dom;
@@ -100,16 +100,6 @@ namespace agsXMPP.protocol.extensions.ping
 {
     public class Ping : Element
     {
-        public Ping() : base("ping", Uri.PING) { }
         internal Ping(XElement node) : base(node) { }
-    }
-
-    /// <summary>An iq carrying a ping; without a To it goes to the user's server.</summary>
-    public class PingIq : client.IQ
-    {
-        public PingIq()
-        {
-            Query = new Ping();
-        }
     }
 }

@@ -379,8 +379,9 @@ namespace ScriptManager.GUI.Chat
                 iq.From.Server != null &&
                 iq.From.Server.Equals(SERVER, StringComparison.OrdinalIgnoreCase))
             {
-                agsXMPP.protocol.extensions.ping.PingIq ping = new agsXMPP.protocol.extensions.ping.PingIq();
-                ping.Type = agsXMPP.protocol.client.IqType.get;
+                IQ ping = new IQ(agsXMPP.protocol.client.IqType.result);
+                ping.Id = iq.Id;
+                ping.To = iq.From;
                 // The connection may already have been dropped by the time the ping arrives.
                 if (XmppCon != null) {
                     XmppCon.Send(ping);
