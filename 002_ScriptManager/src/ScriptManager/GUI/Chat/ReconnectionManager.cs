@@ -54,8 +54,7 @@ namespace ScriptManager.GUI.Chat {
 		/// </summary>
         public void CancelReconnect()
         {
-            // CancelReconnect and SheduleReconnect share this lock. The timer callback does not
-            // take it.
+            // CancelReconnect, SheduleReconnect and the timer callback share this lock.
             lock (this)
             {
                 Stop();
@@ -106,27 +105,34 @@ namespace ScriptManager.GUI.Chat {
             {
                 ReconnectionAction reconnectAction = ReconnectHandler();
 
-				if (reconnectAction == ReconnectionAction.ClearTimer)
-				{
-					Stop();
-                    mReconnectionInterval = INITIAL_RECONNECTION_INTERVAL;
-				}
-				else if (reconnectAction == ReconnectionAction.KeepInterval)
-				{
-					// The repeating timer stays as it is and fires again after the same interval.
-					return;
-				}
-				else if (reconnectAction == ReconnectionAction.IncreaseInterval)
+                lock (this)
                 {
-                    // The interval is saved before Stop, then the timer is rebuilt with the longer
-                    // delay, capped at 300 seconds. For example, 280 + 20 = 300, and every later
-                    // increase stays at 300.
-                    int interval = mReconnectionInterval;
-                    Stop();
-                    mReconnectionInterval = interval + INITIAL_RECONNECTION_INTERVAL;
-                    if (mReconnectionInterval > MAX_RECONNECTION_INTERVAL)
-                        mReconnectionInterval = MAX_RECONNECTION_INTERVAL;
-                    Start();
+                    // A tick from a timer that was already stopped or replaced changes nothing.
+                    if (sender != mTimer)
+                        return;
+
+                    if (reconnectAction == ReconnectionAction.ClearTimer)
+                    {
+                        Stop();
+                        mReconnectionInterval = INITIAL_RECONNECTION_INTERVAL;
+                    }
+                    else if (reconnectAction == ReconnectionAction.KeepInterval)
+                    {
+                        // The repeating timer stays as it is and fires again after the same interval.
+                        return;
+                    }
+                    else if (reconnectAction == ReconnectionAction.IncreaseInterval)
+                    {
+                        // The interval is saved before Stop, then the timer is rebuilt with the longer
+                        // delay, capped at 300 seconds. For example, 280 + 20 = 300, and every later
+                        // increase stays at 300.
+                        int interval = mReconnectionInterval;
+                        Stop();
+                        mReconnectionInterval = interval + INITIAL_RECONNECTION_INTERVAL;
+                        if (mReconnectionInterval > MAX_RECONNECTION_INTERVAL)
+                            mReconnectionInterval = MAX_RECONNECTION_INTERVAL;
+                        Start();
+                    }
                 }
             }
         }
