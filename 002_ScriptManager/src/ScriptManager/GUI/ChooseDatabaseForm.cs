@@ -228,10 +228,10 @@ namespace ScriptManager.GUI
             get
             {
                 string res = "";
-                // In single-choice mode the text of whatever node is selected is returned.
+                // In single-choice mode the text of the selected node is returned when it is a database node.
                 if (!serversTree.CheckBoxes)
                 {
-                    if (serversTree.SelectedNode != null)
+                    if (serversTree.SelectedNode != null && IsDatabaseNode(serversTree.SelectedNode))
                     {
                         res = serversTree.SelectedNode.Text;
                     }
