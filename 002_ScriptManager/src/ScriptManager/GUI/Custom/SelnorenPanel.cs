@@ -186,6 +186,8 @@ namespace ScriptManager.GUI.Custom
         /// the loop.
         /// </summary>
         private void pictureTriangle_Click(object sender, EventArgs e) {
+            if (_isAnimating) return;
+            _isAnimating = true;
             var newHeight = _expandedHeight;
 
             if (_isExpanded == false) {
@@ -240,6 +242,7 @@ namespace ScriptManager.GUI.Custom
 
             ChnageTriangleButton();
             ExpandCollapseEnd();
+            _isAnimating = false;
         }
 
         private void ChnageTriangleButton() {
@@ -405,5 +408,6 @@ namespace ScriptManager.GUI.Custom
         private System.Windows.Forms.ToolTip toolTip;
         private string _infoTooltipText;
         private bool _bottomBoundsAnchored;
+        private bool _isAnimating;
     }
 }
