@@ -814,12 +814,16 @@ namespace ScriptManager.GUI.MainContentSubForms.DatabaseForm
                 }
             }
 
-            // The chart period carries over from the previous database. The chart data is
-            // recomputed here with a synchronous server call on the UI thread.
+            // The chart period carries over from the previous database. Unless the worker is still
+            // filling this entry, the chart data is recomputed here with a synchronous server call
+            // on the UI thread.
             if (prevDbInfo != null)
             {
                 _curDbInfo.DbSizeHistoryForChartInfo.ViewChartMode = prevDbInfo.DbSizeHistoryForChartInfo.ViewChartMode;
-                GetChartData(_curDbInfo);
+                if (_curDbInfo.DbState != DbState.Checking)
+                {
+                    GetChartData(_curDbInfo);
+                }
             }
 
             Program.Log("КОНЕЦ: Устанавливаем текущую базу данных (" + dbName + ")");
