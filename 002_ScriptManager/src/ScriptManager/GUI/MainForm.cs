@@ -204,8 +204,8 @@ namespace ScriptManager.GUI
 			_reportsForm = new ReportsForm();
 			_tasksForm = new TasksForm(false, null, TasksFormMode.EditTasksInMainForm, null);
 
-			// Only a ServiceWrapperException aborts startup; any other exception is shown with its
-			// full text and startup goes on, leaving the main content form null in the list.
+			// A ServiceWrapperException is shown with its message and any other exception with its
+			// full text; either one aborts startup.
 			bool error = false;
 			try
 			{
@@ -221,6 +221,7 @@ namespace ScriptManager.GUI
 			catch (Exception exc)
 			{
 				Telerik.WinControls.RadMessageBox.Show(this, exc.ToString());
+				error = true;
 			}
 
 			if (error)
