@@ -159,7 +159,7 @@ namespace ScriptManager.GUI
 
         private void AddDbFromServerAndCheckFromPolicy(IEnumerable<string> dbs)
         {
-            if (dbs != null)
+            if (dbs != null && !_showOnlyInitialDbs)
             {
                 foreach (var db in dbs)
                 {
