@@ -154,6 +154,12 @@ namespace ScriptManager.GUI
             }
             else
             {
+                if (_backupFileInfo == null || _backupFileInfo.File != tbSourceDbFile.Text)
+                {
+                    RadMessageBox.Show(this, Properties.strings.RestoreDbBackup_ErrorNoBackupsinFile, Properties.strings.WarningWord, System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                    return;
+                }
+
                 StartRestoreAsync();
             }
         }
@@ -209,6 +215,12 @@ namespace ScriptManager.GUI
             // Closes the wait form first so the message boxes and chooser below are not covered by
             // it.
             _pleaseWaitForm.Close();
+
+            if (e.Error != null)
+            {
+                RadMessageBox.Show(this, e.Error.Message, Properties.strings.ErrorWord, System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Error);
+                return;
+            }
 
             var result = e.Result as Tuple<SmError, string, FullBackupBlockInfo[]>;
             var smError = result.Item1;
