@@ -304,12 +304,17 @@ namespace ScriptManager.GUI
         }
 
         /// <summary>
-        /// Runs on the UI thread after the worker ends. The outcome is taken only from ErrorCode,
-        /// not from the event arguments.
+        /// Runs on the UI thread after the worker ends. The outcome is taken from ErrorCode; an
+        /// exception thrown by the worker is first recorded there as a failure.
         /// </summary>
         private void OnFinish(object sender, RunWorkerCompletedEventArgs e)
         {
             this.timer.Stop();
+            if (e.Error != null)
+            {
+                this.ErrorCode = SmError.Error;
+                this.ErrorDescription = e.Error.Message;
+            }
             btnCloseCancel.Text = strings.CloseWord;
             if (this.ErrorCode == SmError.Success)
             {
