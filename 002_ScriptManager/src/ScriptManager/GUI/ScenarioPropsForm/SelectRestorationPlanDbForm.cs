@@ -30,6 +30,8 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 
         private string _errorMessage;
 
+        private ServerInfo _pendingServerInfo;
+
         public SelectRestorationPlanDbForm(ServerInfo serverInfo, ConnectionInfo connection, string xmlFileName, string selectedDatabases)
         {
             ServerInfo = serverInfo;
@@ -234,6 +236,12 @@ namespace ScriptManager.GUI.ScenarioPropsForm
             var arg = new Tuple<ServerInfo, ConnectionInfo, string>(
                 serverInfo, _connection, lblFileName.Text);
 
+            if (bgGetFileContentWorker.IsBusy)
+            {
+                _pendingServerInfo = serverInfo;
+                return;
+            }
+
             bgGetFileContentWorker.RunWorkerAsync(arg);
         }
 
@@ -255,6 +263,23 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 
         private void bgGetFileContentWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_pendingServerInfo != null)
+            {
+                var nextServerInfo = _pendingServerInfo;
+                _pendingServerInfo = null;
+                LoadDbListAsync(nextServerInfo);
+                return;
+            }
+
+            if (e.Error != null)
+            {
+                _errorMessage = e.Error.Message;
+                CommonTaskEditFuncs.SetFormStatus(FormStatus.DatabasesGettingError, pictureStatus, pictureTooltip,
+                                                  _errorMessage);
+                EnableControls(false);
+                return;
+            }
+
             var result = e.Result as Tuple<SmError, string, Tuple<string, string>[]>;
             var error = result.Item1;
             _errorMessage = result.Item2;
