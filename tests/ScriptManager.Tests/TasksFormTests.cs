@@ -86,5 +86,29 @@ namespace ScriptManager.Tests
 			}
 			Assert.Contains("Row count check", Listed());
 		}
+
+		[Fact]
+		public void BackupTaskKeepsTheChosenBackupTypeAndCheck()
+		{
+			using (var form = new TasksForm(false, null, TasksFormMode.EditTasks))
+			{
+				form.Show();
+				Gui.WhenShown<TaskEditForm>(dialog =>
+				{
+					Gui.Field<RadTextBox>(dialog, "tbTaskName").Text = "Log backup";
+					var types = Gui.Field<RadDropDownList>(dialog, "comboTaskType");
+					types.SelectedItem = types.Items.First(i => (TaskTypeEnum) i.Tag == TaskTypeEnum.CreateBackup && i.Text != "");
+					Gui.Field<RadRadioButton>(dialog, "radioTransactionLog").IsChecked = true;
+					Gui.Field<RadCheckBox>(dialog, "checkBackupCopy").IsChecked = true;
+					Gui.Field<Scintilla>(dialog, "codeEditor").Text = "BACKUP LOG [Sales] TO DISK = N'Sales.trn'";
+					Gui.Click(dialog, "btnOk_Click");
+				});
+				Gui.Click(form, "btnAddNewTask_Click");
+			}
+			TaskInfo[] tasks;
+			Singleton<ServerWrapper>.Instance.Server.GetAllTasks(out tasks, null);
+			var task = tasks.Single(t => t.Name == "Log backup");
+			Assert.Equal(new object[] { BackupType.Log, true }, new object[] { task.BackupType, task.CheckBackup });
+		}
 	}
 }

@@ -38,6 +38,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
         }
 
         private Telerik.WinControls.UI.RadLabel _lblCopyKind = null;
+        private bool _codeEditorHoldsArcScript = true; // the constructor fills the editor with the Full backup script
         private void ShowCopyKindInfo()
         {
             /*
@@ -125,10 +126,14 @@ namespace ScriptManager.GUI.ScenarioPropsForm
                 this.MaximizeBox = true;
                 this.FormBorderStyle = FormBorderStyle.Sizable;
                 ShowTab(pageScript, true);//Запуск скрипта
-                // The backup script that was in the editor is kept and the saved SQL-command
+                // If the editor holds the backup script, it is kept and the saved SQL-command
                 // script is put back, so switching type back and forth loses neither text.
-                this._arcCopyTypeTaskScritpt = codeEditor.Text;
-                this.codeEditor.Text = this._sqlTypeTaskScritpt;
+                if (this._codeEditorHoldsArcScript)
+                {
+                    this._arcCopyTypeTaskScritpt = codeEditor.Text;
+                    this.codeEditor.Text = this._sqlTypeTaskScritpt;
+                    this._codeEditorHoldsArcScript = false;
+                }
 
             }
             else if (taskType == TaskTypeEnum.CreateBackup)
@@ -144,8 +149,12 @@ namespace ScriptManager.GUI.ScenarioPropsForm
                 this.radPageView.SelectedPage = this.pageCreateBackupParams;
                 // Mirror of the SqlCommand branch: the SQL script is stashed and the backup script
                 // is restored in the same editor.
-                this._sqlTypeTaskScritpt = codeEditor.Text;
-                this.codeEditor.Text = this._arcCopyTypeTaskScritpt;
+                if (!this._codeEditorHoldsArcScript)
+                {
+                    this._sqlTypeTaskScritpt = codeEditor.Text;
+                    this.codeEditor.Text = this._arcCopyTypeTaskScritpt;
+                    this._codeEditorHoldsArcScript = true;
+                }
             }
             else if (taskType == TaskTypeEnum.RestoreBackup)
             {
@@ -229,7 +238,7 @@ namespace ScriptManager.GUI.ScenarioPropsForm
             {
                 // The backup radio buttons and check flag are read even for predefined tasks,
                 // because those controls stay enabled in DisableControls.
-                if (TaskInfo.Type == TaskTypeEnum.CreateBackup)
+                if (GetSelectedTaskType() == TaskTypeEnum.CreateBackup)
                 {
                     TaskInfo.CheckBackup = this.checkBackupCopy.IsChecked;
                     GetBackupArchCopyType();
@@ -287,9 +296,10 @@ namespace ScriptManager.GUI.ScenarioPropsForm
                     {
                         TaskInfo.ScenarioIdToExecute = Convert.ToInt32(tbScenarioToExecute.Tag);
                     }
-                    // Backup type is reset to Full for every non-predefined task; for CreateBackup
-                    // this overrides the value just read from the radio buttons.
-                    TaskInfo.BackupType = ScriptManagerServer.Core.Types.BackupType.Full;
+                    // Backup type is reset to Full for every non-predefined task except CreateBackup,
+                    // which keeps the value just read from the radio buttons.
+                    if (TaskInfo.Type != TaskTypeEnum.CreateBackup)
+                        TaskInfo.BackupType = ScriptManagerServer.Core.Types.BackupType.Full;
                     // Index 0 is treated as "no folder", so anything below 1, including -1 for no
                     // selection, stores null.
                     if (this.listFolders.SelectedIndex < 1)
