@@ -266,7 +266,10 @@ namespace ScriptManager.GUI.ScenarioPropsForm
                     p.PlatformBinPath = chosen.BinPath;
                     p.ManualExePath = null;
                 }
-                else
+                // While the untouched error item of a failed platform list is shown, the stored
+                // platform fields are kept as they are.
+                else if (_up1cDdPlatform.SelectedItem == null || _up1cDdPlatform.SelectedItem.Tag != null ||
+                    !string.Equals(_up1cDdPlatform.SelectedItem.Text, _up1cDdPlatform.Text, StringComparison.Ordinal))
                 {
                     p.PlatformVersion = null;
                     p.PlatformBinPath = null;
