@@ -80,6 +80,7 @@ namespace ScriptManager.GUI
         private int EXPANDABLE_HEIGHT = 592;
         private Dictionary<string, int> _dictDbIds = new Dictionary<string, int>();
         private Dictionary<int, string> _dictMessages = new Dictionary<int, string>();
+        private Dictionary<Tuple<int, int, int>, int> _dictInternalIds = new Dictionary<Tuple<int, int, int>, int>();
 
         public ScenarioServiceLogForm(ScenarioServiceLogItem scenarioServiceLogItem, 
             int taskIdForSelectForSelect = -1, int lineNumberForSelect = -1, string dbNameForSelect = null)
@@ -1008,6 +1009,7 @@ namespace ScriptManager.GUI
             logGrid.Rows.Clear();
 
             _dictDbIds.Clear();
+            _dictInternalIds.Clear();
 
             TaskServiceLogItem[] taskRecords;
             SmError errorCode = ScriptManager.Helpers.Singleton<ServerWrapper>.Instance.Server.GetTaskServiceLogItems(out taskRecords, _scenarioServiceLogItem.ExecRowId);
@@ -1116,17 +1118,23 @@ namespace ScriptManager.GUI
         }
 
         /// <summary>
-        /// Packs task, line and database into one grid id as taskId*10000 + lineNumber*1000 + dbId.
-        /// For example, task 3, line 2 gives 32000 for the task row, and the first database seen in
-        /// the run gives 32001. A null dbName yields the task-row id.
+        /// Maps each distinct task, line and database combination to its own grid id, numbered from
+        /// 1 in the order first requested. Fill clears the map before each load. A null dbName
+        /// yields the task-row id.
         /// </summary>
         private int GetInternalTaskId(int taskId, int lineNumber, string dbName = null)
         {
-            int internalTaskId = taskId * 10000 + lineNumber * 1000;
+            int internalDbId = 0;
             if (dbName != null)
             {
-                int internalDbId = GetDatabaseId(dbName);
-                internalTaskId = internalTaskId + internalDbId;
+                internalDbId = GetDatabaseId(dbName);
+            }
+            var key = Tuple.Create(taskId, lineNumber, internalDbId);
+            int internalTaskId;
+            if (!_dictInternalIds.TryGetValue(key, out internalTaskId))
+            {
+                internalTaskId = _dictInternalIds.Count + 1;
+                _dictInternalIds[key] = internalTaskId;
             }
             return internalTaskId;
         }
