@@ -278,7 +278,7 @@ namespace ScriptManager.GUI
                 result = true;
                 SelnorenShowHelp.Instance.ShowHelp(SelnorenShowHelp.SERVICE_LOGFORM);
             }
-            return result;
+            return result || base.ProcessCmdKey(ref msg, keyData);
         }
         #region IStatsCallback
 
