@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard.ConnectionForms;
 using ScriptManager.Helpers;
+using ScriptManagerServer.Core.Types;
 using ScriptManagerServer.Core.Types.Connections;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -31,6 +33,18 @@ namespace ScriptManager.Tests
 			Assert.Equal(@"\\backuphost\sql", folder.Folder);
 			Assert.False(folder.IsLocalFolder);
 			Assert.Equal(@"BACKUPHOST\sqlcopy", folder.User);
+		}
+
+		[Fact]
+		public void CopyingForEveryChosenDatabaseReopensWithThemChosen()
+		{
+			var policy = new MaintenancePolicyInfo { DataBaseArray = new[] { new MPDatabaseInfo { Name = "Sales", BackupCopyingParamsIds = "5" }, new MPDatabaseInfo { Name = "Stock", BackupCopyingParamsIds = "5" } } };
+			using (var form = new BackupCopingSettingsForm(null, policy, new MPBackupCopyingParamsInfo { Id = 5 }, null, 1))
+			{
+				form.Show();
+				// Apply reads the chosen databases from the label.
+				Assert.Equal("Sales, Stock", Gui.Field<RadLabel>(form, "lblChoosenDatabases").Text);
+			}
 		}
 
 		[Fact]

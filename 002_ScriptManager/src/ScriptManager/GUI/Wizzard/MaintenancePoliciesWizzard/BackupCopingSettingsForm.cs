@@ -480,6 +480,12 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard
                 {
                     // Load selected databases for saved MPBackupCopyingParamsInfo
                     var selectedDatabases = GetSelectedDatabase(_mpInfo.DataBaseArray, _copyingParamsInfo, out ChoosenDatabases);
+                    if (selectedDatabases == null && _mpInfo.DataBaseArray != null)
+                    {
+                        // A null result means every database carries the id, so all names are listed.
+                        ChoosenDatabases = _mpInfo.DataBaseArray.Select(db => db.Name).ToArray();
+                        selectedDatabases = String.Join(SPLITTER, ChoosenDatabases);
+                    }
                     SetChoosenDatabasesText(selectedDatabases);
                 }
 
