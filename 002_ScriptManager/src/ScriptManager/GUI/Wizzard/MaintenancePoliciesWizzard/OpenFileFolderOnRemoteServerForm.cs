@@ -111,6 +111,10 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard {
                 // On failure the placeholder stays in the tree, showing the error text and the
                 // stop icon. Clearing the field stops later timer ticks from overwriting it.
                 _nodePleaseWait = null;
+                if (_pleaseWaitSimpleForm != null) {
+                    _pleaseWaitSimpleForm.Close();
+                    _pleaseWaitSimpleForm = null;
+                }
                 return;
             }
             RadTreeNode parent = _nodePleaseWait.Parent;
