@@ -855,6 +855,35 @@ namespace ScriptManager.GUI.Wizzard.OTP_Wizard
 
         private void bgWorkerApplyPolicy_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A server call that threw counts as an unsuccessful result for the current database.
+            if (e.Error != null)
+            {
+                _errorCode = SmError.Error;
+                var errorMessages = new[] { new OutputMessageInfo { IsError = true, Message = e.Error.Message } };
+                if (_applyingProcedure == ApplyingProcedure.OlaProceduresCreation)
+                {
+                    _olaScriptsInstallLog = new List<OutputMessageInfo>(errorMessages);
+                    imgOlaProceduresInstalling.Image = imageListStatuses.Images[IMAGE_INDEX_ERROR];
+                    linkOlaProceduresInstalling.Visible = true;
+                    lblOlaProceduresInstalling.Text = strings.MP_Wizard_OlaSPInstallingError;
+                    ApplyNextStep();
+                }
+                else if (_applyingProcedure == ApplyingProcedure.ApplyRecoveryModel)
+                {
+                    RecoveryModelApplied(_arrDatabasesForRecoveryNodelChanging[_curDatabaseNumber], errorMessages);
+                }
+                else if (_applyingProcedure == ApplyingProcedure.BackupCopyCreation)
+                {
+                    AddServerMessages(_dictBackupServerMessages, GetDatabaseName(_curDatabaseNumber), errorMessages);
+                    FullDbBackupCopyCreated();
+                }
+                else if (_applyingProcedure == ApplyingProcedure.ResetAutoCloseProperty)
+                {
+                    ResetAutoSavePropertyFinished(_arrDatabasesForRACP[_curDatabaseNumber], errorMessages);
+                }
+                return;
+            }
+
             if (_applyingProcedure == ApplyingProcedure.OlaProceduresCreation)
             {
                 var mesageTuple = (Tuple<bool, OlaScriptsManager.OlaScriptsExistingTable, OutputMessageInfo[]>)e.Result;
