@@ -524,7 +524,7 @@ namespace ScriptManager.GUI.Wizzard
 			// tbSmtpServerPort
 			// 
 			resources.ApplyResources(this.tbSmtpServerPort, "tbSmtpServerPort");
-			this.tbSmtpServerPort.BackColor = System.Drawing.Color.Black;
+			this.tbSmtpServerPort.BackColor = System.Drawing.Color.White;
 			this.tbSmtpServerPort.ForeColor = System.Drawing.Color.Black;
 			this.tbSmtpServerPort.MaxLength = 5;
 			this.tbSmtpServerPort.Name = "tbSmtpServerPort";
