@@ -21,12 +21,11 @@ namespace ScriptManager.Schedule.DayScheduleForms
         {
             InitializeComponent();
 
-            // Runs while _formChangesCallBack is still null, so any InformChanges raised while
-            // setting defaults reaches no callback, and the child form is built with that null
-            // value.
-            CreateChilElements();
-
             _formChangesCallBack = formChangesCallBack;
+
+            // Runs after _formChangesCallBack is set, so the child form is built with the
+            // owner's callback.
+            CreateChilElements();
         }
 
         #region ICronCompitible implementation
@@ -113,9 +112,9 @@ namespace ScriptManager.Schedule.DayScheduleForms
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            // The dialog closes with OK only if the periodic form's ValidFields(true) passes.
-            // Otherwise it stays open.
-            if (_periodicallyForm.ValidFields(true))
+            // The dialog closes with OK for one-time, or if the periodic form's ValidFields(true)
+            // passes. Otherwise it stays open.
+            if (radioOneTime.IsChecked || _periodicallyForm.ValidFields(true))
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
