@@ -191,18 +191,20 @@ namespace ScriptManager.Schedule.DayScheduleForms
 
         #region IXmlSerializable Members
 
+        private bool _valid = true;
+
         /// <summary>
-        /// Validity has no field of its own; it is the warning icon's visibility, so showing or
-        /// hiding pictureWarning changes what Valid returns.
+        /// Validity is kept in its own field; setting it also shows or hides pictureWarning.
         /// </summary>
         private bool Valid
         { 
             get
             {
-                return !pictureWarning.Visible;
+                return _valid;
             }
             set
             { 
+                _valid = value;
                 pictureWarning.Visible = !value;
             } 
         }
