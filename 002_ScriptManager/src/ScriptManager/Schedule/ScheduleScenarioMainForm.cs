@@ -249,7 +249,7 @@ namespace ScriptManager.Schedule
             }
             else
             {
-                ScheduleInfo = new ScheduleInfo()
+                ScheduleInfo = ScheduleInfo ?? new ScheduleInfo()
                                    {
                                        ObjectId = scheduleObjectId,
                                        ObjectType = type
@@ -475,6 +475,10 @@ namespace ScriptManager.Schedule
         /// </summary>
         public void Save()
         {
+            if (ScheduleInfo == null)
+            {
+                return;
+            }
             IsCreated = true;
             ScheduleInfo.Enabled = ScheduleEnabled;
             ScheduleInfo.XmlForm = XmlForm;
