@@ -256,13 +256,12 @@ namespace ScriptManager
       // At exit the runtime has stopped the threads that read the service's answers: the call would hold the process.
       if (Environment.HasShutdownStarted)
         return;
-      // Building the client here can loop or show dialogs if no client exists.
-      CreateIfNeeded();
+      // Only an existing client is released here; none is built.
       if (_serverClient != null)
       { 
         try
         {
-          _serverClient.ClearCallback();
+          _serverClient.Abort();
         }
         catch (Exception)
         {}
@@ -487,7 +486,9 @@ namespace ScriptManager
           }
           catch (CommunicationObjectFaultedException e)
           {
-            CloseConnection();
+            _serverClient.Abort();
+            _serverClient = new ScriptManagerServerClient(new InstanceContext(this));
+            SetCredentialsForServiceConnection();
             error = new ServiceWrapperException(e + ": " + e.Message);
             done = false;
           }
@@ -529,8 +530,11 @@ namespace ScriptManager
           // Rebuilding recurses into a fresh CreateIfNeeded, and its result becomes the client.
           if (authorizationFailed || ProcessException(error))
           {
+            authorizationFailed = false;
             _serverClient = null;
             _serverClient = CreateIfNeeded();
+            // The rebuilt client has registered its callback already.
+            done = true;
           }
         }
       }
