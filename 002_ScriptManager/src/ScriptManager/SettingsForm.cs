@@ -162,7 +162,7 @@ namespace ScriptManager
             Singleton<ServerWrapper>.Instance.Server.SetGuiLanguage(code);
             if (code != _initialLanguageCode)
             {
-                var res = MessageBox.Show(ScriptManager.Properties.strings.SETINGS_RESTART_APP_TO_APPLY_UI_ANG, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                var res = MessageBox.Show(ScriptManager.Properties.strings.SETINGS_RESTART_APP_TO_APPLY_UI_ANG, "", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (res == DialogResult.Yes)
                 {
                     try
