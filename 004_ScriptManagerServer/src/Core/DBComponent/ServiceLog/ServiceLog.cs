@@ -350,7 +350,7 @@ namespace ScriptManagerServer.Core.DBComponent.ServiceLog
         public int GetRecordsCountInScenariosLog()
         {
             string query = string.Format("SELECT count(*) from {0}",SCENARIOS_LOG_TABLE_NAME); 
-            int count = _dbComponent.ExecuteCommand(query, SmError.Error, false, false);
+            int count = _dbComponent.ExecuteCommand(query, SmError.Error, false, true);
             return count;
         }
 
@@ -476,7 +476,7 @@ namespace ScriptManagerServer.Core.DBComponent.ServiceLog
         public int GetRecordsCountInTasksLog()
         {
             string query = string.Format("SELECT count(*) from {0}", TASK_LOG_TABLE_NAME);
-            int count = _dbComponent.ExecuteCommand(query, SmError.Error, false, false);
+            int count = _dbComponent.ExecuteCommand(query, SmError.Error, false, true);
             return count;
         }
         #endregion task progress log methods
