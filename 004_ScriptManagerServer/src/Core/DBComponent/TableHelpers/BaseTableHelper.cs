@@ -57,7 +57,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
         {
             // Fixed invariant layout, so 5 March 2024 14:07:09 becomes "2024-03-05 14:07:09" and
             // such strings sort in time order.
-            return dt.ToString("yyyy-MM-dd HH:mm:ss");
+            return dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// Parses "key=value;key=value" into objects that implement IStringParamsSupportable; other
