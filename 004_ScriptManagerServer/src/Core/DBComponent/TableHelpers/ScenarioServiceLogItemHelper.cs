@@ -44,10 +44,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 					MaintenancePolicyTableHelper.TABLE_NAME,
 					FN_MAINTENANCEPOLICY_NAME,
 					MaintenancePolicyTableHelper.FN_ID);
-			// When scenarioId is positive the server filter is never appended, because
-			// firstSection is then false.
-			var firstSection = true;
-
+			// The server filter is appended whether or not the scenario filter was.
 			if (scenarioId > 0)
 			{
 				var cond = String.Format(
@@ -56,20 +53,15 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 					"ScenarioID", // 1
 					scenarioId); // 2
 				s += cond;
-				firstSection = false;
 				}
 			if (serverId > 0)
 			{
-				if (firstSection)
-				{
-					var cond = String.Format(
-						" AND {0}.{1}={2} ",
-						"ExecutedScenarios", // 0
-						"ServerID", // 1
-						serverId); // 2
-					s += cond;
-					
-				}
+				var cond = String.Format(
+					" AND {0}.{1}={2} ",
+					"ExecutedScenarios", // 0
+					"ServerID", // 1
+					serverId); // 2
+				s += cond;
 			}
 			// Dates are cut to yyyy-MM-dd and compared with SQLite date(), so a run on any time of
 			// dateTo still matches it.
