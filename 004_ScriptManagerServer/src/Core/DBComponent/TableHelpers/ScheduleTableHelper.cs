@@ -187,7 +187,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 
             MaintenancePolicyTableHelper.TABLE_NAME, //5
             MaintenancePolicyTableHelper.FN_ID, //6
-            MaintenancePolicyTableHelper.FN_ID, //7
+            ScenariosTableHelper.FN_POLICY_ID, //7
             MaintenancePolicyTableHelper.FN_SERVER_ID, //8
             serverId); //9
             return s;
