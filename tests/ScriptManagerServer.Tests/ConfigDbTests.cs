@@ -130,6 +130,7 @@ namespace ScriptManagerServer.Tests
 			             new object[] { read.Name, read.Type, read.ScenarioIdToExecute, read.ExecShellScriptExtension, read.RestorationPlanCopyMissingFile });
 			// The scenario's name lookup finds the task that runs it by the key in its parameters.
 			Assert.Equal("Run nightly", DBComponent.Instance.GetExecuteScenarioTaskName(52, 0));
+			Assert.Null(DBComponent.Instance.GetExecuteScenarioTaskName(5, 0));
 		}
 
 		[Fact]

@@ -49,8 +49,8 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 
         /// <summary>
         /// Returns the names of other execute-scenario tasks whose Params text contains
-        /// "SelnorenJobIdToExec=&lt;scenarioId&gt;". For scenarioId 4 the pattern is
-        /// '%SelnorenJobIdToExec=4%', which matches on a substring of the whole Params string. The
+        /// "SelnorenJobIdToExec=&lt;scenarioId&gt;". For scenarioId 4 the value must be followed by
+        /// a non-digit or the end of the Params string, so 42 does not match. The
         /// current task is left out by its id.
         /// </summary>
         public static string GetScenarioForExecuteScenarioTaskQuery(int scenarioId,
@@ -59,7 +59,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
             string strQuery = string.Format(
                 "SELECT {0} " +
                 "FROM {1} " +
-                "WHERE {2} LIKE '%{3}={4}%' " +
+                "WHERE ({2} GLOB '*{3}={4}[^0-9]*' OR {2} GLOB '*{3}={4}') " +
                 "AND {5}={6} " +
                 "AND {7}!={8}",
                 FN_NAME,
