@@ -25,8 +25,8 @@ namespace ScriptManagerServer.Core
 		/// </summary>
 		public ErrorReporter()
 		{
-			// Sets both the directory and a timestamped file name; the other constructor sets only
-			// the directory.
+			// Sets both the directory and a timestamped file name; the other constructor then
+			// replaces the directory with the given one.
 			FormLogPath();
 
 			bool isLogDirExists = Directory.Exists(_logPath);
@@ -38,6 +38,7 @@ namespace ScriptManagerServer.Core
 
 		public ErrorReporter(string logPath)
 		{
+			FormLogPath();
 			_logPath = logPath;
 
 			if (!Directory.Exists(_logPath))
