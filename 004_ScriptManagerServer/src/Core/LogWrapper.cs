@@ -53,17 +53,17 @@ namespace ScriptManagerServer.Core
       }
       else if (level == SelnorenLogLevel.Info)
       {
-        // Info, Warn and Error get the exception as a format argument, not through an exception
+        // Info, Warn and Error get the exception through an exception
         // overload.
-        _log.Info(message, e);
+        _log.InfoException(message, e);
       }
       else if (level == SelnorenLogLevel.Warning)
       {
-        _log.Warn(message, e);
+        _log.WarnException(message, e);
       }
       else if (level == SelnorenLogLevel.Error)
       {
-        _log.Error(message, e);
+        _log.ErrorException(message, e);
       }
     }
   }
