@@ -106,9 +106,9 @@ namespace ScriptManagerServer.Tests
 		[Fact]
 		public void ScriptIsSplitIntoBatchesOnGoLines()
 		{
-			List<string> batches = SQLExecutor.SplitToBatches("\ufeffSELECT 1\r\nGO\r\nSELECT 2\n  go  \n\nGO\nGOTO x\nSELECT 3");
+			List<string> batches = SQLExecutor.SplitToBatches("\ufeffSELECT 1\r\nGO\r\nSELECT 2\n  go  \n\nGO\nGOTO x\nSELECT 3\r\nGO  -- ----\r\nSELECT 4");
 
-			Assert.Equal(new[] { "SELECT 1", "SELECT 2", "GOTO x\nSELECT 3" }, batches.Select(b => b.Trim()));
+			Assert.Equal(new[] { "SELECT 1", "SELECT 2", "GOTO x\nSELECT 3", "SELECT 4" }, batches.Select(b => b.Trim()));
 		}
 
 		[Fact]

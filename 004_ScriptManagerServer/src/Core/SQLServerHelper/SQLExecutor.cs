@@ -27,7 +27,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper
         private SqlCommand _executedComand;
         object _lockObject = new object();
 
-        static readonly Regex GoSeparatorRegex = new Regex(@"^[ \t]*GO[ \t]*\r?$",
+        static readonly Regex GoSeparatorRegex = new Regex(@"^[ \t]*GO[ \t]*(?:--.*?)?\r?$",
                                                          RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
         public static string GetConnectionString(ServerInfo si, int timeoutInSeconds = -1)
@@ -101,7 +101,7 @@ namespace ScriptManagerServer.Core.SQLServerHelper
         {
             object res = null;
 
-            string[] batches = sqlScript.Split(new string[] { "GO\r\n", "GO ", "GOGO" }, StringSplitOptions.RemoveEmptyEntries);
+            List<string> batches = SplitToBatches(sqlScript);
 
             foreach (var batch in batches)
             {
