@@ -316,7 +316,7 @@ internal static class RemoteStorageAccess
             if (revocable == null)
                 return RemoteStorageRevokeResult.None;
 
-            if (!revocable.RevokesWholeAccount && IsTokenShared(info, ownId, newConnection))
+            if (IsTokenShared(info, ownId, newConnection || revocable.RevokesWholeAccount))
             {
                 _log.Info("Connection '{0}': access was not revoked, the same token or account is used by another connection", info.Name);
                 return RemoteStorageRevokeResult.Skipped;
