@@ -1266,11 +1266,13 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.CoreClass
             // Scheduled runs get the schedule callback, so progress has no interactive client to
             // report to.
             IScriptManagerServerCallback callback = GetCallBack(startBySchedule);
+            bool added = false;
 
             try
             {
                 var executor = new ScriptExecutor.ScriptExecutor(this, callback, scenarioId, startBySchedule);
                 AddScenarionToList(scenarioId, executor);
+                added = true;
                 _log.Info("Try to start Scenario: {0}.", scenarioId);
                 executor.ExecuteScenario();
                 _log.Info("Scenario: {0} finished.", scenarioId);
@@ -1282,9 +1284,12 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.CoreClass
                 _log.Warn(msg);
             }
 
-            // This line runs after both success and a logged exception, so a scenario is never
-            // left listed as running after this method ends.
-            RemoveScenarioFromList(scenarioId);
+            // This runs after both success and a logged exception, so a scenario added here is
+            // never left listed as running after this method ends.
+            if (added)
+            {
+                RemoveScenarioFromList(scenarioId);
+            }
         }
         #endregion
 
