@@ -383,7 +383,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
           private bool IsDatabaseInNormalState(string dbName, List<Tuple<string, int, int>> dbNormalDatabases)
           {
                bool isInNormalState = false;
-               foreach (var dbTuple in dbNormalDatabases)
+               foreach (var dbTuple in dbNormalDatabases ?? Enumerable.Empty<Tuple<string, int, int>>())
                {
                     if (dbName.Equals(dbTuple.Item1, StringComparison.OrdinalIgnoreCase))
                     {
