@@ -38,8 +38,8 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         {
             var registryKey = GetRegistryKey(keyPath);
             
-            // Throws if the key path does not exist, because GetRegistryKey then returns null.
-            return registryKey.GetValue(keyName);
+            // Returns null if the key path does not exist, because GetRegistryKey then returns null.
+            return registryKey == null ? null : registryKey.GetValue(keyName);
         }
     }
 }
