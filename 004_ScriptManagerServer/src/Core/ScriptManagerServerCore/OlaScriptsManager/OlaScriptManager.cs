@@ -191,7 +191,11 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.OlaScriptsManager
             foreach (var obj in objects)
             {
                 if (!obj.IsProcedure)
+                {
+                    if (obj.Name == "CommandLog")
+                        table.eCommandLog = obj.Exists && !toInstall.Contains(obj);
                     continue;
+                }
 
                 total++;
 
