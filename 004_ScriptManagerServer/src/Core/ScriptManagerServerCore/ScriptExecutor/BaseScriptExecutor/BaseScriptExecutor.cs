@@ -145,7 +145,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                 {
                     // Each name taken from the task setting is matched without regard to case,
                     // both against the plan here and when its entry is looked up below.
-                    databasesToRestore = _taskInfo.RestorationPlanSourceDatabases.Split(',');
+                    databasesToRestore = _taskInfo.RestorationPlanSourceDatabases.Split(',').Select(name => name.Trim()).ToArray();
                 }
                 var allScript = new StringBuilder();
                 foreach (var dbName in databasesToRestore)
@@ -585,8 +585,8 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                 {
                     foreach (var fileInfo in dbInfo.Files)
                     {
-                        // Cancelling breaks only the inner loop. Each later database then stops at
-                        // its first file, and those databases are not marked as missing.
+                        // Cancelling breaks the inner loop and then the outer loop, and the plan is
+                        // not written.
                         if (_cancelExecution)
                         {
                             errorCode = SmError.Canceled;
@@ -612,6 +612,10 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                             UpdateTaskOutput();
                         }
                     }
+                    if (errorCode == SmError.Canceled)
+                    {
+                        break;
+                    }
                     // A database with no files cannot be restored, so it is dropped as well.
                     if (dbInfo.Files.Count == 0)
                     {
@@ -632,7 +636,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
                     errorCode = SmError.NoDatabasesToIncludeInRestorationPlan;
                     errorMessage = HelpersFunc.GetString("ERR_FAILED_TO_CREATE_RESTORATION_PLAN");
                 }
-                else
+                else if (errorCode != SmError.Canceled)
                 {
                     if(showOutputOnXmlFileCopying)
                     {
@@ -837,6 +841,10 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore.ScriptExecutor.BaseSc
             _log.Info("Start execute shell script");
             var errorCode = SmError.Success;
             var sqlResponse = ExecuteShellScriptOnSQLServer(_serverInfo, codePage, shellScript, scenarioId, scriptFileExtension, loggingInScript);
+            if (sqlResponse == null)
+            {
+                return _cancelExecution ? SmError.Canceled : SmError.TaskScriptExecutionError;
+            }
             // All output goes to the GUI one message at a time and to the task output as one
             // wrapped block.
             if (sqlResponse.AllOutputMessages != null && sqlResponse.AllOutputMessages.Count > 0)
