@@ -79,7 +79,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
         /// </summary>
         public static SmError EnsureSqlExtensionIsActual(ServerInfo serverInfo, IScriptManagerServerCallback callback, bool force = false)
         {
-            var updater = new SqlExtensionInjector(serverInfo, null) { _force = force };
+            var updater = new SqlExtensionInjector(serverInfo, callback) { _force = force };
             var ret = updater.EnsureSqlExtensionIsActual();
             return ret;
         }
