@@ -186,7 +186,7 @@ namespace ScriptManagerServer.Core.ScriptManagerServerCore
     {
       // A null password is encrypted as an empty string.
       var encodedPassword = DbFieldsEncryptor.SELNORENEncryptor.SelnorenEncryptAsUnicode(password ?? string.Empty);
-      var result = ExecuteSqlScriptWithOutput(serverInfo, null, "Exec {0}, N'{1}', N'{2}', '{3}'", XP_CONNECT_SHARE, EscapeQuotes(folder), EscapeQuotes(user), encodedPassword);
+      var result = ExecuteSqlScriptWithOutput(serverInfo, null, "Exec {0}, N'{1}', N'{2}', '{3}'", XP_CONNECT_SHARE, EscapeQuotes(folder), EscapeQuotes(user), EscapeQuotes(encodedPassword));
       return result;
     }
 
