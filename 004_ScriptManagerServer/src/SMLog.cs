@@ -194,16 +194,19 @@ namespace ScriptManagerServer
 		private NLog.Logger GetLoggerWithName( string name , ref bool isAlreadyCreating )
 		{
 			NLog.Logger result = null;
-			if( isAlreadyCreating )
+			lock( objectSync )
 			{
-				result = NLog.LogManager.GetLogger( name );
-			}
-			else
-			{
-				result = GetLogger( name );
-				// From here on the configured logger is reused, and its target and rule are not
-				// added twice.
-				isAlreadyCreating = true;
+				if( isAlreadyCreating )
+				{
+					result = NLog.LogManager.GetLogger( name );
+				}
+				else
+				{
+					result = GetLogger( name );
+					// From here on the configured logger is reused, and its target and rule are not
+					// added twice.
+					isAlreadyCreating = true;
+				}
 			}
 
 			return result;
