@@ -183,7 +183,8 @@ namespace ScriptManagerServer
       {
         int entriesRead, totalEntries;
         int rc = NetUserGetLocalGroups(null, userName, 0, flags, out buffer, MAX_PREFERRED_LENGTH, out entriesRead, out totalEntries);
-        if (rc == NERR_UserNotFound && userName.IndexOf('\\') >= 0)
+        if (rc == NERR_UserNotFound && userName.IndexOf('\\') >= 0 &&
+            string.Equals(userName.Substring(0, userName.IndexOf('\\')), Environment.MachineName, StringComparison.OrdinalIgnoreCase))
         {
           // SAM account names are unqualified; retry with the bare name.
           if (buffer != IntPtr.Zero)
