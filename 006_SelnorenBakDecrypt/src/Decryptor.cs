@@ -158,9 +158,10 @@ namespace SelnorenBakDecrypt
 							Texts.L("   WARNING: the result does not start with a known SQL Server backup header (first bytes: \"{0}\"); check the password", "   ВНИМАНИЕ: результат не начинается с известного заголовка архивной копии SQL Server (первые байты: «{0}»); проверьте пароль"),
 							result.HeaderText);
 					}
-					// The source is deleted only after DecryptFile returned without throwing; a
-					// delete failure is logged and does not count as an error.
-					if (DeleteSource)
+					// The source is deleted only after DecryptFile returned without throwing and the
+					// header check above did not warn; a delete failure is logged and does not count
+					// as an error.
+					if (DeleteSource && !(OpenSslAes.IsSqlBackupName(job.Target) && !result.HeaderKnown))
 					{
 						try
 						{

@@ -49,6 +49,16 @@ namespace SelnorenBakDecrypt.Tests
 		}
 
 		[Fact]
+		public void DeleteKeepsTheSourceWhenTheResultIsNoSqlBackup()
+		{
+			string source = OpenSslEncrypt("db.bak.enc", "not a backup", "secret");
+			string output;
+			ProgramRunner.Run(_exe, "-in \"" + source + "\" -p secret -delete -lang en", out output);
+			Assert.Contains("WARNING", output);
+			Assert.True(File.Exists(source), output);
+		}
+
+		[Fact]
 		public void RefusesAWrongPassword()
 		{
 			string source = OpenSslEncrypt("db.bak.enc", new string('x', 1000), "secret");
