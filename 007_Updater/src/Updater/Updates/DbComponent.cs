@@ -72,7 +72,7 @@ namespace Updater.Updates
             string query = string.Format("SELECT {1} FROM {0} WHERE {2}='{3}'", "Strings", lang, "Name", EscapeSqlString(strId));
             object resStr = ExecuteCommand(query, true);
             string str = strId;
-            if (resStr != null)
+            if (resStr != null && resStr != DBNull.Value)
                 str = (string) resStr;
 
             return str;
