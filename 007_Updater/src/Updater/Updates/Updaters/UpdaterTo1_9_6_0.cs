@@ -25,12 +25,19 @@ namespace Updater.Updates.Updaters
                 return;
             foreach (ScenarioStepsInfo stepInfoForOneScenario in lstStepsInfo)
             {
-                foreach (ScenarioStepInfo correctLineNumber in stepInfoForOneScenario.LineNumbers)
+                var steps = stepInfoForOneScenario.LineNumbers;
+                foreach (ScenarioStepInfo correctLineNumber in steps)
                 {
-                    // Updates are applied in ascending order and each new number is smaller than
-                    // the old one, so a row that was already moved is never matched again. For
-                    // example, the steps 2,5,6 become 1,2,3.
-                    UpdateScenarioStepToNewValue(stepInfoForOneScenario.ScenarioId, correctLineNumber.WrongLineNumber, correctLineNumber.RightLineNumber);
+                    // Steps moving to a smaller number are applied in ascending order and steps moving
+                    // to a larger number in descending order, so a row that was already moved is never
+                    // matched again. For example, the steps 2,5,6 and 0,1,2 both become 1,2,3.
+                    if (correctLineNumber.RightLineNumber < correctLineNumber.WrongLineNumber)
+                        UpdateScenarioStepToNewValue(stepInfoForOneScenario.ScenarioId, correctLineNumber.WrongLineNumber, correctLineNumber.RightLineNumber);
+                }
+                for (int i = steps.Count - 1; i >= 0; i--)
+                {
+                    if (steps[i].RightLineNumber > steps[i].WrongLineNumber)
+                        UpdateScenarioStepToNewValue(stepInfoForOneScenario.ScenarioId, steps[i].WrongLineNumber, steps[i].RightLineNumber);
                 }
             }
         }
