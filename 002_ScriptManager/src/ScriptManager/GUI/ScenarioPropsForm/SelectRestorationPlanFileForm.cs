@@ -151,6 +151,12 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 			{
 				ddServers.Enabled = true;
 			}
+			if (e.Error != null)
+			{
+				CommonTaskEditFuncs.SetFormStatus(FormStatus.FilesGettingError, pictureStatus, pictureTooltip, e.Error.Message);
+				EnableControls(false);
+				return;
+			}
 			var workerResult = e.Result as Tuple<SmError, string, string[]>;
 			var smError = workerResult.Item1;
 			_serverErrorMessage = workerResult.Item2;
