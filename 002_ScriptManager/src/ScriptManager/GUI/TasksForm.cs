@@ -871,7 +871,7 @@ namespace ScriptManager.GUI
 				sh.ShowHelp(SelnorenShowHelp.TASKS_FORM);
 			}
 
-			return ret;
+			return ret || base.ProcessCmdKey(ref msg, keyData);
         }
 
 	    protected override void Dispose(bool disposing)
