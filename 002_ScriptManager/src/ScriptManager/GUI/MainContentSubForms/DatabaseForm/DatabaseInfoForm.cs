@@ -502,7 +502,7 @@ namespace ScriptManager.GUI.MainContentSubForms.DatabaseForm
         /// </summary>
         private void ChangeChartInterval_Click(object sender, EventArgs e)
         {
-            if (_curDbInfo.ServerInfo.ConnectionStatus == ConnectionStatus.Online)
+            if (_curDbInfo.ServerInfo.ConnectionStatus == ConnectionStatus.Online && _curDbInfo.DbState != DbState.Checking)
             {
                 var menu = new RadContextMenu();
                 AddContextMenuItems(menu);
