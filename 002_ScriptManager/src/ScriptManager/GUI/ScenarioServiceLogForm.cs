@@ -50,6 +50,7 @@ namespace ScriptManager.GUI
         private readonly string _dbNameForSelect;
         private readonly int _lineNumberForSelect;
         private bool _isExpanded;
+        private bool _isAnimating;
         private System.ComponentModel.IContainer components;
         private Telerik.WinControls.UI.RadLabel lblDurationTimeValue;
         private Telerik.WinControls.UI.RadLabel radLabel6;
@@ -263,6 +264,8 @@ namespace ScriptManager.GUI
         /// </summary>
         private void ChangeFormHeigh()
         {
+            if (_isAnimating) return;
+            _isAnimating = true;
             int delta = 13;
             int newHeight = EXPANDABLE_HEIGHT;
             if (_isExpanded)
@@ -287,6 +290,7 @@ namespace ScriptManager.GUI
 
             this.Height = newHeight;
             _isExpanded = !_isExpanded;
+            _isAnimating = false;
         }
 
         private void SetStatusImage()

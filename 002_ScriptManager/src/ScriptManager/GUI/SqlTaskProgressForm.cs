@@ -36,6 +36,7 @@ namespace ScriptManager.GUI
         private bool _processInProgress;
         private ScriptManagerServer.SmError _result;
         private bool _isExpanded;
+        private bool _isAnimating;
         private ServerInfo _serverInfo;
         private MaintenancePolicyInfo _policyInfo;
         private TaskInfo _taskInfo;
@@ -366,6 +367,8 @@ namespace ScriptManager.GUI
         /// </summary>
         private void ChangeFormHeigh()
         {
+            if (_isAnimating) return;
+            _isAnimating = true;
             int height = SMUtils.GetWithRatio(EXPANDABLE_HEIGHT);
             if (_isExpanded)
                 height = SMUtils.GetWithRatio(COLLAPSIBLE_HEIGHT);
@@ -393,6 +396,7 @@ namespace ScriptManager.GUI
 
             // Flipped only after resizing, so callers see the new state on return.
             _isExpanded = !_isExpanded;
+            _isAnimating = false;
         }
 
         /// <summary>
