@@ -304,7 +304,7 @@ namespace ScriptManagerServer.Core.DBComponent.ServiceLog
             // отступили timeOfLifeInMonth месяцев назад 
             DateTime oldDate = DateTime.Now.AddMonths(-timeOfLifeInMonth);
             //сиквале формат даты в строку
-            string oldDateSql = oldDate.ToString("yyyy-MM-dd");
+            string oldDateSql = oldDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
             // date() compares calendar days only and ignores the time of day. With 3, rows that
             // started before the day three months ago are deleted, and rows from that day are

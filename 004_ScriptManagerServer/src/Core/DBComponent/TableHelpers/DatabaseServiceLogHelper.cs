@@ -56,14 +56,14 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
                     );
             if (dtFrom.HasValue)
             {
-                string strFrom = dtFrom.Value.ToString("yyyy-MM-dd");
+                string strFrom = dtFrom.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 // The lower bound applies to the task start day and includes that day.
                 string filter =  string.Format(" AND date({0}) >= date('{1}')", FN_START_TIME, strFrom);
                 sql += filter;
             }
             if (dtTo.HasValue)
             {
-                string strTo = dtTo.Value.ToString("yyyy-MM-dd");
+                string strTo = dtTo.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 // The upper bound applies to the task end day. A task with no end date gives a
                 // NULL date() and is left out whenever dtTo is set.
                 string filter = string.Format(" AND date({0}) <= date('{1}')", FN_END_TIME, strTo);

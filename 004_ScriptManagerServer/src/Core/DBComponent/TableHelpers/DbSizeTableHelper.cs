@@ -82,7 +82,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
             // отступили timeOfLifeInMonth месяцев назад 
             DateTime oldDate = DateTime.Now.AddMonths(-timeOfLifeInMonth);
             //сиквале формат даты в строку
-            string oldDateSql = oldDate.ToString("yyyy-MM-dd");
+            string oldDateSql = oldDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
             // Same day-level cutoff as the scenario log: check points before the day
             // timeOfLifeInMonth months ago are deleted.

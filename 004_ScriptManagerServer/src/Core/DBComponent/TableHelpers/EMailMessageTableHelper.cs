@@ -182,7 +182,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
         public static string GetRemoveOldRecordsQuery(int timeToLiveInDays)
         {
             DateTime eventPoint = DateTime.Now.AddDays(-timeToLiveInDays);
-            string strDateTime = eventPoint.ToString("yyyy-MM-dd");
+            string strDateTime = eventPoint.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             string query = string.Format("DELETE FROM {0} WHERE date({1}) < date('{2}')", TABLE_NAME, FN_EVENTPOINT, strDateTime);
             return query;
         }

@@ -67,7 +67,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 			// dateTo still matches it.
 			if (dateFrom.HasValue)
 			{
-				var from = dateFrom.Value.ToString("yyyy-MM-dd");
+				var from = dateFrom.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 				var cond = String.Format(
 					" AND date({0}) >= date('{1}')",
 					"StartScenario", // 0
@@ -76,7 +76,7 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
 			}
 			if (dateTo.HasValue)
 			{
-				var to = dateTo.Value.ToString("yyyy-MM-dd");
+				var to = dateTo.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 				var cond = String.Format(
 					" AND date({0}) <= date('{1}')",
 					"StartScenario", // 0

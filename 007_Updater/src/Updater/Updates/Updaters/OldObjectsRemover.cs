@@ -74,7 +74,7 @@ namespace Updater.Updates.Updaters
         private static string GetQueryForSentMessageTable()
         {
             DateTime checkPoint = DateTime.Now.AddDays(-TIME_TO_LIVE_FOR_SEND_MESSAGE_IN_DAYS);
-            string checkPointStr = checkPoint.ToString("yyyy-MM-dd");
+            string checkPointStr = checkPoint.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             string query =  string.Format("DELETE FROM {0} WHERE date({1}) < date('{2}') AND {3} NOTNULL", "MessageToSend", "EventPoint", checkPointStr, "SendPoint");
             return query;
         }
@@ -86,7 +86,7 @@ namespace Updater.Updates.Updaters
         private static string GetQueryForDbSizeTable()
         {
             DateTime checkPoint = DateTime.Now.AddMonths(-TIME_TO_LIVE_FOR_DB_SIZE_IN_MONTH);
-            string checkPointStr = checkPoint.ToString("yyyy-MM-dd");
+            string checkPointStr = checkPoint.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             string query = string.Format("DELETE FROM {0} WHERE date({1}) < date('{2}')", "DataBasesSize", "CheckPoint", checkPointStr);
             return query;
         }
