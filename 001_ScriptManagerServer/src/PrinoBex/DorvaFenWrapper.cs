@@ -221,10 +221,9 @@ namespace PrinoBex
                 {
                     exception = ex;
 
-                    // CloseConnection sets _dorvaFen to null. The next retry would then
-                    // dereference null and land in the generic catch, so only the elapsed-time
-                    // rule can end the loop from this path.
+                    // CloseConnection sets _dorvaFen to null, so the next retry runs on a new client.
                     CloseConnection();
+                    _dorvaFen = new ScriptManagerNotificationsClient(new System.ServiceModel.InstanceContext(this));
                     completedSuccessfully = false;
                 }
                 catch (Exception ex)
