@@ -166,12 +166,8 @@ namespace PrinoBex
 
         private void menuItemRefresh_Click( object sender, EventArgs e )
 		{
-			if ( RefreshNotificationsGrid() )
-			{
-				// This runs after RefreshNotificationsGrid has already set the icon from the
-				// count, so the count is the last value passed.
-				ChangeTrayIcon();
-			}
+			// RefreshNotificationsGrid sets the tray icon from the count.
+			RefreshNotificationsGrid();
 		}
 
 		private void menuItemOpenSelnoren_Click( object sender, EventArgs e )
