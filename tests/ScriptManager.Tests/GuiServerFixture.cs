@@ -30,12 +30,10 @@ namespace ScriptManager.Tests
 
 		public override void Dispose()
 		{
-			// The GUI's channel goes first: a call on it after the server has gone (ServerWrapper's finalizer
-			// clears its callback) would wait for the channel's timeout under Mono.
+			// The GUI's channel goes first: a call on it after the server has gone would wait for the
+			// channel's timeout under Mono.
 			if (Running)
 				Singleton<ServerWrapper>.Instance.Server.Abort();
-			// ServerWrapper's finalizer would rebuild a client (and may ask the user) when the test domain unloads.
-			GC.SuppressFinalize(Singleton<ServerWrapper>.Instance);
 			base.Dispose();
 		}
 	}

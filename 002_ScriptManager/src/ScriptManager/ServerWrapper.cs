@@ -253,7 +253,7 @@ namespace ScriptManager
     // destructor
     ~ServerWrapper()
     {
-      // At exit the runtime has stopped the threads that read the service's answers: the call would hold the process.
+      // At exit the channel goes with the process.
       if (Environment.HasShutdownStarted)
         return;
       // Only an existing client is released here; none is built.
