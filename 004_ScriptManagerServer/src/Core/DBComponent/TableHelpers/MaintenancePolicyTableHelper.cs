@@ -45,9 +45,8 @@ namespace ScriptManagerServer.Core.DBComponent.TableHelpers
             //в коллекцию MaintenancePolicyInfo.QueMaintenancePolicies попадают все политики с ServerId > 0
             var serverId = Convert.ToInt32(param);
             string query;
-            // Non-negative ids return that server's policies other than the standalone one, newest
-            // first. Any negative id returns all server-bound policies, with template rows left
-            // out.
+            // Non-negative ids return all of that server's policies, the standalone one first. Any
+            // negative id returns all server-bound policies, with template rows left out.
             if (serverId > -1)
             {
                 query = String.Format("SELECT * FROM {0} WHERE {1}={2} AND {4}<>0 ORDER BY {3} DESC", TABLE_NAME, FN_SERVER_ID, serverId, FN_FOR_STANDALONE_QMBJOB, FN_ID);
