@@ -216,13 +216,10 @@ namespace ScriptManager.GUI
             // it.
             _pleaseWaitForm.Close();
 
-            if (e.Error != null)
-            {
-                RadMessageBox.Show(this, e.Error.Message, Properties.strings.ErrorWord, System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Error);
-                return;
-            }
-
-            var result = e.Result as Tuple<SmError, string, FullBackupBlockInfo[]>;
+            // A server call that threw is shown as a failed read.
+            var result = e.Error != null
+                ? new Tuple<SmError, string, FullBackupBlockInfo[]>(SmError.Error, e.Error.Message, null)
+                : e.Result as Tuple<SmError, string, FullBackupBlockInfo[]>;
             var smError = result.Item1;
             var error = result.Item2;
             var fullBackupBlockInfos = result.Item3;

@@ -271,16 +271,10 @@ namespace ScriptManager.GUI.ScenarioPropsForm
                 return;
             }
 
-            if (e.Error != null)
-            {
-                _errorMessage = e.Error.Message;
-                CommonTaskEditFuncs.SetFormStatus(FormStatus.DatabasesGettingError, pictureStatus, pictureTooltip,
-                                                  _errorMessage);
-                EnableControls(false);
-                return;
-            }
-
-            var result = e.Result as Tuple<SmError, string, Tuple<string, string>[]>;
+            // A server call that threw is shown as a failed load.
+            var result = e.Error != null
+                ? new Tuple<SmError, string, Tuple<string, string>[]>(SmError.Error, e.Error.Message, null)
+                : e.Result as Tuple<SmError, string, Tuple<string, string>[]>;
             var error = result.Item1;
             _errorMessage = result.Item2;
             var databaseNames = result.Item3;

@@ -151,13 +151,10 @@ namespace ScriptManager.GUI.ScenarioPropsForm
 			{
 				ddServers.Enabled = true;
 			}
-			if (e.Error != null)
-			{
-				CommonTaskEditFuncs.SetFormStatus(FormStatus.FilesGettingError, pictureStatus, pictureTooltip, e.Error.Message);
-				EnableControls(false);
-				return;
-			}
-			var workerResult = e.Result as Tuple<SmError, string, string[]>;
+			// A server call that threw is shown as a failed load.
+			var workerResult = e.Error != null
+				? new Tuple<SmError, string, string[]>(SmError.Error, e.Error.Message, null)
+				: e.Result as Tuple<SmError, string, string[]>;
 			var smError = workerResult.Item1;
 			_serverErrorMessage = workerResult.Item2;
 			var files = workerResult.Item3;
