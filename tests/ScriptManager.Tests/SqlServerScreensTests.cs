@@ -12,6 +12,7 @@ using ScriptManager.GUI.LicenceWizard;
 using ScriptManager.GUI.MainContentSubForms;
 using ScriptManager.GUI.MainContentSubForms.DatabaseForm;
 using ScriptManager.GUI.Wizzard;
+using ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard;
 using ScriptManager.Helpers;
 using ScriptManager.Properties;
 using ScriptManagerServer;
@@ -121,6 +122,23 @@ namespace ScriptManager.Tests
 				Assert.Equal(SmError.ServerOffline, check.ErrorCode);
 				Assert.Contains(Registered.Value, check.ErrorDescription);
 				Settled(content);
+			}
+		}
+
+		[Fact]
+		public void AddPolicyWizardWithNoTemplateToChooseStartsFromTheEmptyPolicy()
+		{
+			using (MainContentForm content = Open(n => n.Tag is ServerInfo))
+			{
+				Settled(content);
+				MP_WizardForm shown = null;
+				Gui.WhenShown<MP_WizardForm>(wizard => { shown = wizard; wizard.Close(); });
+				// The server's menu item Add maintenance policy; the configuration database holds no policy templates.
+				typeof(MainContentForm).GetMethod("startWizard_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(content, new[] { Gui.Field<object>(content, "addMaintenancePolicyMenuItem"), EventArgs.Empty });
+
+				Assert.True(shown.FromEmptyTemplate);
+				Assert.Equal(((ServerInfo) Gui.Field<RadTreeView>(content, "serversTree").SelectedNode.Tag).Id, shown.MaintenancePolicyInfo.ServerId);
 			}
 		}
 

@@ -1590,8 +1590,13 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard
 			if (_maintenancePolicyInfo == null)
 			{
 				// With no policy yet, the first row's template becomes the default, matching
-				// _selectedIndex 0. This assumes the grid has at least one row.
-				_maintenancePolicyInfo = (MaintenancePolicyInfo)gridTemplates.Rows[0].Tag;
+				// _selectedIndex 0. With no template row (the list failed or held none) the empty
+				// policy is the default, as a click on the empty template's row makes it.
+				_maintenancePolicyInfo = gridTemplates.Rows.Count > 0 ? (MaintenancePolicyInfo)gridTemplates.Rows[0].Tag : null;
+				if (_maintenancePolicyInfo == null)
+				{
+					CreateEmptyMaintenancePolicy();
+				}
 				SetInitialFileldsForPolicy();
 			}
 			if (gridTemplates.Rows.Count > 0)
