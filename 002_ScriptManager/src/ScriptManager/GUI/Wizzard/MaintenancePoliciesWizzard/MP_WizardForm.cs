@@ -1345,8 +1345,9 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard
 				}
 				// When creating, scenarios come from the template, so the Id is reset to 0 and the
 				// scenario is attached to the new policy. This makes the server add a copy rather
-				// than overwrite the template's scenario.
-				if (IsPolicyCreating())
+				// than overwrite the template's scenario. A scenario that an earlier Finish already
+				// added to this policy keeps its Id, so it is updated, not added again.
+				if (IsPolicyCreating() && scenarioInfo.MaintenancePolicyId != _maintenancePolicyInfo.Id)
 				{
 					scenarioInfo.Id = 0;
 					scenarioInfo.MaintenancePolicyId = _maintenancePolicyInfo.Id;
@@ -1363,6 +1364,8 @@ namespace ScriptManager.GUI.Wizzard.MaintenancePoliciesWizzard
 					isSaved = false;
 					break;
 				}
+				// The row now stands for the stored scenario, which a later Finish reloads.
+				row.Tag = scenarioInfo;
 			}
 			return isSaved;
 		}
