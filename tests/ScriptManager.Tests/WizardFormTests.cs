@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using ScriptManager.GUI;
 using ScriptManager.GUI.Wizzard;
 using ScriptManager.Helpers;
@@ -28,6 +29,23 @@ namespace ScriptManager.Tests
 
 				Assert.NotEqual(SmError.Success, result.ErrorCode);
 				Assert.False(string.IsNullOrEmpty(result.ErrorDescription));
+			}
+		}
+
+		[Fact]
+		public void FinishOnTheServerPageThatCouldNotBeSavedKeepsTheWizardOpen()
+		{
+			// Backup compression is set on the SQL Server before the save; nothing listens at its port.
+			var server = new ServerInfo { Name = "127.0.0.1," + ProgramRunner.FreePort(), User = "sa", Comment = "", SupportsCompression = true };
+			using (var wizard = new WizardForm(SelnorenWizardMode.EditServer, server))
+			{
+				wizard.Show();
+				Gui.Field<RadWizard>(wizard, "wizardControl").SelectedPage = Gui.Field<WizardPage>(wizard, "wizardServerInfoPage2");
+
+				PleaseWaitForm result = Gui.Wait(wizard, "wizardControl_Finish");
+
+				Assert.NotEqual(SmError.Success, result.ErrorCode);
+				Assert.NotEqual(DialogResult.OK, wizard.DialogResult);
 			}
 		}
 

@@ -259,17 +259,15 @@ namespace ScriptManager.GUI.Wizzard
         {
             bool res = true;
 
-            // Only the mail pages and the closing server page can veto closing. The handlers for
-            // the second server page and the disk page return nothing, so res stays true and the
-            // form always closes with OK from them.
+            // A page whose save fails keeps the wizard open.
             if (wizardControl.SelectedPage == wizardSmtpSettingsPage)
                 res = SmtpSettingsCommonPage_OnFinish();
             else if (wizardControl.SelectedPage == wizardSmtpSettingsPage2)
                 res = SmtpSettingsCustomPage_OnFinish();
             else if (wizardControl.SelectedPage == wizardServerInfoPage2)
-                ServerInfoPage2_OnFinish();
+                res = ServerInfoPage2_OnFinish();
             else if (wizardControl.SelectedPage == wizardServerDisksMonPage)
-                ServerDisksMonPage_OnFinish();
+                res = ServerDisksMonPage_OnFinish();
             else if (wizardControl.SelectedPage == wizardServerLastPage)
                 res = ServerLastPage_OnFinish();
 
@@ -924,11 +922,9 @@ namespace ScriptManager.GUI.Wizzard
             }
         }
 
-        void ServerDisksMonPage_OnFinish() {
+        bool ServerDisksMonPage_OnFinish() {
             UpdateServerInfoPage2(true);
-            if (_saveOnClose) {
-                SaveServerInfoAndDiskMonToConfigDb();
-            }
+            return !_saveOnClose || SaveServerInfoAndDiskMonToConfigDb();
         }
 
         void ServerDisksMonPage_OnNext() {
@@ -1161,13 +1157,10 @@ namespace ScriptManager.GUI.Wizzard
             }
            
         }
-        void ServerInfoPage2_OnFinish()
+        bool ServerInfoPage2_OnFinish()
         {
             UpdateServerInfoPage2(true);
-            if (_saveOnClose)
-            {
-                SaveServerInfoAndDiskMonToConfigDb();
-            }
+            return !_saveOnClose || SaveServerInfoAndDiskMonToConfigDb();
         }
 
         void UpdateServerInfoPage2(bool fromControls){
