@@ -56,6 +56,10 @@ namespace ScriptManager.Tests
 			// The tree selects only once it has a window, as when the main window is shown.
 			Gui.Field<TreeView>(tree, "Tree").Handle.ToString();
 			RadTreeNode serverNode = tree.Nodes.First(n => n.Text == server);
+			// The server page of the first node, selected with the window, ends its calls before another page starts its
+			// own: Mono's duplex client hands replies to calls in the order they were queued, so calls that threads send
+			// at one moment can get each other's replies, or none.
+			Settled(content);
 			new[] { serverNode }.Concat(serverNode.Nodes.SelectMany(p => new[] { p }.Concat(p.Nodes))).First(node).Selected = true;
 			return content;
 		}
@@ -72,16 +76,18 @@ namespace ScriptManager.Tests
 		}
 
 		/// <summary>
-		/// Waits for the server page's calls (and the database page's, if one was opened) to end and their wait
-		/// animations to stop: their timers are not the forms' components and would tick on after the test.
+		/// Waits for the server page's calls (and the database page's and its service log's, if one was opened) to end
+		/// and their wait animations to stop: their timers are not the forms' components and would tick on after the test.
 		/// </summary>
 		private static ServerInfoForm Settled(MainContentForm content)
 		{
 			var page = Gui.Field<ServerInfoForm>(content, "_serverInfoForm");
-			object database = Gui.Field<object>(Gui.Field<DatabaseInfoForm>(content, "_databaseInfoForm"), "_curDbInfo");
+			var databasePage = Gui.Field<DatabaseInfoForm>(content, "_databaseInfoForm");
+			object database = Gui.Field<object>(databasePage, "_curDbInfo");
 			Until(() => page.ServerInfo.ConnectionStatus == ConnectionStatus.Offline && Gui.Field<List<BackgroundWorker>>(page, "_listBgWorkers").Count == 0
 				&& !Gui.Field<System.Windows.Forms.Timer>(page, "_timerServerConnectionStatusPleaseWait").Enabled
-				&& (database == null || Gui.Field<object>(database, "DbState").ToString() == "DataRecieved"));
+				&& (database == null || Gui.Field<object>(database, "DbState").ToString() != "Checking"
+					&& !Gui.Field<BackgroundWorker>(Gui.Field<object>(databasePage, "_logForm"), "worker").IsBusy));
 			return page;
 		}
 
@@ -106,9 +112,9 @@ namespace ScriptManager.Tests
 				var page = Gui.Field<DatabaseInfoForm>(content, "_databaseInfoForm");
 				Assert.Same(page, Gui.Field<Form>(content, "_visibleForm"));
 				Settled(content);
-				object database = Gui.Field<object>(page, "_curDbInfo");
-				Assert.NotEqual(SmError.Success, Gui.Field<SmError>(database, "QueryErrorCode"));
-				Assert.False(string.IsNullOrEmpty(Gui.Field<string>(database, "QueryErrorMessage")));
+				// The server page found the server offline: the database page shows that in its status line.
+				object status = Gui.Field<RadGridView>(Gui.Field<object>(page, "selnorenPanelDbInfo"), "radGridView").Rows[0].Cells[2].Value;
+				Assert.Equal(SMUtils.FirstCharToUpper(strings.NoConnectionWord), status);
 			}
 		}
 
@@ -117,6 +123,7 @@ namespace ScriptManager.Tests
 		{
 			using (MainContentForm content = Open(n => n.Text == "Sales"))
 			{
+				Settled(content);
 				PleaseWaitForm check = Gui.Wait(content, "backupDatabaseMenuItem_Click");
 
 				Assert.Equal(SmError.ServerOffline, check.ErrorCode);
